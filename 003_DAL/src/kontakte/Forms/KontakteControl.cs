@@ -1,0 +1,15 @@
+using System.Windows.Forms;
+
+using Teslab.OwnerDataListView;
+using DAL.Common.Forms;
+using DAL.Konstante;
+using DAL.Stammdaten;
+using DAL.Common;
+using DAL.Auftragsbearbeitung.Forms;
+using DAL.Kontakte.Reports;
+using DAL.Kontakte.DBAL;
+using DAL.Firmendaten;
+
+namespace DAL.Kontakte.Forms {
+    public enum KontakteControlMaske { Kontaktdaten, Zusatzdaten, Aktivitäten, Bemerkungen, Kundeninfo };
+}

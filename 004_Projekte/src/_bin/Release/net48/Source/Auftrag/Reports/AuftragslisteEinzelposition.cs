@@ -1,0 +1,53 @@
+using System; 
+using DAL.Common.Reports;
+using DAL.Firmendaten;
+
+namespace DAL.Auftrag.Reports
+{
+	public class AuftragslisteEinzelposition : AUAGListeEinzelposition
+	{
+		public AuftragslisteEinzelposition(
+			FirmenDaten fd,
+			int VerwaltungsnummerVon, 
+			int VerwaltungsnummerBis, 
+			int KontaktnummerVon, 
+			int KontaktnummerBis, 
+			int PLZVon, 
+			int PLZBis, 
+			DateTime DatumVon, 
+			DateTime DatumBis, 
+			bool bSortiertNachLieferdatum,
+			bool bSortiertNachPLZ,
+			bool bEinzelblätter) : base(VerwaltungsnummerVon, VerwaltungsnummerBis, KontaktnummerVon, KontaktnummerBis, DatumVon, DatumBis, 
+			bSortiertNachLieferdatum ? Sortierdatum.Lieferdatum : Sortierdatum.Auftragsdatum, bEinzelblätter)
+		{
+			if (bEinzelblätter)
+				Überschrift = "Auftragsliste mit Einzelblätter inkl. Archiv vom " + DateTime.Today.ToShortDateString();
+			else
+				Überschrift = "Auftragsliste mit Einzelpositionen inkl. Archiv vom " + DateTime.Today.ToShortDateString();
+			if (bSortiertNachPLZ)
+				Listenbeschreibung += "\nPLZ von " + PLZVon.ToString() + " bis " + PLZBis.ToString();
+			if (bSortiertNachLieferdatum)
+				Listenbeschreibung += "\nsortiert nach Lieferdatum";
+			else
+				Listenbeschreibung += "\nsortiert nach Auftragsdatum";
+
+			DBAL.AuftragslisteSQLCommand comm = 
+				new DBAL.AuftragslisteSQLCommand(
+				fd.Database.ServerConnection, 
+				fd.Tabellennamen,
+				VerwaltungsnummerVon,
+				VerwaltungsnummerBis, 
+				KontaktnummerVon,
+				KontaktnummerBis,
+				PLZVon,
+				PLZBis,
+				DatumVon,
+				DatumBis,
+				bSortiertNachLieferdatum,
+				bSortiertNachPLZ);
+
+			ReadKopfzeilen(comm.ExecuteReader());
+		}
+	}
+}
