@@ -1,0 +1,234 @@
+-- Tabellen einer Firma: $KONSTANTEN$ usw. ersetzt Tabellennamen.ReplaceTablenames durch die Tabellennamen der Firma.
+-- Läuft bei jedem Datenbank-Update erneut, daher ist jede Anweisung idempotent.
+-- newid() legt das Master-Skript an. Spaltennamen unquotiert und so geschrieben wie im Code.
+
+CREATE TABLE IF NOT EXISTS $KONSTANTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kennung varchar(20) NOT NULL,
+	Nummer integer NOT NULL,
+	Bezeichnung varchar(100) NOT NULL,
+	Wert varchar(4000),
+	Steuerkonstante boolean NOT NULL DEFAULT false,
+	UNIQUE (Kennung, Nummer)
+);
+
+CREATE TABLE IF NOT EXISTS $ADRESSEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Nummer integer,
+	MatchCode varchar(45),
+	Anrede varchar(50),
+	Titel varchar(50),
+	Vorname varchar(50),
+	Zuname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	Telefon varchar(50),
+	Telefon2 varchar(50),
+	Mobiltelefon varchar(50),
+	Fax varchar(50),
+	eMail varchar(100),
+	Homepage varchar(100),
+	PersönlicheAnrede varchar(50),
+	Adressgruppe varchar(20),
+	Adressart varchar(50),
+	WerbeCodes varchar(255),
+	WichtigeBemerkung boolean NOT NULL DEFAULT false,
+	Bemerkung varchar(16000),
+	Gelöscht boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE IF NOT EXISTS $ARTIKEL$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Artikelnummer varchar(20) NOT NULL DEFAULT '',
+	Artikelcode varchar(20) NOT NULL DEFAULT '',
+	MatchCode varchar(45),
+	Bezeichnung varchar(1000) NOT NULL DEFAULT '',
+	Warengruppe uuid,
+	Text uuid,
+	Nachkommastellen integer,
+	Rabatt boolean NOT NULL DEFAULT false,
+	Internetartikel boolean NOT NULL DEFAULT false,
+	EinzelstückVerwaltung boolean NOT NULL DEFAULT false,
+	Verkaufspreis double precision,
+	Verkaufspreisdatum timestamp,
+	Verrechnungsmenge double precision,
+	VerrechnungsmengeEinheit uuid,
+	Biersteuer double precision,
+	Litermenge double precision,
+	Umsatzsteuerschlüssel uuid,
+	Erlöskonto uuid,
+	Wareneinkaufskonto uuid,
+	Währung uuid,
+	Preiscode uuid,
+	Statistik uuid,
+	Aktiv boolean NOT NULL DEFAULT false,
+	BN_Einkaufspreis boolean NOT NULL DEFAULT false,
+	BN_Verkaufspreis boolean NOT NULL DEFAULT false,
+	Etikettendruck boolean NOT NULL DEFAULT false,
+	Hersteller boolean NOT NULL DEFAULT false,
+	Lagerartikel boolean NOT NULL DEFAULT false,
+	Rückstand boolean NOT NULL DEFAULT false,
+	Seriennummer boolean NOT NULL DEFAULT false,
+	Teillieferung boolean NOT NULL DEFAULT false,
+	Etikettenformular uuid,
+	Verpackungsmenge double precision,
+	VerpackungsmengeEinheit uuid,
+	Lager uuid,
+	Lagerplatz varchar(20),
+	Garantiepreis double precision,
+	Einstandspreis double precision,
+	Einkaufspreis double precision,
+	Batchnummer varchar(20),
+	WichtigeBemerkung boolean NOT NULL DEFAULT false,
+	Bemerkung varchar(16000),
+	Gelöscht boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE IF NOT EXISTS $ARTIKELZUSATZDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Mindestbestand double precision,
+	Höchstbestand double precision,
+	Gewicht double precision,
+	Gewichteinheit uuid,
+	Gewichtmengeneinheit uuid,
+	Bestellrhytmus double precision,
+	EAN_Nummer varchar(50),
+	Tarifnummer varchar(50),
+	Kalkulationszeit double precision,
+	VAR_Kosten double precision,
+	Vollkosten double precision,
+	Nettopreis double precision,
+	Breite double precision,
+	Materialzusammensetzung1 varchar(255),
+	Materialzusammensetzung2 varchar(255),
+	Ursprung varchar(50),
+	TextcaAndrucken boolean NOT NULL DEFAULT false,
+	Bonus boolean NOT NULL DEFAULT false,
+	GiftKlasse varchar(50),
+	Oberflaeche uuid,
+	Materialart uuid,
+	Abriebgruppe uuid,
+	Frostbestaendig boolean NOT NULL DEFAULT false,
+	DrarodorWarengruppe double precision
+);
+
+CREATE TABLE IF NOT EXISTS $ARTIKELSTAFFELPREIS$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Ab_Menge1 double precision,
+	Preis1 double precision,
+	Ab_Menge2 double precision,
+	Preis2 double precision,
+	Ab_Menge3 double precision,
+	Preis3 double precision,
+	Ab_Menge4 double precision,
+	Preis4 double precision,
+	Ab_Menge5 double precision,
+	Preis5 double precision,
+	Ab_Menge6 double precision,
+	Preis6 double precision,
+	Ab_Menge7 double precision,
+	Preis7 double precision,
+	Ab_Menge8 double precision,
+	Preis8 double precision,
+	Ab_Menge9 double precision,
+	Preis9 double precision,
+	Ab_Menge10 double precision,
+	Preis10 double precision
+);
+
+CREATE TABLE IF NOT EXISTS $PREISLISTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Preisliste uuid,
+	Verkaufspreis double precision,
+	Verrechnungsmenge double precision,
+	VerrechnungsmengeEinheit uuid,
+	GültikkeitAb timestamp
+);
+
+CREATE TABLE IF NOT EXISTS $ARTIKELFREMDSPRACHE$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Sprache uuid,
+	Bezeichnung varchar(1000),
+	VerrechnungsmengeEinheit varchar(10),
+	VerpackungsmengeEinheit varchar(10)
+);
+
+CREATE TABLE IF NOT EXISTS $ARTIKELBATCHNUMMER$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Artikelnummer varchar(20) NOT NULL DEFAULT '',
+	Batchnummer integer NOT NULL DEFAULT 0
+);
+
+CREATE TABLE IF NOT EXISTS $EINKAUFSPREISE$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Lieferant uuid,
+	Lieferant_Artikelnummer varchar(50),
+	Lieferant_Bezeichnung varchar(1000),
+	Lieferant_Bemerkung varchar(255),
+	Produzent varchar(50),
+	EAN_Nummer varchar(50),
+	Einkaufspreis double precision,
+	Währung uuid,
+	Menge double precision,
+	Verrechnungsmenge double precision,
+	VerrechnungsmengeEinheit uuid,
+	Einkaufsfaktor double precision,
+	Verkaufsfaktor double precision,
+	Lieferant_Einkaufspreis double precision,
+	Lieferant_Einstandspreis double precision,
+	Datum timestamp
+);
+
+CREATE TABLE IF NOT EXISTS $LAGERBEWEGUNGEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid,
+	Artikelbezeichnung varchar(1000),
+	Menge double precision,
+	Verrechnungsmenge double precision,
+	EK_Preis double precision,
+	EK_Faktor double precision,
+	VK_Preis double precision,
+	ES_Preis double precision,
+	Konditionenrabatt double precision,
+	Sonderrabatt double precision,
+	Nachschlag double precision,
+	Zuschlag double precision,
+	Auftragsnummer integer,
+	Belegnummer integer,
+	Datum timestamp,
+	Satzart uuid,
+	Lager uuid,
+	Lagerplatz varchar(20) NOT NULL DEFAULT '',
+	Auftragsart uuid,
+	Währungskurs double precision,
+	ProduktionsID varchar(50),
+	VerwaltungsID uuid,
+	LieferantID uuid
+);
+
+CREATE TABLE IF NOT EXISTS $AKTIVITAETEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid,
+	ErfassungsDatum timestamp,
+	Erfasser uuid,
+	Verantwortlicher uuid,
+	Status uuid,
+	Beschreibung varchar(255),
+	Bemerkung varchar(3000) NOT NULL DEFAULT '',
+	Termin timestamp
+);
+
+-- Projektschalter 0: ProgrammUpdateDurchfuehrenJN liest Wert.Substring(0,1) vor allen anderen Start-Updates
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'PRJSCHALTER', 0, 'Projektschalter', ' ', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'PRJSCHALTER' AND Nummer = 0);

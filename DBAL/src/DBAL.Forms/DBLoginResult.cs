@@ -1,0 +1,13 @@
+using System;
+
+namespace DBAL.Forms
+{
+	/// <summary>
+	/// Ergebnis des ServerLoginDialog
+	/// </summary>
+	public enum DBLoginResult
+	{
+		OK,
+		Cancel
+	}
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.RegularExpressions;
+
+namespace DBAL
+{
+	/// <summary>
+	/// Schreibt die T-SQL-Formen, die das Programm sendet, in PostgreSQL um:
+	/// [Name], nvarchar, IF … BEGIN … END, EXEC SP_RENAME, ALTER COLUMN … Typ NOT NULL, SELECT TOP n.
+	/// SET @Variable = (…) erledigt SqlCommand mit Hilfe von Statements und Assignment.
+	/// Funktionen wie NEWID(), sp_rename und sysobjects/syscolumns legt das Schema an.
+	/// </summary>
+	public static class TSql
+	{
+		private const RegexOptions Options=RegexOptions.IgnoreCase|RegexOptions.Singleline;
+
+		private static readonly Regex Literal=new Regex(@"'(?:[^']|'')*'");
+		private static readonly Regex Bracket=new Regex(@"\[([^\[\]']+)\]");
+		private static readonly Regex NVarChar=new Regex(@"\bnvarchar\b",RegexOptions.IgnoreCase);
+		private static readonly Regex IfBlock=new Regex(@"^\s*IF\s*(?<cond>.+?)\s*BEGIN\s+(?<body>.*?)\s*;?\s*END\s*;?\s*$",Options);
+		private static readonly Regex SpRename=new Regex(@"\bEXEC\s+SP_RENAME\s+(?<args>'[^']*'\s*,\s*'[^']*')",RegexOptions.IgnoreCase);
+		private static readonly Regex AlterColumn=new Regex(@"^\s*ALTER\s+TABLE\s+(?<table>\S+)\s+ALTER\s+COLUMN\s+(?<column>\S+)\s+(?<type>(?!SET\b|DROP\b|TYPE\b)\w+(\s*\([^)]*\))?)\s*(?<null>NOT\s+NULL|NULL)?\s*;?\s*$",Options);
+		private static readonly Regex Top=new Regex(@"^(?<select>\s*SELECT\s+)TOP\s+(?<n>\d+)\s+(?<rest>.*?)\s*;?\s*$",Options);
+
+		/// <summary>
+		/// SET @Name = Ausdruck: eine Zuweisung an einen Ausgabeparameter
+		/// </summary>
+		public static readonly Regex Assignment=new Regex(@"^\s*SET\s+@(?<name>\w+)\s*=\s*(?<expr>.+?)\s*$",Options);
+
+		public static string ToPostgreSql(string sql)
+		{
+			sql=MapCode(sql,delegate(string code)
+			{
+				code=Bracket.Replace(code,"$1");
+				return NVarChar.Replace(code,"varchar");
+			});
+
+			Match m=IfBlock.Match(sql);
+			if(m.Success)
+				return "DO $tsql$ BEGIN IF "+m.Groups["cond"].Value+" THEN "+
+					SpRename.Replace(m.Groups["body"].Value,"PERFORM sp_rename(${args})")+"; END IF; END $tsql$";
+
+			m=AlterColumn.Match(sql);
+			if(m.Success)
+			{
+				string column=m.Groups["column"].Value;
+				string result="ALTER TABLE "+m.Groups["table"].Value+" ALTER COLUMN "+column+" TYPE "+m.Groups["type"].Value;
+				if(m.Groups["null"].Success)
+					result+=", ALTER COLUMN "+column+(m.Groups["null"].Value.ToUpper().StartsWith("NOT") ? " SET NOT NULL" : " DROP NOT NULL");
+				return result;
+			}
+
+			m=Top.Match(sql);
+			if(m.Success)
+				return m.Groups["select"].Value+m.Groups["rest"].Value+" LIMIT "+m.Groups["n"].Value;
+
+			return sql;
+		}
+
+		/// <summary>
+		/// Zerlegt einen Stapel an den Strichpunkten außerhalb von Zeichenketten
+		/// </summary>
+		public static List<string> Statements(string sql)
+		{
+			List<string> statements=new List<string>();
+			StringBuilder current=new StringBuilder();
+			bool inLiteral=false;
+			foreach(char c in sql)
+			{
+				if(c=='\'')
+					inLiteral=!inLiteral;
+				if(c==';' && !inLiteral)
+				{
+					statements.Add(current.ToString());
+					current.Length=0;
+				}
+				else
+					current.Append(c);
+			}
+			statements.Add(current.ToString());
+			return statements.FindAll(delegate(string s) { return s.Trim().Length>0; });
+		}
+
+		private static string MapCode(string sql, Converter<string,string> map)
+		{
+			StringBuilder result=new StringBuilder();
+			int position=0;
+			foreach(Match literal in Literal.Matches(sql))
+			{
+				result.Append(map(sql.Substring(position,literal.Index-position))).Append(literal.Value);
+				position=literal.Index+literal.Length;
+			}
+			return result.Append(map(sql.Substring(position))).ToString();
+		}
+	}
+}
