@@ -56,12 +56,14 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
-		public void DatenbankUpdateLegtSchemaMitVersionBenutzernUndFirmaAn()
+		public void DatenbankUpdateSichertUndLegtSchemaMitVersionBenutzernUndFirmaAn()
 		{
 			using(TestDatenbank db=new TestDatenbank(false))
 			{
 				Assert.Equal(0,db.MasterDaten.Version.Major);
-				new DAL.DatabaseUpdate.DatabaseUpdate(db.Connection.CurrentDatabase,db.MasterDaten,TestDatenbank.Programm).PerformUpdate(false);
+				new DAL.DatabaseUpdate.DatabaseUpdate(db.Connection.CurrentDatabase,db.MasterDaten,TestDatenbank.Programm).PerformUpdate();
+
+				Assert.NotEmpty(System.IO.Directory.GetFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"Datensicherung"),db.Name+"_*.sql"));
 
 				Assert.Equal(TestDatenbank.Programm.Version.Minor,db.MasterDaten.Version.Minor);
 				Assert.Equal(TestDatenbank.Programm.Version.Build,db.MasterDaten.Version.Build);
