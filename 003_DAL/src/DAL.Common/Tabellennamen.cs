@@ -21,7 +21,8 @@ namespace DAL.Common
 		static Tabellennamen()
 		{
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
-				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten"})
+				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
+				"Konfiguration","Berechtigungen"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

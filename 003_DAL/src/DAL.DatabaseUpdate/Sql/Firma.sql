@@ -232,3 +232,29 @@ CREATE TABLE IF NOT EXISTS $AKTIVITAETEN$ (
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'PRJSCHALTER', 0, 'Projektschalter', ' ', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'PRJSCHALTER' AND Nummer = 0);
+
+-- Konfigurationen der Firma (Kennung = Name aus DAL.Konfiguration.KonfigurationKennung)
+CREATE TABLE IF NOT EXISTS $KONFIGURATION$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kennung varchar(50) NOT NULL,
+	Nummer integer NOT NULL,
+	Bezeichnung varchar(100) NOT NULL DEFAULT '',
+	Wert varchar(8000),
+	UNIQUE (Kennung, Nummer)
+);
+
+-- Rolle eines Benutzers in der Firma ("*" = kein Zugriff) und seine Adresse
+CREATE TABLE IF NOT EXISTS $BERECHTIGUNGEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Benutzername varchar(50) NOT NULL UNIQUE,
+	Benutzerrolle varchar(20) NOT NULL DEFAULT '',
+	Kontakt uuid
+);
+
+-- Benutzerrollen, die das Programm kennt: "*" sperrt die Firma, "D" zeigt die Übersicht
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'BENUTZERROLLE', 0, 'Kein Zugriff auf die Firma', '*', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BENUTZERROLLE' AND Nummer = 0);
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'BENUTZERROLLE', 1, 'Mit Übersicht', 'D', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BENUTZERROLLE' AND Nummer = 1);

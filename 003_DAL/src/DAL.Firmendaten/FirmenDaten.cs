@@ -1,0 +1,108 @@
+using System;
+using System.Data;
+using System.Globalization;
+using DBAL;
+using DBAL.SQL.Client;
+using DAL.Common;
+using DAL.Konstante;
+using DAL.Kontakte;
+using DAL.Masterdaten;
+using DAL.Stammdaten;
+
+namespace DAL.Firmendaten
+{
+	/// <summary>
+	/// Die Daten einer Firma, wie sie der angemeldete Benutzer sieht: seine Rolle und
+	/// Adresse aus den Berechtigungen, die Lizenz und die Grenze fürs Einlesen der Daten
+	/// </summary>
+	public class FirmenDaten : FirmenStammdaten
+	{
+		private string _Benutzername;
+		private Lizenz _Lizenz;
+		private KontakteItemView _Benutzerfilter;
+
+		public FirmenDaten(Database Database, FirmaItemView Firma, Tabellennamen Tabellennamen, MasterDaten MasterDaten, string Benutzername)
+			: base(Database, Firma, Tabellennamen, MasterDaten)
+		{
+			_Benutzername=Benutzername;
+			_Lizenz=new Lizenz(Firma.Bezeichnung);
+			_Benutzerfilter=Benutzer;
+		}
+
+		/// <summary>
+		/// Rolle des Benutzers in dieser Firma aus den Berechtigungen ("*" = kein Zugriff, "" ohne Berechtigung)
+		/// </summary>
+		public string Benutzerrolle
+		{
+			get
+			{
+				object rolle=Command("SELECT Benutzerrolle FROM $BERECHTIGUNGEN$ WHERE Benutzername = @Benutzername").ExecuteScalar();
+				return rolle==null ? "" : (string)rolle;
+			}
+		}
+
+		/// <summary>
+		/// Adresse des Benutzers aus den Berechtigungen; null ohne
+		/// </summary>
+		public KontakteItemView Benutzer
+		{
+			get
+			{
+				SqlCommand cmd=Command("SELECT a.ID, a.Nummer, a.MatchCode, a.Zuname, a.Vorname FROM $BERECHTIGUNGEN$ b JOIN $ADRESSEN$ a ON a.ID = b.Kontakt WHERE b.Benutzername = @Benutzername");
+				using(IDataReader r=cmd.ExecuteReader())
+					return r.Read() ? new KontakteItemView(r) : null;
+			}
+		}
+
+		/// <summary>
+		/// Adresse, deren Aktivitäten gezeigt werden
+		/// </summary>
+		public KontakteItemView Benutzerfilter
+		{
+			get { return _Benutzerfilter; }
+			set { _Benutzerfilter=value; }
+		}
+
+		public Lizenz Lizenz
+		{
+			get { return _Lizenz; }
+		}
+
+		/// <summary>
+		/// Ab diesem Datum werden Daten eingelesen: das Datum, vor dem Belege gelöscht werden
+		/// (Konstante PROGSCHALTER 15, "TT.MM.JJJJ"); ohne sie alle
+		/// </summary>
+		public DateTime DatenEinlesenAbAnzeigen
+		{
+			get
+			{
+				SqlCommand cmd=Command("SELECT Wert FROM $KONSTANTEN$ WHERE Kennung = 'PROGSCHALTER' AND Nummer = 15");
+				object wert=cmd.ExecuteScalar();
+				DateTime ab;
+				if(wert!=null && DateTime.TryParseExact(((string)wert).Trim(),"dd.MM.yyyy",CultureInfo.InvariantCulture,DateTimeStyles.None,out ab))
+					return ab;
+				return DateTime.MinValue;
+			}
+		}
+
+		/// <summary>
+		/// Bezeichnung der Sprache (Konstante SPRACHE) mit der Nummer, sonst die Nummer
+		/// </summary>
+		public string SprachenText(int Nummer)
+		{
+			foreach(KonstantenItemView k in Konstanten.Sprache)
+				if(k.Nummer==Nummer)
+					return k.Bezeichnung;
+			return Nummer.ToString();
+		}
+
+		private SqlCommand Command(string Query)
+		{
+			SqlCommand cmd=new SqlCommand();
+			cmd.Connection=Database.ServerConnection;
+			cmd.CommandText=Tabellennamen.ReplaceTablenames(Query);
+			cmd.Parameters.Add(new SqlParameter("@Benutzername",_Benutzername));
+			return cmd;
+		}
+	}
+}

@@ -1,0 +1,107 @@
+using System;
+using DBAL;
+using DBAL.SQL.Client;
+using DAL.Common;
+using DAL.Berechtigungen;
+using DAL.Konfiguration;
+using DAL.Konstante;
+using DAL.Kontakte;
+using DAL.Masterdaten;
+
+namespace DAL.Stammdaten
+{
+	/// <summary>
+	/// Die Stammdaten einer Firma: ihre Datenbank und Tabellennamen, Konstanten,
+	/// Konfigurationen, Berechtigungen und Adressen
+	/// </summary>
+	public class FirmenStammdaten
+	{
+		private Database _Database;
+		private FirmaItemView _Firma;
+		private Tabellennamen _Tabellennamen;
+		private MasterDaten _MasterDaten;
+		private Konstanten _Konstanten;
+		private Konfigurationen _Konfigurationen;
+
+		public FirmenStammdaten(Database Database, FirmaItemView Firma, Tabellennamen Tabellennamen, MasterDaten MasterDaten)
+		{
+			_Database=Database;
+			_Firma=Firma;
+			_Tabellennamen=Tabellennamen;
+			_MasterDaten=MasterDaten;
+			_Konstanten=new Konstanten(Database.ServerConnection,Tabellennamen);
+		}
+
+		public Database Database
+		{
+			get { return _Database; }
+		}
+
+		public Tabellennamen Tabellennamen
+		{
+			get { return _Tabellennamen; }
+		}
+
+		public MasterDaten MasterDaten
+		{
+			get { return _MasterDaten; }
+		}
+
+		/// <summary>
+		/// Bezeichnung der Firma
+		/// </summary>
+		public string Bezeichnung
+		{
+			get { return _Firma.Bezeichnung; }
+		}
+
+		public Konstanten Konstanten
+		{
+			get { return _Konstanten; }
+		}
+
+		/// <summary>
+		/// Die Konfigurationen, beim ersten Zugriff gelesen
+		/// </summary>
+		public Konfigurationen Konfigurationen
+		{
+			get
+			{
+				if(_Konfigurationen==null)
+					_Konfigurationen=new Konfigurationen(_Database.ServerConnection,_Tabellennamen);
+				return _Konfigurationen;
+			}
+		}
+
+		/// <summary>
+		/// Liest die Konfigurationen nach einer Änderung neu
+		/// </summary>
+		public void RefreshKonfigurationen()
+		{
+			Konfigurationen.Refresh();
+		}
+
+		public BerechtigungenViewList Berechtigungen
+		{
+			get { return new BerechtigungenViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		public KontakteViewList KontakteViewList
+		{
+			get { return new KontakteViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		/// <summary>
+		/// Wert des Projektschalters (Konstante PRJSCHALTER mit der Nummer), "" wenn es ihn nicht gibt
+		/// </summary>
+		public string Projektschalter(ProjektschalterID ID)
+		{
+			SqlCommand cmd=new SqlCommand();
+			cmd.Connection=_Database.ServerConnection;
+			cmd.CommandText=_Tabellennamen.ReplaceTablenames("SELECT Wert FROM $KONSTANTEN$ WHERE Kennung = 'PRJSCHALTER' AND Nummer = @Nummer");
+			cmd.Parameters.Add(new SqlParameter("@Nummer",(int)ID));
+			object wert=cmd.ExecuteScalar();
+			return wert==null ? "" : (string)wert;
+		}
+	}
+}
