@@ -1,0 +1,28 @@
+using System;
+using DAL.Firmendaten;
+
+namespace DAL.Common.Forms
+{
+	/// <summary>
+	/// Bildschirm, der mit den Daten einer Firma arbeitet
+	/// </summary>
+	public class ControlBaseFirmenDaten : ControlBase
+	{
+		protected FirmenDaten _FirmenDaten;
+
+		/// <summary>
+		/// Der Datensatz, den der Bildschirm gerade bearbeitet
+		/// </summary>
+		protected DALItem _AktuellesDALStateItem;
+
+		public ControlBaseFirmenDaten(FirmenDaten FirmenDaten)
+		{
+			_FirmenDaten=FirmenDaten;
+		}
+
+		public FirmenDaten FirmenDaten
+		{
+			get { return _FirmenDaten; }
+		}
+	}
+}
