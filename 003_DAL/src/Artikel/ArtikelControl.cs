@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Galtaza.Controls;
-using Galtaza.TabControl;
+using Teslab.TabControl;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Konstante;
@@ -127,7 +127,7 @@ namespace DAL.Artikel.Forms
 
         private void InitializeComponent()
         {
-            this.TabCtlArtikeldaten = new Galtaza.TabControl.TabCtl();			
+            this.TabCtlArtikeldaten = new Teslab.TabControl.TabCtl();			
 			this.TextBoxArtikelnummer = new DAL.Artikel.Forms.TextBoxArtikel();
 			this.LabelMachCode = new System.Windows.Forms.Label();
 			this.TextBoxMatchCode = new DAL.Artikel.Forms.TextBoxArtikel();
@@ -154,7 +154,7 @@ namespace DAL.Artikel.Forms
             this.TabCtlArtikeldaten.BackColor = System.Drawing.Color.FromArgb(((System.Byte)(247)), ((System.Byte)(243)), ((System.Byte)(233)));
             this.TabCtlArtikeldaten.BorderStyle = System.Windows.Forms.Border3DStyle.RaisedInner;
             this.TabCtlArtikeldaten.BottomMargin = 0;
-            this.TabCtlArtikeldaten.Direction = Galtaza.TabControl.TabDirection.Left;
+            this.TabCtlArtikeldaten.Direction = Teslab.TabControl.TabDirection.Left;
             this.TabCtlArtikeldaten.HorLineColor = System.Drawing.SystemColors.Control;
             this.TabCtlArtikeldaten.HorLineWidth = 3;
             this.TabCtlArtikeldaten.HotTabCursor = System.Windows.Forms.Cursors.Hand;
@@ -169,15 +169,15 @@ namespace DAL.Artikel.Forms
             this.TabCtlArtikeldaten.SBHotBackColor = System.Drawing.SystemColors.Control;
             this.TabCtlArtikeldaten.SBHotBorderStyle = System.Windows.Forms.Border3DStyle.Flat;
             this.TabCtlArtikeldaten.SBHotForeColor = System.Drawing.Color.Blue;
-            this.TabCtlArtikeldaten.SBPosition = Galtaza.TabControl.SBPos.Left;
-            this.TabCtlArtikeldaten.SBVisible = Galtaza.TabControl.SB.Always;
+            this.TabCtlArtikeldaten.SBPosition = Teslab.TabControl.SBPos.Left;
+            this.TabCtlArtikeldaten.SBVisible = Teslab.TabControl.SB.Always;
             this.TabCtlArtikeldaten.SBWidth = ((System.Int16)(16));
             this.TabCtlArtikeldaten.SeparatorColor = System.Drawing.Color.DarkGray;
             this.TabCtlArtikeldaten.Size = new System.Drawing.Size(300, 21);
             this.TabCtlArtikeldaten.TabIndex = 64;
             this.TabCtlArtikeldaten.Text = "TabCtlArtikeldaten";
             this.TabCtlArtikeldaten.TopMargin = 3;
-            this.TabCtlArtikeldaten.TabChange += new Galtaza.TabControl.TabChangeEventHandler(this.TabCtlArtikeldaten_TabChange);
+            this.TabCtlArtikeldaten.TabChange += new Teslab.TabControl.TabChangeEventHandler(this.TabCtlArtikeldaten_TabChange);
             // 
             // TextBoxArtikelnummer
             // 
@@ -641,7 +641,7 @@ namespace DAL.Artikel.Forms
         }
 
         
-        private void TabCtlArtikeldaten_TabChange(object sender, Galtaza.TabControl.TabChangeEventArgs e)
+        private void TabCtlArtikeldaten_TabChange(object sender, Teslab.TabControl.TabChangeEventArgs e)
         {
             switch (e.Tab.Index)
             {

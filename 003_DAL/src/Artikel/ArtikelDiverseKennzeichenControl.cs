@@ -6,7 +6,7 @@ using DAL.Stammdaten.Forms;
 using DAL.Common.Forms;
 using System.Drawing;
 using Galtaza.Controls;
-using Galtaza.AutoScalePanel;
+using Teslab.AutoScalePanel;
 using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Artikel.Konstante;
@@ -18,7 +18,7 @@ namespace DAL.Artikel.Forms
 		private ArtikelControl _ArtikelControl = null;
 
         private AutoScalePanel Panel;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlHersteller;
+        private Teslab.YesNoControl.YesNoControl YesNoControlHersteller;
         private Label LabelAktiv;
         private Label LabelBNEnkaufspreis;
         private Label LabelBNVerkaufspreis;
@@ -29,14 +29,14 @@ namespace DAL.Artikel.Forms
         private Label LabelTeilelieferung;
         private Label LabelLagerartikel;
         private Label LabelHersteller;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlLagerartikel;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlTeilelieferung;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlRückstand;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlSeriennummer;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlEtikettendruck;
+        private Teslab.YesNoControl.YesNoControl YesNoControlLagerartikel;
+        private Teslab.YesNoControl.YesNoControl YesNoControlTeilelieferung;
+        private Teslab.YesNoControl.YesNoControl YesNoControlRückstand;
+        private Teslab.YesNoControl.YesNoControl YesNoControlSeriennummer;
+        private Teslab.YesNoControl.YesNoControl YesNoControlEtikettendruck;
         private BrutoNettoAuswahlControl YesNoControlVerkaufspreis;
         private BrutoNettoAuswahlControl YesNoControlEinkaufspreis;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlAktiv;
+        private Teslab.YesNoControl.YesNoControl YesNoControlAktiv;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxEtikettenformular;
 
         public ArtikelDiverseKennzeichenControl( )
@@ -53,9 +53,9 @@ namespace DAL.Artikel.Forms
         #region InitializeComponent
         private void InitializeComponent()
         {
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.ComboBoxEtikettenformular = new DAL.Konstante.Forms.ComboBoxKonstante();
-            this.YesNoControlHersteller = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlHersteller = new Teslab.YesNoControl.YesNoControl();
             this.LabelAktiv = new System.Windows.Forms.Label();
             this.LabelBNEnkaufspreis = new System.Windows.Forms.Label();
             this.LabelBNVerkaufspreis = new System.Windows.Forms.Label();
@@ -66,14 +66,14 @@ namespace DAL.Artikel.Forms
             this.LabelTeilelieferung = new System.Windows.Forms.Label();
             this.LabelLagerartikel = new System.Windows.Forms.Label();
             this.LabelHersteller = new System.Windows.Forms.Label();
-            this.YesNoControlLagerartikel = new Galtaza.YesNoControl.YesNoControl();
-            this.YesNoControlTeilelieferung = new Galtaza.YesNoControl.YesNoControl();
-            this.YesNoControlRückstand = new Galtaza.YesNoControl.YesNoControl();
-            this.YesNoControlSeriennummer = new Galtaza.YesNoControl.YesNoControl();
-            this.YesNoControlEtikettendruck = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlLagerartikel = new Teslab.YesNoControl.YesNoControl();
+            this.YesNoControlTeilelieferung = new Teslab.YesNoControl.YesNoControl();
+            this.YesNoControlRückstand = new Teslab.YesNoControl.YesNoControl();
+            this.YesNoControlSeriennummer = new Teslab.YesNoControl.YesNoControl();
+            this.YesNoControlEtikettendruck = new Teslab.YesNoControl.YesNoControl();
             this.YesNoControlVerkaufspreis = new DAL.Artikel.Forms.BrutoNettoAuswahlControl();
             this.YesNoControlEinkaufspreis = new DAL.Artikel.Forms.BrutoNettoAuswahlControl();
-            this.YesNoControlAktiv = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlAktiv = new Teslab.YesNoControl.YesNoControl();
             this.Panel.SuspendLayout();
             this.SuspendLayout();
             // 

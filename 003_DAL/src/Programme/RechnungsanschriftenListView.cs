@@ -1,4 +1,4 @@
-using Galtaza.OwnerDataListView;
+using Teslab.OwnerDataListView;
 
 using DAL.Common.Forms;
 

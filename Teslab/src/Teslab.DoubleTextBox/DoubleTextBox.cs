@@ -32,7 +32,7 @@ namespace Teslab.DoubleTextBox
 			set
 			{
 				_Decimal=value;
-				Text=Formatieren(Value);
+				if(Text.Trim().Length>0) Text=Formatieren(Value);
 			}
 		}
 
@@ -97,10 +97,10 @@ namespace Teslab.DoubleTextBox
 			e.Handled=true;
 		}
 
-		/// <summary>Zeigt den Wert nach der Eingabe einheitlich formatiert an.</summary>
+		/// <summary>Zeigt den Wert nach der Eingabe einheitlich formatiert an; ein leeres Feld bleibt leer.</summary>
 		protected override void OnValidating(CancelEventArgs e)
 		{
-			Text=Formatieren(Lesen(Text));
+			if(Text.Trim().Length>0) Text=Formatieren(Lesen(Text));
 			base.OnValidating(e);
 		}
 

@@ -36,11 +36,11 @@ namespace DAL.Artikel.Forms
         private System.Windows.Forms.Label LabelSprache;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxSprache;
         private System.Windows.Forms.Label LabelAnzahlEtiketten;
-        private Galtaza.DoubleTextBox.DoubleTextBox TextBoxAnzahlEtiketten;
+        private Teslab.DoubleTextBox.DoubleTextBox TextBoxAnzahlEtiketten;
         private System.Windows.Forms.Label LabelEtikettenformular;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxEtikettenFormular;
         private System.Windows.Forms.Label LabelDateiloeschen;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlDateiloeschen;
+        private Teslab.YesNoControl.YesNoControl YesNoControlDateiloeschen;
         private TextBoxArtikelCode TextBoxArtikelCodeBis;
         private TextBoxArtikelCode TextBoxArtikelCodeVon;
         private System.Windows.Forms.Label LabelSortierung;
@@ -54,8 +54,8 @@ namespace DAL.Artikel.Forms
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxWaehrung;
         private System.Windows.Forms.Label LabelWaehrung;
         private System.Windows.Forms.Label LabelEAN;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlEAN;
-        private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+        private Teslab.YesNoControl.YesNoControl YesNoControlEAN;
+        private Teslab.AutoScalePanel.AutoScalePanel Panel;
 
         #region Constructor
 
@@ -135,7 +135,7 @@ namespace DAL.Artikel.Forms
         /// </summary>
         private void InitializeComponent()
         {
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.LabelWaehrung = new System.Windows.Forms.Label();
             this.Label3 = new System.Windows.Forms.Label();
             this.Label2 = new System.Windows.Forms.Label();
@@ -146,9 +146,9 @@ namespace DAL.Artikel.Forms
             this.LabelSortierung = new System.Windows.Forms.Label();
             this.ComboBoxSortierung = new System.Windows.Forms.ComboBox();
             this.LabelDateiloeschen = new System.Windows.Forms.Label();
-            this.YesNoControlDateiloeschen = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlDateiloeschen = new Teslab.YesNoControl.YesNoControl();
             this.LabelAnzahlEtiketten = new System.Windows.Forms.Label();
-            this.TextBoxAnzahlEtiketten = new Galtaza.DoubleTextBox.DoubleTextBox();
+            this.TextBoxAnzahlEtiketten = new Teslab.DoubleTextBox.DoubleTextBox();
             this.LabelEtikettenformular = new System.Windows.Forms.Label();
             this.LabelSprache = new System.Windows.Forms.Label();
             this.LabelArtikelnummerBis = new System.Windows.Forms.Label();
@@ -159,7 +159,7 @@ namespace DAL.Artikel.Forms
             this.LabelArtikelcodeBis = new System.Windows.Forms.Label();
             this.LabelArtikelcodeVON = new System.Windows.Forms.Label();
             this.LabelEAN = new System.Windows.Forms.Label();
-            this.YesNoControlEAN = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlEAN = new Teslab.YesNoControl.YesNoControl();
             this.ComboBoxWaehrung = new DAL.Konstante.Forms.ComboBoxKonstante();
             this.TextBoxArtikelCodeBis = new DAL.Artikel.Forms.TextBoxArtikelCode();
             this.TextBoxArtikelCodeVon = new DAL.Artikel.Forms.TextBoxArtikelCode();

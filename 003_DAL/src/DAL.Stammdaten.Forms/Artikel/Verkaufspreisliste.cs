@@ -23,7 +23,7 @@ namespace DAL.Artikel.Forms{
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxWarengruppeBis;
 		private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxWarengruppeVon;
 		private TextBoxArtikel TextBoxArtikelnummerVon;
@@ -51,7 +51,7 @@ namespace DAL.Artikel.Forms{
 		private System.Windows.Forms.Label label1;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxKundennummer;
 		private Label LabelVerkaufskonditionen;
-		private Galtaza.YesNoControl.YesNoControl YesNoControlNurVerkaufskonditionen;
+		private Teslab.YesNoControl.YesNoControl YesNoControlNurVerkaufskonditionen;
 		
 		public Verkaufspreisliste() : base((DAL.Firmendaten.FirmenDaten)null){
 			
@@ -130,9 +130,9 @@ namespace DAL.Artikel.Forms{
 		/// the contents of this method with the code editor.
 		/// </summary>
 		private void InitializeComponent(){
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.LabelVerkaufskonditionen = new System.Windows.Forms.Label();
-			this.YesNoControlNurVerkaufskonditionen = new Galtaza.YesNoControl.YesNoControl();
+			this.YesNoControlNurVerkaufskonditionen = new Teslab.YesNoControl.YesNoControl();
 			this.TextBoxKundennummer = new DAL.Kontakte.Forms.TextBoxKontakt();
 			this.label1 = new System.Windows.Forms.Label();
 			this.LabelArtikelcodeBis = new System.Windows.Forms.Label();

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Galtaza.BlinkLabel;
+using Teslab.BlinkLabel;
 using System.IO;
 
 using DAL;
@@ -60,7 +60,7 @@ namespace DAL.ImportExport.Forms
 		private void InitializeComponent()
 		{
             this.ButtonCheckDatabase = new System.Windows.Forms.Button();
-            this.LabelProgrammState = new Galtaza.BlinkLabel.BlinkLabel();
+            this.LabelProgrammState = new Teslab.BlinkLabel.BlinkLabel();
             this.LabelArtikelanzahl = new System.Windows.Forms.Label();
             this.LabelAnzahlInfo = new System.Windows.Forms.Label();
             this.SuspendLayout();

@@ -1,7 +1,7 @@
 using DAL.Common.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
-using Galtaza.AutoScalePanel;
+using Teslab.AutoScalePanel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -101,7 +101,7 @@ namespace DAL.Konfiguration.Forms
 
 		private void InitializeComponent()
 		{
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.LabelWerbetext = new System.Windows.Forms.Label();
 			this.TextBoxWerbetext = new System.Windows.Forms.TextBox();
 			this.LabelFormulartexte = new System.Windows.Forms.Label();

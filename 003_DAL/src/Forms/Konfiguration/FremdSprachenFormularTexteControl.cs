@@ -17,7 +17,7 @@ namespace DAL.Konfiguration.Forms {
 		private System.Windows.Forms.TextBox TextBoxValue;
 		private System.Windows.Forms.Label LabelTableValue;
 		private System.Windows.Forms.Label LabelTextblock;
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		private FremdSprachenFormularTexteListView ListViewFremdSprachenTexte;
 		private System.Windows.Forms.ComboBox ComboBoxFormularTextNummer;
 
@@ -70,7 +70,7 @@ namespace DAL.Konfiguration.Forms {
 			this.LabelTableValue = new System.Windows.Forms.Label();
 			this.LabelTextblock = new System.Windows.Forms.Label();
 			this.ComboBoxSprache = new DAL.Konstante.Forms.ComboBoxKonstante();
-			this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+			this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
 			this.ComboBoxFormularTextNummer = new System.Windows.Forms.ComboBox();
 			this.ListViewFremdSprachenTexte = new DAL.Konfiguration.Forms.FremdSprachenFormularTexteListView();
 			this.Panel.SuspendLayout();

@@ -19,17 +19,17 @@ namespace DAL.Artikel.Forms
     public class ArtikelindividuellezusatzdatenControl : ControlBase
     {
         private System.Windows.Forms.TextBox TextBoxMaterialzusammenstellung1;
-        private Galtaza.DoubleTextBox.DoubleTextBox TextBoxBreite;
+        private Teslab.DoubleTextBox.DoubleTextBox TextBoxBreite;
         private System.Windows.Forms.Label LabelBreite;
         private System.Windows.Forms.TextBox TextBoxMaterialzusammenstellung2;
         private System.Windows.Forms.Label LabelMatzus2;
         private System.Windows.Forms.Label LabelMatzus1;
         private System.Windows.Forms.Label LabelUrsprung;
         private System.Windows.Forms.TextBox TextBoxUrsprung;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlTextCa;
+        private Teslab.YesNoControl.YesNoControl YesNoControlTextCa;
         private System.Windows.Forms.Label LabelTextCa;
         private System.Windows.Forms.Label LabelBonus;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlBonus;
+        private Teslab.YesNoControl.YesNoControl YesNoControlBonus;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxOberflaeche;
         private System.Windows.Forms.Label LabelMaterialart;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxMaterialart;
@@ -37,10 +37,10 @@ namespace DAL.Artikel.Forms
         private System.Windows.Forms.TextBox TextBoxGiftklasse;
         private System.Windows.Forms.Label LabelOberflaeche;
         private System.Windows.Forms.Label LabelFrostbestaendig;
-        private Galtaza.YesNoControl.YesNoControl YesNoControlFrostbestaendig;
+        private Teslab.YesNoControl.YesNoControl YesNoControlFrostbestaendig;
         private System.Windows.Forms.Label LabelAbriebgruppe;
         private DAL.Konstante.Forms.ComboBoxKonstante ComboBoxAbriebgruppe;
-        private Galtaza.DoubleTextBox.DoubleTextBox TextBoxDrarodorWarengruppe;
+        private Teslab.DoubleTextBox.DoubleTextBox TextBoxDrarodorWarengruppe;
         private System.Windows.Forms.Label LabelDrarodorWarengruppe;
 
         private ArtikelControl _ArtikelControl = null;
@@ -74,7 +74,7 @@ namespace DAL.Artikel.Forms
         private void InitializeComponent()
         {
             this.LabelFrostbestaendig = new System.Windows.Forms.Label();
-            this.YesNoControlFrostbestaendig = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlFrostbestaendig = new Teslab.YesNoControl.YesNoControl();
             this.LabelAbriebgruppe = new System.Windows.Forms.Label();
             this.ComboBoxAbriebgruppe = new DAL.Konstante.Forms.ComboBoxKonstante();
             this.LabelOberflaeche = new System.Windows.Forms.Label();
@@ -84,18 +84,18 @@ namespace DAL.Artikel.Forms
             this.LabelGiftklasse = new System.Windows.Forms.Label();
             this.TextBoxGiftklasse = new System.Windows.Forms.TextBox();
             this.LabelBonus = new System.Windows.Forms.Label();
-            this.YesNoControlBonus = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlBonus = new Teslab.YesNoControl.YesNoControl();
             this.LabelTextCa = new System.Windows.Forms.Label();
-            this.YesNoControlTextCa = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoControlTextCa = new Teslab.YesNoControl.YesNoControl();
             this.LabelUrsprung = new System.Windows.Forms.Label();
             this.TextBoxUrsprung = new System.Windows.Forms.TextBox();
-            this.TextBoxBreite = new Galtaza.DoubleTextBox.DoubleTextBox();
+            this.TextBoxBreite = new Teslab.DoubleTextBox.DoubleTextBox();
             this.LabelBreite = new System.Windows.Forms.Label();
             this.TextBoxMaterialzusammenstellung2 = new System.Windows.Forms.TextBox();
             this.LabelMatzus2 = new System.Windows.Forms.Label();
             this.LabelMatzus1 = new System.Windows.Forms.Label();
             this.TextBoxMaterialzusammenstellung1 = new System.Windows.Forms.TextBox();
-            this.TextBoxDrarodorWarengruppe = new Galtaza.DoubleTextBox.DoubleTextBox();
+            this.TextBoxDrarodorWarengruppe = new Teslab.DoubleTextBox.DoubleTextBox();
             this.LabelDrarodorWarengruppe = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 

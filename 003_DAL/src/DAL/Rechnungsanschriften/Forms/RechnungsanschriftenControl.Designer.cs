@@ -8,7 +8,7 @@ namespace DAL.Rechnungsanschriften.Forms
             LabelLabelKundennummer = new System.Windows.Forms.Label();
             LabelMatchcode = new System.Windows.Forms.Label();
             TextBoxKundenMatchCode = new DAL.Kontakte.Forms.TextBoxKontakt();
-            Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             LabelName3 = new System.Windows.Forms.Label();
             TextBoxPLZ = new DAL.Kontakte.Forms.TextBoxKontakt();
             TextBoxZuname = new System.Windows.Forms.TextBox();
@@ -297,6 +297,6 @@ namespace DAL.Rechnungsanschriften.Forms
         private System.Windows.Forms.TextBox TextBoxName3;
         
         public RechnungsanschriftenListView RechnungsanschriftenListView;
-        private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+        private Teslab.AutoScalePanel.AutoScalePanel Panel;
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Galtaza.OwnerDataListView;
+using Teslab.OwnerDataListView;
 using DAL.Kontakte;
 
 namespace DAL.Kontakte.Forms

@@ -9,7 +9,7 @@ namespace DAL.ImportExport.Forms
 {
 	public class ExportAdressendateiControl : DAL.Common.Forms.ControlBaseFirmenDaten
 	{
-		private Galtaza.AutoScalePanel.AutoScalePanel Panel;
+		private Teslab.AutoScalePanel.AutoScalePanel Panel;
 		private System.Windows.Forms.Label LabelVonKontakt;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxKontaktVon;
 		private System.Windows.Forms.Label LabelVonWarengruppe;
@@ -37,7 +37,7 @@ namespace DAL.ImportExport.Forms
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxBisVertreternummer;
 		private System.Windows.Forms.Label LabelVonPLZ;
 		private System.Windows.Forms.Label LabelBisPLZ;
-		private Galtaza.YesNoControl.YesNoControl YesNoWerbecode;
+		private Teslab.YesNoControl.YesNoControl YesNoWerbecode;
 		private System.Windows.Forms.Label label12;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxAdressgruppeVon;
 		private DAL.Kontakte.Forms.TextBoxKontakt TextBoxAdressgruppeBis;
@@ -123,7 +123,7 @@ namespace DAL.ImportExport.Forms
 
 		private void InitializeComponent()
 		{
-            this.Panel = new Galtaza.AutoScalePanel.AutoScalePanel();
+            this.Panel = new Teslab.AutoScalePanel.AutoScalePanel();
             this.TextBoxBisPLZ = new DAL.Kontakte.Forms.TextBoxKontakt();
             this.TextBoxVonPLZ = new DAL.Kontakte.Forms.TextBoxKontakt();
             this.ComboBoxAdressartBis = new DAL.Konstante.Forms.ComboBoxKonstante();
@@ -133,7 +133,7 @@ namespace DAL.ImportExport.Forms
             this.TextBoxAdressgruppeBis = new DAL.Kontakte.Forms.TextBoxKontakt();
             this.TextBoxAdressgruppeVon = new DAL.Kontakte.Forms.TextBoxKontakt();
             this.label12 = new System.Windows.Forms.Label();
-            this.YesNoWerbecode = new Galtaza.YesNoControl.YesNoControl();
+            this.YesNoWerbecode = new Teslab.YesNoControl.YesNoControl();
             this.LabelVonPLZ = new System.Windows.Forms.Label();
             this.LabelBisPLZ = new System.Windows.Forms.Label();
             this.LabelVonVertreternummer = new System.Windows.Forms.Label();
