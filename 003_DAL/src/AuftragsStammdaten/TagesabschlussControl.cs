@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Teslab.AutoScalePanel;
-using Teslab.TextBoxEditor;
-using Teslab.Currency;
 using Teslab.YesNoControl;
 
 using DAL.Common.Forms;

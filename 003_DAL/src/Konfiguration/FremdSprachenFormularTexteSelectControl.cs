@@ -6,7 +6,6 @@ using DAL.Common;
 using DAL.Common.Forms;
 using DAL.Firmendaten;
 
-using Reports;
 
 namespace DAL.Konfiguration.Forms
 {

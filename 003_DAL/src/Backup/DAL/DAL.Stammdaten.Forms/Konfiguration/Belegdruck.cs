@@ -6,7 +6,6 @@ using DAL.Stammdaten;
 using DAL.Firmendaten;
 using DAL.Konstante;
 using DAL.Konstante.Forms;
-using Teslab.Controls;
 
 namespace DAL.Konfiguration.Forms
 {	
