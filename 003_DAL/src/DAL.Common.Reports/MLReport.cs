@@ -1,0 +1,697 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Printing;
+
+namespace DAL.Common.Reports
+{
+	/// <summary>
+	/// Nicht bedruckbare Ränder des Druckers in mm: der Ursprung von g liegt beim Druck dort, in der Seitenansicht in der Blattecke.
+	/// </summary>
+	public struct DeviceMargins
+	{
+		public float leftMargin;
+		public float topMargin;
+
+		public DeviceMargins(float leftMargin, float topMargin)
+		{
+			this.leftMargin=leftMargin;
+			this.topMargin=topMargin;
+		}
+	}
+
+	/// <summary>
+	/// Basis der Berichte. Ein Bericht überschreibt Print(Seitennummer), zeichnet die Seite ab Margins.Top mit den
+	/// Zeichenhilfen (Y-Koordinate in mm, jede gibt das Y unter dem Gezeichneten zurück) und meldet, ob weitere Seiten folgen.
+	/// Vor dem Druck läuft der Bericht einmal ohne zu zeichnen (Draw false), um PageCount zu zählen.
+	/// Jede Seite trägt unten die Lizenzzeile.
+	/// </summary>
+	public class MLReport : PrintDocument
+	{
+		/// <summary>
+		/// Höhe der Lizenzzeile unter Margins.Bottom in mm
+		/// </summary>
+		private const float Fußzeilenhöhe=8f;
+		private const int HöchsteSeitenzahl=10000;
+
+		private static string _Firmenbezeichnung="";
+		private static string _Lizenznehmer="Dieses Programm wurde unrechtsmäßig erworben!";
+		private static bool _Lizenziert=false;
+		private static string _ProgID="";
+
+		private static Font _StandardFont=new Font("Arial",9f);
+		private static Font _StandardFontBold=new Font("Arial",9f,FontStyle.Bold);
+		private static Font _ÜberschriftFont=new Font("Arial",14f,FontStyle.Bold);
+
+		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
+		private static StringFormat _sfLeftTrim=NewStringFormat(StringAlignment.Near,StringTrimming.EllipsisCharacter);
+		private static StringFormat _sfRight=NewStringFormat(StringAlignment.Far,StringTrimming.Character);
+		private static StringFormat _sfCenter=NewStringFormat(StringAlignment.Center,StringTrimming.Word);
+
+		private Drucker _Drucker;
+		private RectangleF _Margins;
+		private DeviceMargins _DeviceMargins;
+		private Graphics _g;
+		private Graphics _Messgrafik;
+		private bool _Draw=true;
+		private int _PageNumber=0;
+		private int _PageCount=0;
+
+		private string _Überschrift="";
+		private string _Listenbeschreibung="";
+		private string _ListenbeschreibungText="";
+		private Spalte[] _Spalten;
+		private int _iIndex=0;
+
+		/// <summary>
+		/// Rest einer am Seitenende abgeschnittenen Zeile, von DrawCutItems auf der nächsten Seite gedruckt
+		/// </summary>
+		private Spalte[] CutSpalten;
+		private object[] CutTexte;
+
+		public MLReport(Drucker Drucker)
+		{
+			_Drucker=Drucker;
+			DefaultPageSettings.Margins=new System.Drawing.Printing.Margins(59,39,39,39);
+			if(Drucker!=Drucker.CurrentPrinter)
+			{
+				string name=Druckerauswahl.GetDruckername(_Firmenbezeichnung,Drucker);
+				if(name!="")
+					PrinterSettings.PrinterName=name;
+			}
+			BerechneMargins(DefaultPageSettings);
+		}
+
+		#region Lizenz und Firma
+		/// <summary>
+		/// Bezeichnung der aktuellen Firma, die die Berichte drucken
+		/// </summary>
+		public static string Firmenbezeichnung
+		{
+			get { return _Firmenbezeichnung; }
+			set { _Firmenbezeichnung=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Lizenznehmer (ohne Lizenz der Hinweis, dass das Programm unrechtmäßig erworben wurde)
+		/// </summary>
+		public static string Lizenznehmer
+		{
+			get { return _Lizenznehmer; }
+			set { _Lizenznehmer=value ?? ""; }
+		}
+
+		public static bool Lizenziert
+		{
+			get { return _Lizenziert; }
+			set { _Lizenziert=value; }
+		}
+
+		/// <summary>
+		/// Programmkennung der Maske, die druckt (steht vor der Überschrift)
+		/// </summary>
+		public static string ProgID
+		{
+			get { return _ProgID; }
+			set { _ProgID=value ?? ""; }
+		}
+		#endregion
+
+		#region Schriften und Formate
+		public static Font StandardFont
+		{
+			get { return _StandardFont; }
+			set { _StandardFont=value; }
+		}
+
+		public static Font StandardFontBold
+		{
+			get { return _StandardFontBold; }
+		}
+
+		public static Font ÜberschriftFont
+		{
+			get { return _ÜberschriftFont; }
+		}
+
+		public static Brush StandardBrush
+		{
+			get { return Brushes.Black; }
+		}
+
+		/// <summary>
+		/// linksbündig, zu langer Text endet mit "…"
+		/// </summary>
+		public static StringFormat sfLeftTrim
+		{
+			get { return _sfLeftTrim; }
+		}
+
+		public static StringFormat sfRight
+		{
+			get { return _sfRight; }
+		}
+
+		private static StringFormat NewStringFormat(StringAlignment Alignment, StringTrimming Trimming)
+		{
+			StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
+			sf.Alignment=Alignment;
+			sf.LineAlignment=StringAlignment.Near;
+			sf.Trimming=Trimming;
+			sf.FormatFlags=StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.LineLimit;
+			return sf;
+		}
+		#endregion
+
+		#region Seitenmodell
+		/// <summary>
+		/// Zeichenfläche der Seite in mm (von der Blattecke), ohne die Zeile der Lizenz
+		/// </summary>
+		public RectangleF Margins
+		{
+			get { return _Margins; }
+		}
+
+		public DeviceMargins DeviceMargins
+		{
+			get { return _DeviceMargins; }
+		}
+
+		/// <summary>
+		/// Grafik der Seite, Einheit mm; außerhalb des Drucks eine Messgrafik
+		/// </summary>
+		public Graphics g
+		{
+			get
+			{
+				if(_g!=null)
+					return _g;
+				if(_Messgrafik==null)
+				{
+					Bitmap bmp=new Bitmap(1,1);
+					bmp.SetResolution(600f,600f);
+					_Messgrafik=Graphics.FromImage(bmp);
+					_Messgrafik.PageUnit=GraphicsUnit.Millimeter;
+				}
+				return _Messgrafik;
+			}
+		}
+
+		/// <summary>
+		/// false beim Zählen der Seiten: die Zeichenhilfen messen nur
+		/// </summary>
+		public bool Draw
+		{
+			get { return _Draw; }
+		}
+
+		public int PageNumber
+		{
+			get { return _PageNumber; }
+		}
+
+		/// <summary>
+		/// Seitenzahl des Berichts (0 beim Zählen)
+		/// </summary>
+		public int PageCount
+		{
+			get { return _PageCount; }
+		}
+
+		public string Überschrift
+		{
+			get { return _Überschrift; }
+			set { _Überschrift=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Auswahl oder Sortierung der Liste, mehrzeilig mit "\n"
+		/// </summary>
+		public string Listenbeschreibung
+		{
+			get { return _Listenbeschreibung; }
+			set { _Listenbeschreibung=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Bezeichnung vor der Listenbeschreibung (z. B. "Auswahl:")
+		/// </summary>
+		public string ListenbeschreibungText
+		{
+			get { return _ListenbeschreibungText; }
+			set { _ListenbeschreibungText=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Spalten der Positionszeilen (DrawItemsLine); vor dem Zeichnen auf die Seitenbreite skaliert
+		/// </summary>
+		public Spalte[] Spalten
+		{
+			get { return _Spalten; }
+			set { _Spalten=value; }
+		}
+
+		/// <summary>
+		/// Index der nächsten zu druckenden Position, über die Seiten hinweg
+		/// </summary>
+		public int iIndex
+		{
+			get { return _iIndex; }
+			set { _iIndex=value; }
+		}
+
+		/// <summary>
+		/// Vor jedem Druck (auch vor dem Zählen) aufgerufen
+		/// </summary>
+		protected virtual void InitReport()
+		{
+		}
+
+		/// <summary>
+		/// Zeichnet Seite Pagenumber; true wenn weitere Seiten folgen.
+		/// </summary>
+		protected virtual bool Print(int Pagenumber)
+		{
+			float Y=Margins.Top;
+			if(Pagenumber==1)
+				Y=DrawReportHeader(Y);
+			DrawPageHeader(Y);
+			return false;
+		}
+
+		/// <summary>
+		/// Kopf des Berichts: Überschrift, Listenbeschreibung und Firma
+		/// </summary>
+		protected virtual float DrawReportHeader(float Y)
+		{
+			string kopf=(ProgID+" "+Überschrift).Trim();
+			if(kopf!="")
+				Y=DrawTextLine(kopf,ÜberschriftFont,Y);
+
+			float einzug=Math.Max(TextWidth(ListenbeschreibungText,StandardFont),TextWidth("Firma: ",StandardFont))+0.5f;
+			if(Listenbeschreibung!="")
+			{
+				DrawTextLine(ListenbeschreibungText,StandardFont,Y);
+				foreach(string zeile in Listenbeschreibung.Split('\n'))
+					Y=DrawTextLine(zeile,StandardFont,Margins.Left+einzug,Y);
+			}
+			Y+=2f;
+			DrawTextLine("Firma: ",StandardFont,Y);
+			Y=DrawTextLine(Firmenbezeichnung,StandardFontBold,Margins.Left+einzug,Y);
+			return Y+3f;
+		}
+
+		/// <summary>
+		/// Kopf jeder Seite: Seitennummer und Spaltenüberschriften
+		/// </summary>
+		protected virtual float DrawPageHeader(float Y)
+		{
+			return DrawPageHeader(Y,StandardFontBold,true);
+		}
+
+		/// <summary>
+		/// Spaltenüberschriften der Spalten in ItemsFont mit Linie darunter; Seitennummer: vorher "Seite n/m" rechts (bei mehr als einer Seite)
+		/// </summary>
+		protected float DrawPageHeader(float Y, Font ItemsFont, bool Seitennummer)
+		{
+			if(Seitennummer && PageCount>1)
+				Y=DrawTextLine("Seite "+PageNumber+"/"+PageCount,StandardFont,Margins.Left,Y,Margins.Width,sfRight);
+			if(Spalten==null)
+				return Y;
+			object[] titel=new object[Spalten.Length];
+			for(int i=0;i<Spalten.Length;i++)
+				titel[i]=Spalten[i]==null ? "" : Spalten[i].Bezeichnung;
+			Y=ZeichneZeile(Spalten,titel,ItemsFont,Y,0f,false);
+			return DrawHorizontalLine(Y);
+		}
+
+		/// <summary>
+		/// Druckt den Bericht Anzahl mal auf seinen Drucker.
+		/// </summary>
+		public void PrintToPrinter(int Anzahl)
+		{
+			try
+			{
+				for(int i=0;i<Anzahl;i++)
+					Print();
+			}
+			catch(InvalidPrinterException ex)
+			{
+				System.Windows.Forms.MessageBox.Show(ex.Message,"Drucken",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+			}
+		}
+
+		/// <summary>
+		/// Bringt die Breiten der Spalten auf die Seitenbreite.
+		/// </summary>
+		public void Scale()
+		{
+			Scale(Spalten);
+		}
+
+		/// <summary>
+		/// Bringt die Breiten auf Margins.Width: die variablen Spalten teilen sich den freien Platz
+		/// (reicht er nicht, schrumpfen sie anteilig, danach die festen).
+		/// </summary>
+		public void Scale(Spalte[] Spalten)
+		{
+			if(Spalten==null)
+				return;
+			float fest=0f, variabel=0f;
+			int anzahlVariabel=0;
+			foreach(Spalte s in Spalten)
+			{
+				if(s==null)
+					continue;
+				if(s.Variabel)
+				{
+					variabel+=s.Width;
+					anzahlVariabel++;
+				}
+				else
+					fest+=s.Width;
+			}
+			float breite=Margins.Width;
+			if(fest>breite)
+			{
+				foreach(Spalte s in Spalten)
+					if(s!=null)
+						s.Width=s.Variabel ? 0f : s.Width*breite/fest;
+				return;
+			}
+			if(anzahlVariabel==0)
+				return;
+			float frei=breite-fest;
+			foreach(Spalte s in Spalten)
+			{
+				if(s==null || !s.Variabel)
+					continue;
+				if(frei>=variabel)
+					s.Width=s.Width+(frei-variabel)/anzahlVariabel;
+				else
+					s.Width=s.Width*frei/variabel;
+			}
+		}
+		#endregion
+
+		#region Zeichenhilfen
+		/// <summary>
+		/// Zeilenhöhe der Schrift in mm
+		/// </summary>
+		public float TextHeight(Font Font)
+		{
+			return Font.GetHeight(g);
+		}
+
+		/// <summary>
+		/// Breite des Textes in mm
+		/// </summary>
+		private float TextWidth(string Text, Font Font)
+		{
+			if(Text==null || Text=="")
+				return 0f;
+			return g.MeasureString(Text,Font,new PointF(0f,0f),_sfLeft).Width;
+		}
+
+		/// <summary>
+		/// Höhe des in Breite umbrochenen Textes in mm (mindestens eine Zeile)
+		/// </summary>
+		private float TextHeight(string Text, float Breite, Font Font, StringFormat Format)
+		{
+			if(Text==null || Text=="")
+				return TextHeight(Font);
+			float h=g.MeasureString(Text,Font,new SizeF(Math.Max(Breite,0.1f),100000f),Format).Height;
+			return Math.Max(h,TextHeight(Font));
+		}
+
+		/// <summary>
+		/// Text über die ganze Breite ab dem linken Rand
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float Y)
+		{
+			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,_sfLeft);
+		}
+
+		/// <summary>
+		/// Text ab X bis zum rechten Rand
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float X, float Y)
+		{
+			return DrawTextLine(Text,Font,X,Y,Margins.Right-X,_sfLeft);
+		}
+
+		private float DrawTextLine(string Text, Font Font, float X, float Y, float Breite, StringFormat Format)
+		{
+			float h=TextHeight(Text,Breite,Font,Format);
+			if(Draw && Text!=null && Text!="")
+				g.DrawString(Text,Font,StandardBrush,
+					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h),Format);
+			return Y+h;
+		}
+
+		/// <summary>
+		/// Linie über die Breite der Seite
+		/// </summary>
+		public float DrawHorizontalLine(float Y)
+		{
+			if(Draw)
+				using(Pen pen=new Pen(Color.Black,0.2f))
+					g.DrawLine(pen,Margins.Left-DeviceMargins.leftMargin,Y+0.5f-DeviceMargins.topMargin,
+						Margins.Right-DeviceMargins.leftMargin,Y+0.5f-DeviceMargins.topMargin);
+			return Y+1f;
+		}
+
+		/// <summary>
+		/// Eine Positionszeile in den Spalten; umbrochener Text, der nicht mehr auf die Seite passt, kommt mit DrawCutItems auf die nächste.
+		/// </summary>
+		public float DrawItemsLine(object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Druckt den Rest der auf der Vorseite abgeschnittenen Zeile; gibt Y zurück, wenn es keinen gibt.
+		/// </summary>
+		public float DrawCutItems(Font Font, float Y)
+		{
+			if(CutTexte==null)
+				return Y;
+			Spalte[] spalten=CutSpalten;
+			object[] texte=CutTexte;
+			CutSpalten=null;
+			CutTexte=null;
+			return ZeichneZeile(spalten,texte,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Anzahl der Spalten mit abgeschnittenem Rest
+		/// </summary>
+		internal int CutItemsCount
+		{
+			get
+			{
+				int n=0;
+				if(CutTexte!=null)
+					foreach(object o in CutTexte)
+						if(o!=null && o.ToString()!="")
+							n++;
+				return n;
+			}
+		}
+
+		/// <summary>
+		/// Zeichnet eine Zeile; Platz bis Margins.Bottom-Reserve. Abschneiden: Umbruchspalten, die nicht passen, werden
+		/// geteilt und der Rest (mit den Werten der PreisSpalten) für DrawCutItems gemerkt.
+		/// </summary>
+		private float ZeichneZeile(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve, bool Abschneiden)
+		{
+			if(Spalten==null || Items==null)
+				return Y;
+			Scale(Spalten);
+			int n=Math.Min(Spalten.Length,Items.Length);
+			float zeile=TextHeight(Font);
+			string[] texte=new string[n];
+			StringFormat[] formate=new StringFormat[n];
+			float[] höhen=new float[n];
+			float höhe=zeile;
+			for(int i=0;i<n;i++)
+			{
+				texte[i]=Items[i]==null ? "" : Items[i].ToString();
+				if(Spalten[i]==null)
+					continue;
+				formate[i]=Format(Spalten[i]);
+				höhen[i]=TextHeight(texte[i],Spalten[i].Width,Font,formate[i]);
+				höhe=Math.Max(höhe,höhen[i]);
+			}
+
+			float platz=Margins.Bottom-Reserve-Y;
+			bool geteilt=false;
+			if(Abschneiden && höhe>platz && platz>=zeile)
+			{
+				int zeilen=(int)Math.Floor(platz/zeile);
+				object[] rest=new object[n];
+				for(int i=0;i<n;i++)
+					rest[i]="";
+				for(int i=0;i<n;i++)
+				{
+					if(Spalten[i]==null || !Spalten[i].Umbruch || höhen[i]<=platz)
+						continue;
+					int zeichen, gefüllt;
+					g.MeasureString(texte[i],Font,new SizeF(Spalten[i].Width,zeilen*zeile),formate[i],out zeichen,out gefüllt);
+					string r=texte[i].Substring(zeichen).TrimStart(' ');
+					if(r.StartsWith("\r\n"))
+						r=r.Substring(2);
+					else if(r.StartsWith("\n"))
+						r=r.Substring(1);
+					texte[i]=texte[i].Substring(0,zeichen).TrimEnd();
+					rest[i]=r;
+					höhen[i]=TextHeight(texte[i],Spalten[i].Width,Font,formate[i]);
+					geteilt=true;
+				}
+				if(geteilt)
+				{
+					for(int i=0;i<n;i++)
+						if(Spalten[i]!=null && Spalten[i].AmEnde)
+						{
+							rest[i]=texte[i];
+							texte[i]="";
+							höhen[i]=zeile;
+						}
+					CutSpalten=Spalten;
+					CutTexte=rest;
+					höhe=zeile;
+					for(int i=0;i<n;i++)
+						höhe=Math.Max(höhe,höhen[i]);
+				}
+			}
+
+			float X=Margins.Left;
+			for(int i=0;i<n;i++)
+			{
+				if(Spalten[i]==null)
+					continue;
+				if(Draw && texte[i]!="")
+				{
+					float y=Spalten[i].AmEnde ? Y+höhe-höhen[i] : Y;
+					g.DrawString(texte[i],Font,StandardBrush,
+						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]),formate[i]);
+				}
+				X+=Spalten[i].Width;
+			}
+			return Y+höhe;
+		}
+
+		/// <summary>
+		/// Format der Spalte; ohne Umbruch bleibt der Text in einer Zeile.
+		/// </summary>
+		private static StringFormat Format(Spalte Spalte)
+		{
+			StringFormat sf=new StringFormat(Spalte.StringFormat ?? _sfLeftTrim);
+			if(!Spalte.Umbruch)
+				sf.FormatFlags|=StringFormatFlags.NoWrap;
+			return sf;
+		}
+		#endregion
+
+		#region Druckablauf
+		private void BerechneMargins(PageSettings ps)
+		{
+			float breite, höhe;
+			System.Drawing.Printing.Margins m;
+			try
+			{
+				Rectangle b=ps.Bounds;
+				breite=b.Width*0.254f;
+				höhe=b.Height*0.254f;
+				m=ps.Margins;
+			}
+			catch(InvalidPrinterException)
+			{
+				// kein Drucker installiert: A4 hochkant
+				breite=210f;
+				höhe=297f;
+				m=DefaultPageSettings.Margins;
+			}
+			float links=m.Left*0.254f, rechts=m.Right*0.254f, oben=m.Top*0.254f, unten=m.Bottom*0.254f;
+			_Margins=new RectangleF(links,oben,breite-links-rechts,höhe-oben-unten-Fußzeilenhöhe);
+		}
+
+		protected override void OnBeginPrint(PrintEventArgs e)
+		{
+			base.OnBeginPrint(e);
+			if(Überschrift!="")
+				DocumentName=Überschrift;
+			_PageNumber=0;
+			_PageCount=0;
+			CutSpalten=null;
+			CutTexte=null;
+			BerechneMargins(DefaultPageSettings);
+			InitReport();
+		}
+
+		protected override void OnPrintPage(PrintPageEventArgs e)
+		{
+			base.OnPrintPage(e);
+			_g=e.Graphics;
+			_g.PageUnit=GraphicsUnit.Millimeter;
+			bool vorschau=PrintController!=null && PrintController.IsPreview;
+			_DeviceMargins=vorschau ? new DeviceMargins(0f,0f)
+				: new DeviceMargins(e.PageSettings.HardMarginX*0.254f,e.PageSettings.HardMarginY*0.254f);
+
+			if(_PageCount==0)
+				ZähleSeiten();
+
+			_PageNumber++;
+			bool weiter=Print(_PageNumber) || CutTexte!=null;
+			DrawLizenzzeile();
+			e.HasMorePages=weiter && _PageNumber<HöchsteSeitenzahl;
+		}
+
+		protected override void OnEndPrint(PrintEventArgs e)
+		{
+			base.OnEndPrint(e);
+			_g=null;
+		}
+
+		/// <summary>
+		/// Läuft den Bericht einmal ohne zu zeichnen durch und setzt PageCount.
+		/// </summary>
+		private void ZähleSeiten()
+		{
+			GraphicsState zustand=_g.Save();
+			_Draw=false;
+			try
+			{
+				_PageNumber=0;
+				bool weiter;
+				do
+				{
+					_PageNumber++;
+					weiter=Print(_PageNumber) || CutTexte!=null;
+				}
+				while(weiter && _PageNumber<HöchsteSeitenzahl);
+				_PageCount=_PageNumber;
+			}
+			finally
+			{
+				_Draw=true;
+				_g.Restore(zustand);
+				_PageNumber=0;
+				CutSpalten=null;
+				CutTexte=null;
+			}
+		}
+
+		/// <summary>
+		/// Lizenzzeile unter Margins.Bottom, auf jeder Seite
+		/// </summary>
+		private void DrawLizenzzeile()
+		{
+			string text=Lizenziert ? "Lizenznehmer: "+Lizenznehmer : Lizenznehmer;
+			if(text.Trim()=="")
+				return;
+			DrawTextLine(text,Lizenziert ? StandardFont : StandardFontBold,Margins.Left,Margins.Bottom+2f,Margins.Width,_sfCenter);
+		}
+		#endregion
+	}
+}
