@@ -33,15 +33,24 @@ namespace DAL.Common.Reports
 		/// </summary>
 		private const float Fußzeilenhöhe=8f;
 		private const int HöchsteSeitenzahl=10000;
+		/// <summary>
+		/// Ränder der Berichte in 1/100 Zoll: links 15 mm, sonst 10 mm
+		/// </summary>
+		private static readonly System.Drawing.Printing.Margins Seitenränder=new System.Drawing.Printing.Margins(59,39,39,39);
 
 		private static string _Firmenbezeichnung="";
 		private static string _Lizenznehmer="Dieses Programm wurde unrechtsmäßig erworben!";
 		private static bool _Lizenziert=false;
 		private static string _ProgID="";
 
-		private static Font _StandardFont=new Font("Arial",9f);
-		private static Font _StandardFontBold=new Font("Arial",9f,FontStyle.Bold);
-		private static Font _ÜberschriftFont=new Font("Arial",14f,FontStyle.Bold);
+		/// <summary>
+		/// Einheiten von g je mm: g zeichnet in 1/100 Zoll (GraphicsUnit.Display), die Welttransformation rechnet mm um
+		/// </summary>
+		private const float EinheitenJeMm=100f/25.4f;
+
+		private static Font _StandardFont=Schrift("Arial",9f,FontStyle.Regular);
+		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
+		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
 
 		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
 		private static StringFormat _sfLeftTrim=NewStringFormat(StringAlignment.Near,StringTrimming.EllipsisCharacter);
@@ -72,7 +81,13 @@ namespace DAL.Common.Reports
 		public MLReport(Drucker Drucker)
 		{
 			_Drucker=Drucker;
-			DefaultPageSettings.Margins=new System.Drawing.Printing.Margins(59,39,39,39);
+			try
+			{
+				DefaultPageSettings.Margins=Seitenränder;
+			}
+			catch(InvalidPrinterException)
+			{
+			}
 			if(Drucker!=Drucker.CurrentPrinter)
 			{
 				string name=Druckerauswahl.GetDruckername(_Firmenbezeichnung,Drucker);
@@ -118,10 +133,13 @@ namespace DAL.Common.Reports
 		#endregion
 
 		#region Schriften und Formate
+		/// <summary>
+		/// Schrift der Positionen; eine gesetzte Schrift wird in mm umgerechnet (Größe in Punkt bleibt)
+		/// </summary>
 		public static Font StandardFont
 		{
 			get { return _StandardFont; }
-			set { _StandardFont=value; }
+			set { _StandardFont=value.Unit==GraphicsUnit.World ? value : Schrift(value.FontFamily.Name,value.SizeInPoints,value.Style); }
 		}
 
 		public static Font StandardFontBold
@@ -152,13 +170,21 @@ namespace DAL.Common.Reports
 			get { return _sfRight; }
 		}
 
+		/// <summary>
+		/// Schrift der Größe Punkte in Welteinheiten (mm), damit sie unter der Welttransformation von g richtig groß ist
+		/// </summary>
+		private static Font Schrift(string Name, float Punkte, FontStyle Style)
+		{
+			return new Font(Name,Punkte*25.4f/72f,Style,GraphicsUnit.World);
+		}
+
 		private static StringFormat NewStringFormat(StringAlignment Alignment, StringTrimming Trimming)
 		{
 			StringFormat sf=new StringFormat(StringFormat.GenericTypographic);
 			sf.Alignment=Alignment;
 			sf.LineAlignment=StringAlignment.Near;
 			sf.Trimming=Trimming;
-			sf.FormatFlags=StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.LineLimit;
+			sf.FormatFlags=StringFormatFlags.MeasureTrailingSpaces;
 			return sf;
 		}
 		#endregion
@@ -178,7 +204,7 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// Grafik der Seite, Einheit mm; außerhalb des Drucks eine Messgrafik
+		/// Grafik der Seite in mm (Welttransformation; Schriften in GraphicsUnit.World); außerhalb des Drucks eine Messgrafik
 		/// </summary>
 		public Graphics g
 		{
@@ -189,9 +215,9 @@ namespace DAL.Common.Reports
 				if(_Messgrafik==null)
 				{
 					Bitmap bmp=new Bitmap(1,1);
-					bmp.SetResolution(600f,600f);
+					bmp.SetResolution(100f,100f);
 					_Messgrafik=Graphics.FromImage(bmp);
-					_Messgrafik.PageUnit=GraphicsUnit.Millimeter;
+					AufMillimeter(_Messgrafik);
 				}
 				return _Messgrafik;
 			}
@@ -440,7 +466,10 @@ namespace DAL.Common.Reports
 			return DrawTextLine(Text,Font,X,Y,Margins.Right-X,_sfLeft);
 		}
 
-		private float DrawTextLine(string Text, Font Font, float X, float Y, float Breite, StringFormat Format)
+		/// <summary>
+		/// Text ab X in der Breite, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float X, float Y, float Breite, StringFormat Format)
 		{
 			float h=TextHeight(Text,Breite,Font,Format);
 			if(Draw && Text!=null && Text!="")
@@ -536,8 +565,7 @@ namespace DAL.Common.Reports
 				{
 					if(Spalten[i]==null || !Spalten[i].Umbruch || höhen[i]<=platz)
 						continue;
-					int zeichen, gefüllt;
-					g.MeasureString(texte[i],Font,new SizeF(Spalten[i].Width,zeilen*zeile),formate[i],out zeichen,out gefüllt);
+					int zeichen=PassendeZeichen(texte[i],Font,Spalten[i].Width,formate[i],zeilen*zeile+zeile/2f);
 					string r=texte[i].Substring(zeichen).TrimStart(' ');
 					if(r.StartsWith("\r\n"))
 						r=r.Substring(2);
@@ -582,6 +610,32 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Länge des längsten Anfangs des Textes bis zu einem Wortende, der umbrochen in Breite nicht höher als Höhe ist
+		/// (MeasureString liefert unter Mono die passenden Zeichen nicht).
+		/// </summary>
+		private int PassendeZeichen(string Text, Font Font, float Breite, StringFormat Format, float Höhe)
+		{
+			System.Collections.Generic.List<int> enden=new System.Collections.Generic.List<int>();
+			for(int i=1;i<Text.Length;i++)
+				if((Text[i]==' ' || Text[i]=='\n') && Text[i-1]!=' ')
+					enden.Add(i);
+			enden.Add(Text.Length);
+			int unten=0, oben=enden.Count-1, passend=0;
+			while(unten<=oben)
+			{
+				int mitte=(unten+oben)/2;
+				if(TextHeight(Text.Substring(0,enden[mitte]),Breite,Font,Format)<=Höhe)
+				{
+					passend=enden[mitte];
+					unten=mitte+1;
+				}
+				else
+					oben=mitte-1;
+			}
+			return passend;
+		}
+
+		/// <summary>
 		/// Format der Spalte; ohne Umbruch bleibt der Text in einer Zeile.
 		/// </summary>
 		private static StringFormat Format(Spalte Spalte)
@@ -594,23 +648,23 @@ namespace DAL.Common.Reports
 		#endregion
 
 		#region Druckablauf
+		/// <summary>
+		/// Margins aus Blattgröße und Rändern der Seiteneinstellungen (1/100 Zoll); ohne Drucker A4 hochkant
+		/// </summary>
 		private void BerechneMargins(PageSettings ps)
 		{
-			float breite, höhe;
-			System.Drawing.Printing.Margins m;
+			float breite=210f, höhe=297f;
+			System.Drawing.Printing.Margins m=Seitenränder;
 			try
 			{
-				Rectangle b=ps.Bounds;
-				breite=b.Width*0.254f;
-				höhe=b.Height*0.254f;
+				// Blattgröße aus PaperSize: Mono liefert in PageSettings.Bounds das Blatt ohne Ränder
+				PaperSize papier=ps.PaperSize;
+				breite=(ps.Landscape ? papier.Height : papier.Width)*0.254f;
+				höhe=(ps.Landscape ? papier.Width : papier.Height)*0.254f;
 				m=ps.Margins;
 			}
 			catch(InvalidPrinterException)
 			{
-				// kein Drucker installiert: A4 hochkant
-				breite=210f;
-				höhe=297f;
-				m=DefaultPageSettings.Margins;
 			}
 			float links=m.Left*0.254f, rechts=m.Right*0.254f, oben=m.Top*0.254f, unten=m.Bottom*0.254f;
 			_Margins=new RectangleF(links,oben,breite-links-rechts,höhe-oben-unten-Fußzeilenhöhe);
@@ -633,7 +687,7 @@ namespace DAL.Common.Reports
 		{
 			base.OnPrintPage(e);
 			_g=e.Graphics;
-			_g.PageUnit=GraphicsUnit.Millimeter;
+			AufMillimeter(_g);
 			bool vorschau=PrintController!=null && PrintController.IsPreview;
 			_DeviceMargins=vorschau ? new DeviceMargins(0f,0f)
 				: new DeviceMargins(e.PageSettings.HardMarginX*0.254f,e.PageSettings.HardMarginY*0.254f);
@@ -645,6 +699,18 @@ namespace DAL.Common.Reports
 			bool weiter=Print(_PageNumber) || CutTexte!=null;
 			DrawLizenzzeile();
 			e.HasMorePages=weiter && _PageNumber<HöchsteSeitenzahl;
+		}
+
+		/// <summary>
+		/// Koordinaten in mm. Nicht über PageUnit Millimeter: libgdiplus (Mono) setzt Text dann in Gerätepunkten.
+		/// </summary>
+		private static void AufMillimeter(Graphics g)
+		{
+			g.PageUnit=GraphicsUnit.Display;
+			g.PageScale=1f;
+			g.ResetTransform();
+			g.ScaleTransform(EinheitenJeMm,EinheitenJeMm);
+			g.TextRenderingHint=System.Drawing.Text.TextRenderingHint.AntiAlias;
 		}
 
 		protected override void OnEndPrint(PrintEventArgs e)

@@ -18,9 +18,8 @@ namespace DAL.Common.Reports
 		/// </summary>
 		protected override float DrawReportHeader(float Y)
 		{
-			if(PageCount>1 && Draw)
-				g.DrawString("Seite "+PageNumber+" von "+PageCount,StandardFont,StandardBrush,
-					new RectangleF(Margins.Left-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Margins.Width,TextHeight(StandardFont)),sfRight);
+			if(PageCount>1)
+				DrawTextLine("Seite "+PageNumber+" von "+PageCount,StandardFont,Margins.Left,Y,Margins.Width,sfRight);
 			Y=base.DrawReportHeader(Y);
 			return DrawPageHeader(Y,StandardFontBold,false);
 		}
