@@ -86,7 +86,6 @@ namespace DAL.Common.Forms
 		{
 			base.OnCreateControl();
 			InitViewLists();
-			SetupDataBindings();
 		}
 
 		/// <summary>
@@ -111,8 +110,12 @@ namespace DAL.Common.Forms
 		{
 		}
 
+		/// <summary>
+		/// Bindet neu an den aktuellen Datensatz
+		/// </summary>
 		public void SetupDataBindings()
 		{
+			ClearDataBindings();
 			BindToData();
 		}
 

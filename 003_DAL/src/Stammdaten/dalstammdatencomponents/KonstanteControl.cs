@@ -3,13 +3,11 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using DAL.Common;
-using DAL.Common.Wera;
 using DAL.Common.Forms;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Konstante.Reports;
-using DAL.Auftragsbearbeitung;
 using Teslab.DoubleTextBox; 
 using Teslab.AutoScalePanel; 
 

@@ -5,7 +5,6 @@ using DAL.Common.Reports;
 using DAL.Konstante;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
-using DAL.Textbausteine;
 
 namespace DAL.Common.Reports
 {
