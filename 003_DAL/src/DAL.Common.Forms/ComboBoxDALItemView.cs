@@ -10,34 +10,58 @@ namespace DAL.Common.Forms
 	{
 		private DALItemViewList _DALItemViewList;
 		private DALItemView _DefaultValue;
+		private bool _Aufbau;
 
 		public ComboBoxDALItemView()
 		{
 			DropDownStyle=ComboBoxStyle.DropDownList;
 		}
 
+		/// <summary>
+		/// Füllt die Liste neu; die bisherige Wahl bleibt, sonst gilt der erste Eintrag.
+		/// SelectedIndexChanged kommt dabei höchstens einmal, am Ende.
+		/// </summary>
 		public DALItemViewList DALItemViewList
 		{
 			get { return _DALItemViewList; }
 			set
 			{
 				DALItemView selected=SelectedDALItemView;
+				int index=SelectedIndex;
 				_DALItemViewList=value;
-				Items.Clear();
-				if(value!=null)
-					foreach(DALItemView view in value)
-						Items.Add(view);
-				SelectedDALItemView=selected;
+				_Aufbau=true;
+				try
+				{
+					Items.Clear();
+					if(_DefaultValue!=null)
+						Items.Add(_DefaultValue);
+					if(value!=null)
+						foreach(DALItemView view in value)
+							Items.Add(view);
+					SelectedDALItemView=selected;
+					if(SelectedIndex==-1 && _DefaultValue==null && Items.Count>0)
+						SelectedIndex=0;
+				}
+				finally
+				{
+					_Aufbau=false;
+				}
+				if(SelectedIndex!=index || SelectedDALItemView!=selected)
+					OnSelectedIndexChanged(EventArgs.Empty);
 			}
 		}
 
 		/// <summary>
-		/// Eintrag, der gewählt wird, wenn kein Wert gesetzt ist
+		/// Eintrag am Anfang der Liste, der gewählt ist, wenn kein Wert gesetzt ist
 		/// </summary>
 		public DALItemView DefaultValue
 		{
 			get { return _DefaultValue; }
-			set { _DefaultValue=value; }
+			set
+			{
+				_DefaultValue=value;
+				DALItemViewList=_DALItemViewList;
+			}
 		}
 
 		public DALItemView SelectedDALItemView
@@ -55,6 +79,12 @@ namespace DAL.Common.Forms
 						}
 				SelectedIndex=-1;
 			}
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			if(!_Aufbau)
+				base.OnSelectedIndexChanged(e);
 		}
 	}
 }
