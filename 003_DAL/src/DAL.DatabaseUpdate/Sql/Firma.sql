@@ -258,3 +258,13 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BENUTZERROLLE' AND
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BENUTZERROLLE', 1, 'Mit Übersicht', 'D', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BENUTZERROLLE' AND Nummer = 1);
+
+-- Auftragsart 1 = Rechnung, die Belegdruck vorwählt
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'AUFTRAGART', 1, 'Rechnung', 'RE', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nummer = 1);
+
+-- Bestellart 1, die Belegdruck vorwählt
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'BESTART', 1, 'Bestellung', 'BE', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
