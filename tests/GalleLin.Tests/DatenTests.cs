@@ -30,7 +30,7 @@ namespace GalleLin.Tests
 				Konstante k=new Konstante(fd.Database.ServerConnection,fd.Tabellennamen);
 				k.New();
 				k.Kennung="BESTART";
-				k.Nummer=1;
+				k.Nummer=7;
 				k.Bezeichnung="Lagerbestellung";
 				k.Wert="L";
 				k.Update();
@@ -38,13 +38,13 @@ namespace GalleLin.Tests
 				k.Update();
 
 				KonstantenViewList liste=fd.Konstanten.Bestellart;
-				Assert.Equal(1,liste.Count);
-				Assert.Equal("Lagerbestellung geändert",liste[0].Bezeichnung);
-				Assert.Equal("L",liste[0].Wert);
+				Assert.Equal(2,liste.Count);
+				Assert.Equal("Lagerbestellung geändert",liste[1].Bezeichnung);
+				Assert.Equal("L",liste[1].Wert);
 
-				k.Refresh(liste[0].ID);
+				k.Refresh(liste[1].ID);
 				k.Delete();
-				Assert.Equal(0,fd.Konstanten.Bestellart.Count);
+				Assert.Equal(1,fd.Konstanten.Bestellart.Count);
 			}
 		}
 
