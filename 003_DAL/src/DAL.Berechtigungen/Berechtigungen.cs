@@ -34,7 +34,7 @@ namespace DAL.Berechtigungen
 		public void Refresh(Guid ID)
 		{
 			Clear();
-			SqlCommand cmd=Command("SELECT b.ID, b.Benutzername, b.Benutzerrolle, a.ID, a.Nummer, a.MatchCode, a.Zuname, a.Vorname "+
+			SqlCommand cmd=Command("SELECT b.ID, b.Benutzername, b.Benutzerrolle, "+KontakteItemView.Spalten("a")+" "+
 				"FROM $BERECHTIGUNGEN$ b LEFT JOIN $ADRESSEN$ a ON a.ID = b.Kontakt WHERE b.ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",ID));
 			using(IDataReader r=cmd.ExecuteReader())

@@ -48,7 +48,7 @@ namespace DAL.Firmendaten
 		{
 			get
 			{
-				SqlCommand cmd=Command("SELECT a.ID, a.Nummer, a.MatchCode, a.Zuname, a.Vorname FROM $BERECHTIGUNGEN$ b JOIN $ADRESSEN$ a ON a.ID = b.Kontakt WHERE b.Benutzername = @Benutzername");
+				SqlCommand cmd=Command("SELECT "+KontakteItemView.Spalten("a")+" FROM $BERECHTIGUNGEN$ b JOIN $ADRESSEN$ a ON a.ID = b.Kontakt WHERE b.Benutzername = @Benutzername");
 				using(IDataReader r=cmd.ExecuteReader())
 					return r.Read() ? new KontakteItemView(r) : null;
 			}

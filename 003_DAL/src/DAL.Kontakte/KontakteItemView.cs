@@ -5,7 +5,7 @@ using DAL.Common;
 namespace DAL.Kontakte
 {
 	/// <summary>
-	/// Sicht auf eine Adresse (Zeile ID, Nummer, MatchCode, Zuname, Vorname aus $ADRESSEN$)
+	/// Sicht auf eine Adresse (die Spalten von KontakteItemView.Spalten aus $ADRESSEN$)
 	/// </summary>
 	public class KontakteItemView : DALItemView
 	{
@@ -13,27 +13,80 @@ namespace DAL.Kontakte
 		private string _MatchCode="";
 		private string _Zuname="";
 		private string _Vorname="";
+		private string _Adressgruppe="";
+		private string _Adressart="";
+		private string _Strasse="";
+		private string _PLZ="";
+		private string _Ort="";
+		private string _Telefon="";
+		private string _eMail="";
+		private bool _Gelöscht;
+
+		/// <summary>
+		/// Die gelesenen Spalten von $ADRESSEN$ in ihrer Reihenfolge; Alias = Tabellenalias der Abfrage oder ""
+		/// </summary>
+		public static string Spalten(string Alias)
+		{
+			string a=Alias.Length==0 ? "" : Alias+".";
+			return a+"ID, "+a+"Nummer, "+a+"MatchCode, "+a+"Zuname, "+a+"Vorname, "+a+"Adressgruppe, "+a+"Adressart, "+
+				a+"Strasse, "+a+"PLZ, "+a+"Ort, "+a+"Telefon, "+a+"eMail, "+a+"Gelöscht";
+		}
 
 		public KontakteItemView(IDataRecord r) : this(r,0)
 		{
 		}
 
 		/// <summary>
-		/// Die Spalten ab Erste (ID, Nummer, MatchCode, Zuname, Vorname)
+		/// Die Spalten von Spalten() ab Erste
 		/// </summary>
 		internal KontakteItemView(IDataRecord r, int Erste)
 		{
 			_ID=r.GetGuid(Erste);
 			_Nummer=r.IsDBNull(Erste+1) ? 0 : r.GetInt32(Erste+1);
-			_MatchCode=r.IsDBNull(Erste+2) ? "" : r.GetString(Erste+2);
-			_Zuname=r.IsDBNull(Erste+3) ? "" : r.GetString(Erste+3);
-			_Vorname=r.IsDBNull(Erste+4) ? "" : r.GetString(Erste+4);
+			_MatchCode=Text(r,Erste+2);
+			_Zuname=Text(r,Erste+3);
+			_Vorname=Text(r,Erste+4);
+			_Adressgruppe=Text(r,Erste+5);
+			_Adressart=Text(r,Erste+6);
+			_Strasse=Text(r,Erste+7);
+			_PLZ=Text(r,Erste+8);
+			_Ort=Text(r,Erste+9);
+			_Telefon=Text(r,Erste+10);
+			_eMail=Text(r,Erste+11);
+			_Gelöscht=!r.IsDBNull(Erste+12) && Convert.ToBoolean(r.GetValue(Erste+12));
+		}
+
+		private static string Text(IDataRecord r, int i)
+		{
+			return r.IsDBNull(i) ? "" : r.GetString(i);
 		}
 
 		public int Nummer { get { return _Nummer; } }
 		public string MatchCode { get { return _MatchCode; } }
 		public string Zuname { get { return _Zuname; } }
 		public string Vorname { get { return _Vorname; } }
+		public string Adressgruppe { get { return _Adressgruppe; } }
+		public string Adressart { get { return _Adressart; } }
+		public string Strasse { get { return _Strasse; } }
+		public string PLZ { get { return _PLZ; } }
+		public string Ort { get { return _Ort; } }
+		public string Telefon { get { return _Telefon; } }
+		public string eMail { get { return _eMail; } }
+		public bool Gelöscht { get { return _Gelöscht; } }
+
+		/// <summary>
+		/// Strasse, PLZ Ort
+		/// </summary>
+		public string Adresse
+		{
+			get
+			{
+				string ort=(_PLZ+" "+_Ort).Trim();
+				if(_Strasse.Length==0) return ort;
+				if(ort.Length==0) return _Strasse;
+				return _Strasse+", "+ort;
+			}
+		}
 
 		public override string ToString()
 		{

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DAL.Common.Forms;
-using DAL.DataAccessLayer;
 using DAL.Common;
 
 namespace DAL.Kontakte.Forms
