@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using DAL.Common;
 using DAL.Common.Forms;
 
-using DAL.Auftragsbearbeitung;
 using DAL.Masterdaten;
 using DAL.Stammdaten;
 
@@ -146,7 +145,7 @@ namespace DAL.Berechtigungen.Forms
 			this.TextBoxMatchCode.Location = new System.Drawing.Point(104, 104);
 			this.TextBoxMatchCode.MaxLength = 45;
 			this.TextBoxMatchCode.Name = "TextBoxMatchCode";
-			this.TextBoxMatchCode.SearchColumn = DAL.Kontakte.KontakteViewListSortColumns.Matchcode;
+			this.TextBoxMatchCode.SearchColumn = DAL.Kontakte.KontakteViewListSortColumns.MatchCode;
 			this.TextBoxMatchCode.Size = new System.Drawing.Size(100, 20);
 			this.TextBoxMatchCode.TabIndex = 7;
 			this.TextBoxMatchCode.KontaktChanged += new System.EventHandler(this.KontaktChanged);
