@@ -111,12 +111,15 @@ namespace DAL.Common.Forms
 		}
 
 		/// <summary>
-		/// Bindet neu an den aktuellen Datensatz
+		/// Bindet neu an den aktuellen Datensatz; ein leeres Feld schreibt null in den Datensatz
 		/// </summary>
 		public void SetupDataBindings()
 		{
 			ClearDataBindings();
 			BindToData();
+			foreach(Control c in AllControls(this))
+				foreach(Binding b in c.DataBindings)
+					b.DataSourceNullValue=null;
 		}
 
 		public virtual void ClearDataBindings()
