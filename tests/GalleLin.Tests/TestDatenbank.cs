@@ -37,6 +37,37 @@ namespace GalleLin.Tests
 			get { return new ServerConnectionInfo(Server+"/"+Name,new LoginInfo(User,Password)); }
 		}
 
+		/// <summary>
+		/// Die Daten der ersten Firma für den Benutzer, wie das Hauptfenster sie anlegt
+		/// </summary>
+		public DAL.Firmendaten.FirmenDaten Firma(string Benutzername)
+		{
+			FirmaItemView f=MasterDaten.Firmen[0];
+			DAL.Common.Tabellennamen tn=new DAL.Common.Tabellennamen(f.TabellenPräfix,f.Adresstabelle,f.Artikeltabelle,f.Konstantentabelle,f.Textbausteintabelle);
+			return new DAL.Firmendaten.FirmenDaten(Connection.CurrentDatabase,f,tn,MasterDaten,Benutzername);
+		}
+
+		/// <summary>
+		/// Zeigt den Bildschirm in einem Fenster (OnCreateControl läuft dabei)
+		/// </summary>
+		public static Form Zeigen(DAL.Common.Forms.ControlBase Bildschirm)
+		{
+			Form f=new Form();
+			Bildschirm.Dock=DockStyle.Fill;
+			f.Controls.Add(Bildschirm);
+			f.Show();
+			Application.DoEvents();
+			return f;
+		}
+
+		/// <summary>
+		/// Ein Feld (Steuerelement) des Bildschirms
+		/// </summary>
+		public static T Feld<T>(object Bildschirm, string Name)
+		{
+			return (T)Bildschirm.GetType().GetField(Name,BindingFlags.NonPublic|BindingFlags.Public|BindingFlags.Instance).GetValue(Bildschirm);
+		}
+
 		public object Scalar(string Query)
 		{
 			return Connection.ExecuteScalar(Query);

@@ -217,7 +217,7 @@ namespace DAL.Common.Reports
 					Bitmap bmp=new Bitmap(1,1);
 					bmp.SetResolution(100f,100f);
 					_Messgrafik=Graphics.FromImage(bmp);
-					AufMillimeter(_Messgrafik);
+					AufMillimeter(_Messgrafik,1f);
 				}
 				return _Messgrafik;
 			}
@@ -686,12 +686,43 @@ namespace DAL.Common.Reports
 		protected override void OnPrintPage(PrintPageEventArgs e)
 		{
 			base.OnPrintPage(e);
-			_g=e.Graphics;
-			AufMillimeter(_g);
 			bool vorschau=PrintController!=null && PrintController.IsPreview;
-			_DeviceMargins=vorschau ? new DeviceMargins(0f,0f)
-				: new DeviceMargins(e.PageSettings.HardMarginX*0.254f,e.PageSettings.HardMarginY*0.254f);
+			if(vorschau)
+			{
+				_g=e.Graphics;
+				AufMillimeter(_g,1f);
+				_DeviceMargins=new DeviceMargins(0f,0f);
+				Seite(e);
+				return;
+			}
 
+			// Für den Drucker wird die Seite wie in der Vorschau als Bild gezeichnet:
+			// libgdiplus (Mono) setzt auf Druckflächen Text in Layout-Rechtecken nicht.
+			PaperSize papier=e.PageSettings.PaperSize;
+			int breite=e.PageSettings.Landscape ? papier.Height : papier.Width;
+			int höhe=e.PageSettings.Landscape ? papier.Width : papier.Height;
+			using(Bitmap bild=new Bitmap(breite*DruckbildFaktor,höhe*DruckbildFaktor))
+			{
+				using(Graphics bg=Graphics.FromImage(bild))
+				{
+					bg.Clear(Color.White);
+					_g=bg;
+					AufMillimeter(_g,DruckbildFaktor);
+					_DeviceMargins=new DeviceMargins(0f,0f);
+					Seite(e);
+				}
+				e.Graphics.PageUnit=GraphicsUnit.Display;
+				e.Graphics.DrawImage(bild,new RectangleF(-e.PageSettings.HardMarginX,-e.PageSettings.HardMarginY,breite,höhe));
+			}
+		}
+
+		/// <summary>
+		/// Bildpunkte des Druckbilds je 1/100 Zoll (3 = 300 dpi)
+		/// </summary>
+		private const int DruckbildFaktor=3;
+
+		private void Seite(PrintPageEventArgs e)
+		{
 			if(_PageCount==0)
 				ZähleSeiten();
 
@@ -704,12 +735,12 @@ namespace DAL.Common.Reports
 		/// <summary>
 		/// Koordinaten in mm. Nicht über PageUnit Millimeter: libgdiplus (Mono) setzt Text dann in Gerätepunkten.
 		/// </summary>
-		private static void AufMillimeter(Graphics g)
+		private static void AufMillimeter(Graphics g, float Faktor)
 		{
 			g.PageUnit=GraphicsUnit.Display;
 			g.PageScale=1f;
 			g.ResetTransform();
-			g.ScaleTransform(EinheitenJeMm,EinheitenJeMm);
+			g.ScaleTransform(EinheitenJeMm*Faktor,EinheitenJeMm*Faktor);
 			g.TextRenderingHint=System.Drawing.Text.TextRenderingHint.AntiAlias;
 		}
 
