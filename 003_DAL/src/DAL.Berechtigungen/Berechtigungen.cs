@@ -34,7 +34,7 @@ namespace DAL.Berechtigungen
 		public void Refresh(Guid ID)
 		{
 			Clear();
-			SqlCommand cmd=Command("SELECT b.ID, b.Benutzername, b.Benutzerrolle, "+KontakteItemView.Spalten("a")+" "+
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT b.ID, b.Benutzername, b.Benutzerrolle, "+KontakteItemView.Spalten("a")+" "+
 				"FROM $BERECHTIGUNGEN$ b LEFT JOIN $ADRESSEN$ a ON a.ID = b.Kontakt WHERE b.ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",ID));
 			using(IDataReader r=cmd.ExecuteReader())
@@ -50,21 +50,21 @@ namespace DAL.Berechtigungen
 
 		protected override void InsertRow()
 		{
-			SqlCommand cmd=Command("INSERT INTO $BERECHTIGUNGEN$ (ID, Benutzername, Benutzerrolle, Kontakt) VALUES (@ID, @Benutzername, @Benutzerrolle, @Kontakt)");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"INSERT INTO $BERECHTIGUNGEN$ (ID, Benutzername, Benutzerrolle, Kontakt) VALUES (@ID, @Benutzername, @Benutzerrolle, @Kontakt)");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void UpdateRow()
 		{
-			SqlCommand cmd=Command("UPDATE $BERECHTIGUNGEN$ SET Benutzername = @Benutzername, Benutzerrolle = @Benutzerrolle, Kontakt = @Kontakt WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"UPDATE $BERECHTIGUNGEN$ SET Benutzername = @Benutzername, Benutzerrolle = @Benutzerrolle, Kontakt = @Kontakt WHERE ID = @ID");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void DeleteRow()
 		{
-			SqlCommand cmd=Command("DELETE FROM $BERECHTIGUNGEN$ WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"DELETE FROM $BERECHTIGUNGEN$ WHERE ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",_ID));
 			cmd.ExecuteNonQuery();
 		}
@@ -78,14 +78,6 @@ namespace DAL.Berechtigungen
 			if(_Kontakt!=null)
 				kontakt.Value=_Kontakt.ID;
 			cmd.Parameters.Add(kontakt);
-		}
-
-		private SqlCommand Command(string Query)
-		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=_Connection;
-			cmd.CommandText=_Tabellennamen.ReplaceTablenames(Query);
-			return cmd;
 		}
 	}
 }

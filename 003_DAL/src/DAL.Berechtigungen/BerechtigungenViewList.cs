@@ -13,9 +13,7 @@ namespace DAL.Berechtigungen
 	{
 		public BerechtigungenViewList(ServerConnection Connection, Tabellennamen Tabellennamen)
 		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=Connection;
-			cmd.CommandText=Tabellennamen.ReplaceTablenames("SELECT b.ID, b.Benutzername, b.Benutzerrolle, "+
+			SqlCommand cmd=Tabellennamen.Command(Connection,"SELECT b.ID, b.Benutzername, b.Benutzerrolle, "+
 				"(SELECT MIN(k.Bezeichnung) FROM $KONSTANTEN$ k WHERE k.Kennung = 'BENUTZERROLLE' AND k.Wert = b.Benutzerrolle), a.Zuname, a.Vorname "+
 				"FROM $BERECHTIGUNGEN$ b LEFT JOIN $ADRESSEN$ a ON a.ID = b.Kontakt ORDER BY b.Benutzername");
 			using(IDataReader r=cmd.ExecuteReader())

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Text.RegularExpressions;
+using DBAL.SQL.Client;
 
 namespace DAL.Common
 {
@@ -44,6 +46,17 @@ namespace DAL.Common
 		public string Lagerbewegungen
 		{
 			get { return _TabellenPräfix+"Lagerbewegungen"; }
+		}
+
+		/// <summary>
+		/// Kommando auf der Verbindung mit ersetzten Tabellennamen
+		/// </summary>
+		public SqlCommand Command(IDbConnection Connection, string Query)
+		{
+			SqlCommand cmd=new SqlCommand();
+			cmd.Connection=Connection;
+			cmd.CommandText=ReplaceTablenames(Query);
+			return cmd;
 		}
 
 		/// <summary>

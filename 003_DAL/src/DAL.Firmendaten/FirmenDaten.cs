@@ -98,9 +98,7 @@ namespace DAL.Firmendaten
 
 		private SqlCommand Command(string Query)
 		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=Database.ServerConnection;
-			cmd.CommandText=Tabellennamen.ReplaceTablenames(Query);
+			SqlCommand cmd=Tabellennamen.Command(Database.ServerConnection,Query);
 			cmd.Parameters.Add(new SqlParameter("@Benutzername",_Benutzername));
 			return cmd;
 		}

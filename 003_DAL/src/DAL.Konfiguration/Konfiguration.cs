@@ -31,7 +31,7 @@ namespace DAL.Konfiguration
 		public void Refresh(KonfigurationKennung Kennung, int Nummer)
 		{
 			Clear();
-			SqlCommand cmd=Command("SELECT ID, Kennung, Nummer, Bezeichnung, Wert FROM $KONFIGURATION$ WHERE Kennung = @Kennung AND Nummer = @Nummer");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT ID, Kennung, Nummer, Bezeichnung, Wert FROM $KONFIGURATION$ WHERE Kennung = @Kennung AND Nummer = @Nummer");
 			cmd.Parameters.Add(new SqlParameter("@Kennung",KennungText(Kennung)));
 			cmd.Parameters.Add(new SqlParameter("@Nummer",Nummer));
 			using(IDataReader r=cmd.ExecuteReader())
@@ -62,21 +62,21 @@ namespace DAL.Konfiguration
 
 		protected override void InsertRow()
 		{
-			SqlCommand cmd=Command("INSERT INTO $KONFIGURATION$ (ID, Kennung, Nummer, Bezeichnung, Wert) VALUES (@ID, @Kennung, @Nummer, @Bezeichnung, @Wert)");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"INSERT INTO $KONFIGURATION$ (ID, Kennung, Nummer, Bezeichnung, Wert) VALUES (@ID, @Kennung, @Nummer, @Bezeichnung, @Wert)");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void UpdateRow()
 		{
-			SqlCommand cmd=Command("UPDATE $KONFIGURATION$ SET Kennung = @Kennung, Nummer = @Nummer, Bezeichnung = @Bezeichnung, Wert = @Wert WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"UPDATE $KONFIGURATION$ SET Kennung = @Kennung, Nummer = @Nummer, Bezeichnung = @Bezeichnung, Wert = @Wert WHERE ID = @ID");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void DeleteRow()
 		{
-			SqlCommand cmd=Command("DELETE FROM $KONFIGURATION$ WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"DELETE FROM $KONFIGURATION$ WHERE ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",_Felder.ID));
 			cmd.ExecuteNonQuery();
 		}
@@ -88,14 +88,6 @@ namespace DAL.Konfiguration
 			cmd.Parameters.Add(new SqlParameter("@Nummer",_Felder.Nummer));
 			cmd.Parameters.Add(new SqlParameter("@Bezeichnung",_Felder.Bezeichnung));
 			cmd.Parameters.Add(new SqlParameter("@Wert",_Felder.Wert));
-		}
-
-		private SqlCommand Command(string Query)
-		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=_Connection;
-			cmd.CommandText=_Tabellennamen.ReplaceTablenames(Query);
-			return cmd;
 		}
 	}
 }

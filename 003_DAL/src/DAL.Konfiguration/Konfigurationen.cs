@@ -31,9 +31,7 @@ namespace DAL.Konfiguration
 		public void Refresh()
 		{
 			Dictionary<string,KonfigurationItemView> k=new Dictionary<string,KonfigurationItemView>();
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=_Connection;
-			cmd.CommandText=_Tabellennamen.ReplaceTablenames("SELECT ID, Kennung, Nummer, Bezeichnung, Wert FROM $KONFIGURATION$ ORDER BY Kennung, Nummer");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT ID, Kennung, Nummer, Bezeichnung, Wert FROM $KONFIGURATION$ ORDER BY Kennung, Nummer");
 			using(IDataReader r=cmd.ExecuteReader())
 				while(r.Read())
 				{

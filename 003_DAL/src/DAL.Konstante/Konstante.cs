@@ -26,7 +26,7 @@ namespace DAL.Konstante
 		public void Refresh(Guid ID)
 		{
 			Clear();
-			SqlCommand cmd=Command("SELECT ID, Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante FROM $KONSTANTEN$ WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT ID, Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante FROM $KONSTANTEN$ WHERE ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",ID));
 			using(IDataReader r=cmd.ExecuteReader())
 				if(r.Read())
@@ -83,21 +83,21 @@ namespace DAL.Konstante
 
 		protected override void InsertRow()
 		{
-			SqlCommand cmd=Command("INSERT INTO $KONSTANTEN$ (ID, Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante) VALUES (@ID, @Kennung, @Nummer, @Bezeichnung, @Wert, @Steuerkonstante)");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"INSERT INTO $KONSTANTEN$ (ID, Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante) VALUES (@ID, @Kennung, @Nummer, @Bezeichnung, @Wert, @Steuerkonstante)");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void UpdateRow()
 		{
-			SqlCommand cmd=Command("UPDATE $KONSTANTEN$ SET Kennung = @Kennung, Nummer = @Nummer, Bezeichnung = @Bezeichnung, Wert = @Wert, Steuerkonstante = @Steuerkonstante WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"UPDATE $KONSTANTEN$ SET Kennung = @Kennung, Nummer = @Nummer, Bezeichnung = @Bezeichnung, Wert = @Wert, Steuerkonstante = @Steuerkonstante WHERE ID = @ID");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
 
 		protected override void DeleteRow()
 		{
-			SqlCommand cmd=Command("DELETE FROM $KONSTANTEN$ WHERE ID = @ID");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"DELETE FROM $KONSTANTEN$ WHERE ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",_ID));
 			cmd.ExecuteNonQuery();
 		}
@@ -110,14 +110,6 @@ namespace DAL.Konstante
 			cmd.Parameters.Add(new SqlParameter("@Bezeichnung",_Bezeichnung));
 			cmd.Parameters.Add(new SqlParameter("@Wert",_Wert));
 			cmd.Parameters.Add(new SqlParameter("@Steuerkonstante",_Steuerkonstante));
-		}
-
-		private SqlCommand Command(string Query)
-		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=_Connection;
-			cmd.CommandText=_Tabellennamen.ReplaceTablenames(Query);
-			return cmd;
 		}
 	}
 }

@@ -16,9 +16,7 @@ namespace DAL.Kontakte
 
 		public KontakteViewList(ServerConnection Connection, Tabellennamen Tabellennamen)
 		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=Connection;
-			cmd.CommandText=Tabellennamen.ReplaceTablenames("SELECT "+KontakteItemView.Spalten("")+" FROM $ADRESSEN$ WHERE Gelöscht = 0 ORDER BY Nummer");
+			SqlCommand cmd=Tabellennamen.Command(Connection,"SELECT "+KontakteItemView.Spalten("")+" FROM $ADRESSEN$ WHERE Gelöscht = 0 ORDER BY Nummer");
 			using(IDataReader r=cmd.ExecuteReader())
 				while(r.Read())
 					_Views.Add(new KontakteItemView(r));

@@ -96,9 +96,7 @@ namespace DAL.Stammdaten
 		/// </summary>
 		public string Projektschalter(ProjektschalterID ID)
 		{
-			SqlCommand cmd=new SqlCommand();
-			cmd.Connection=_Database.ServerConnection;
-			cmd.CommandText=_Tabellennamen.ReplaceTablenames("SELECT Wert FROM $KONSTANTEN$ WHERE Kennung = 'PRJSCHALTER' AND Nummer = @Nummer");
+			SqlCommand cmd=_Tabellennamen.Command(_Database.ServerConnection,"SELECT Wert FROM $KONSTANTEN$ WHERE Kennung = 'PRJSCHALTER' AND Nummer = @Nummer");
 			cmd.Parameters.Add(new SqlParameter("@Nummer",(int)ID));
 			object wert=cmd.ExecuteScalar();
 			return wert==null ? "" : (string)wert;
