@@ -9,6 +9,7 @@ using DAL.Konstante;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Common.Forms;
+using DAL.Statistik.Reports;
 
 
 namespace DAL.Artikel.Forms

@@ -58,6 +58,14 @@ namespace DAL.Common.Forms
 			}
 		}
 
+		/// <summary>
+		/// Eintrag der Zeile iItem; null außerhalb der Liste
+		/// </summary>
+		public DALItemView DALItemView(uint iItem)
+		{
+			return iItem>=_Reihenfolge.Length ? null : _DALItemViewList[_Reihenfolge[iItem]];
+		}
+
 		public override void GetItemText(uint iItem, out string[] Texts, out int Image)
 		{
 			Image=-1;

@@ -8,6 +8,16 @@ namespace DAL.Konstante
 	{
 		Branche=1,
 		MenuesFunktionenAktivieren=2,
-		FunktionenEinBlenden=3
+		FunktionenEinBlenden=3,
+		/// <summary>
+		/// Namen, unter denen Bildschirme den Branchenschalter lesen
+		/// </summary>
+		projVelnolorFlieger=Branche,
+		projGroupSize=Branche,
+		ArtikelmaskeArtikelzusatzdaten=Branche,
+		Artikelnummernvergabe=Branche,
+		Eingabetyp=Branche,
+		Ausgehende_Lieferscheine=Branche,
+		Format=Branche
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using DBAL;
 using DBAL.SQL.Client;
+using DAL.Artikel;
 using DAL.Common;
 using DAL.Berechtigungen;
 using DAL.Konfiguration;
@@ -89,6 +90,22 @@ namespace DAL.Stammdaten
 		public KontakteViewList KontakteViewList
 		{
 			get { return new KontakteViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		/// <summary>
+		/// Vorgaben für neue Datensätze
+		/// </summary>
+		public Standardwerte Standardwerte
+		{
+			get { return new Standardwerte(_Konstanten); }
+		}
+
+		/// <summary>
+		/// Die nicht gelöschten Artikel nach Artikelnummer
+		/// </summary>
+		public ArtikelViewList ArtikelViewList()
+		{
+			return new ArtikelViewList(_Database.ServerConnection,_Tabellennamen);
 		}
 
 		/// <summary>

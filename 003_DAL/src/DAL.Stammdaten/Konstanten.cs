@@ -55,6 +55,55 @@ namespace DAL.Stammdaten
 			get { return Lesen("SPRACHE"); }
 		}
 
+		/// <summary>
+		/// Die Konstanten einer Art
+		/// </summary>
+		public KonstantenViewList this[KonstantenKennung Art]
+		{
+			get { return Lesen(Kennung(Art)); }
+		}
+
+		public KonstantenViewList Warengruppen { get { return this[KonstantenKennung.Warengruppe]; } }
+		public KonstantenViewList Mengeneinheit { get { return this[KonstantenKennung.Mengeneinheit]; } }
+		public KonstantenViewList Währung { get { return this[KonstantenKennung.Währung]; } }
+		public KonstantenViewList Preisliste { get { return this[KonstantenKennung.Preisliste]; } }
+		public KonstantenViewList Erlöskonto { get { return this[KonstantenKennung.Erlöskonto]; } }
+		public KonstantenViewList Wareneinkaufskonto { get { return this[KonstantenKennung.Wareneinkaufskonto]; } }
+		public KonstantenViewList Umsatzsteuerschlüssel { get { return this[KonstantenKennung.Umsatzsteuerschlüssel]; } }
+		public KonstantenViewList Preiscode { get { return this[KonstantenKennung.Preiscode]; } }
+		public KonstantenViewList Statistik { get { return this[KonstantenKennung.Statistik]; } }
+		public KonstantenViewList Etikettenformular { get { return this[KonstantenKennung.Etikettenformular]; } }
+		public KonstantenViewList Lagernummer { get { return this[KonstantenKennung.Lagernummer]; } }
+		public KonstantenViewList ArtikelOberflaeche { get { return this[KonstantenKennung.Oberflaeche]; } }
+		public KonstantenViewList Materialart { get { return this[KonstantenKennung.Materialart]; } }
+		public KonstantenViewList ArtikelAbriebGruppe { get { return this[KonstantenKennung.Abriebgruppe]; } }
+
+		/// <summary>
+		/// Kennung der Konstanten einer Art in der Tabelle
+		/// </summary>
+		public static string Kennung(KonstantenKennung Art)
+		{
+			switch(Art)
+			{
+				case KonstantenKennung.Warengruppe: return "WARENGRP";
+				case KonstantenKennung.Mengeneinheit: return "MENGENEINH";
+				case KonstantenKennung.Währung: return "WAEHRUNG";
+				case KonstantenKennung.Preisliste: return "PREISLISTE";
+				case KonstantenKennung.Einkaufspreisliste: return "EKPREISLISTE";
+				case KonstantenKennung.Erlöskonto: return "ERLOESKONTO";
+				case KonstantenKennung.Wareneinkaufskonto: return "WAREKONTO";
+				case KonstantenKennung.Umsatzsteuerschlüssel: return "USTSCHLUESSEL";
+				case KonstantenKennung.Preiscode: return "PREISCODE";
+				case KonstantenKennung.Statistik: return "STATISTIK";
+				case KonstantenKennung.Etikettenformular: return "ETIKETTFORM";
+				case KonstantenKennung.Lagernummer: return "LAGERNR";
+				case KonstantenKennung.Oberflaeche: return "OBERFLAECHE";
+				case KonstantenKennung.Materialart: return "MATERIALART";
+				case KonstantenKennung.Abriebgruppe: return "ABRIEBGRUPPE";
+				default: return "EXPORTSCANNER";
+			}
+		}
+
 		private KonstantenViewList Lesen(string Kennung)
 		{
 			DALItemViewDataAdapter da=new DALItemViewDataAdapter(_Connection,_Tabellennamen.ReplaceTablenames("$KONSTANTEN$"),null);

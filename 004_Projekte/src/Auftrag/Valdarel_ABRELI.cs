@@ -194,7 +194,7 @@ namespace DAL.Auftrag.Reports
                     string PositionsText = Positionszeile.Text;
                     if (Positionszeile.Artikelnummer != "" && Positionszeile.Artikelnummer != "__POS__" && Positionszeile.Artikelnummer != "__ZWISU__")
                     {
-                        Items[colArtikel] = DAL.Artikel.ArtikelnummerConverter.ToView(Positionszeile.Artikelnummer);
+                        Items[colArtikel] = DAL.Statistik.Reports.ArtikelnummerConverter.ToView(Positionszeile.Artikelnummer);
                         if (_Belegart == Belegart.ABI)
                         {
                             if (Positionszeile.Lieferscheindatum.Year > 2000)

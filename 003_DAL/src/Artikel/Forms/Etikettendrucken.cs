@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Artikel.Forms;
+using DAL.Statistik.Reports;
 using DAL.Firmendaten;
 using System.IO;
 using System.Data.OleDb;

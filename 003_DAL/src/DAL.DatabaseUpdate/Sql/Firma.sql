@@ -268,3 +268,6 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
+
+-- Artikel (M2): die Batchnummern eines Artikels zeigen, wann sie erstellt wurden
+ALTER TABLE $ARTIKELBATCHNUMMER$ ADD COLUMN IF NOT EXISTS ErstelltAm timestamp;

@@ -6,6 +6,7 @@ using DAL.Common.Forms;
 using DAL.Common.DBAL;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
+using DAL.Statistik.Reports;
 
 namespace DAL.Artikel.Forms
 {

@@ -666,8 +666,8 @@ namespace DAL.Stammdaten.Forms
 			if (this.ComboBoxPreislisteAuf.SelectedKonstanteNummer > 0) PreislisteAuf = this.ComboBoxPreislisteAuf.SelectedKonstante.ID;
 			string CodeVon = this.TextBoxArtikelCodeVon.TextBoxArtikelCodeNormal.Text;
 			string CodeBis = this.TextBoxArtikelCodeBis.TextBoxArtikelCodeNormal.Text;
-			string ArtNrVon = DAL.Artikel.ArtikelnummerConverter.ToDBValue( this.TextBoxArtikelnummerVon.Text );
-			string ArtNrBis = DAL.Artikel.ArtikelnummerConverter.ToDBValue(this.TextBoxArtikelnummerBis.Text);
+			string ArtNrVon = DAL.Statistik.Reports.ArtikelnummerConverter.ToDBValue( this.TextBoxArtikelnummerVon.Text );
+			string ArtNrBis = DAL.Statistik.Reports.ArtikelnummerConverter.ToDBValue(this.TextBoxArtikelnummerBis.Text);
 			string WarenGruppeVon = this.ComboBoxWarengruppeVon.SelectedKonstanteNummer.ToString();
 			string WarenGruppeBis = this.ComboBoxWarengruppeBis.SelectedKonstanteNummer.ToString();
 

@@ -9,6 +9,7 @@ using DAL.Konfiguration;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Artikel;
+using DAL.Statistik.Reports;
 
 namespace DAL.Auftrag.Reports
 {

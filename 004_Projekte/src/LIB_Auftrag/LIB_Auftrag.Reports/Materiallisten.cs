@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using DAL.Common.Reports;
 using DAL.Artikel;
+using DAL.Statistik.Reports;
 using DAL.Firmendaten;
 
 namespace DAL.Auftrag.Reports

@@ -221,7 +221,7 @@ namespace DAL.Auftrag.Reports
                         // Wenn man die Artikelnummer im Reporting benötigt,
                         // sollte diese vorher über den ArtikelnummerConverter
                         // formatiert werden (ohne Komma etc.)
-                        strText[colArtikel] = DAL.Artikel.ArtikelnummerConverter.ToView(pz.Artikelnummer);
+                        strText[colArtikel] = DAL.Statistik.Reports.ArtikelnummerConverter.ToView(pz.Artikelnummer);
 
                         if (this._Belegart == ((DAL.Konfiguration.Belegart)((int)DAL.Auftragsbearbeitung.Beleg_Type.Auftrag)))
                         {

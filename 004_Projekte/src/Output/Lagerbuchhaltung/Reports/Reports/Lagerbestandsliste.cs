@@ -44,7 +44,7 @@ namespace DAL.Lagerbuchhaltung.Reports
 			while( rdr.Read() )
 			{
 				d = new LagerbestandslisteData();
-				d.Artikelnummer = DAL.Artikel.ArtikelnummerConverter.ToView( Convert.ToString( rdr["Artikelnummer"] ) );
+				d.Artikelnummer = DAL.Statistik.Reports.ArtikelnummerConverter.ToView( Convert.ToString( rdr["Artikelnummer"] ) );
 				d.Bezeichnung = Convert.ToString( rdr["Artikelbezeichnung"] );
 				d.Warengruppe = Convert.ToInt32( rdr["Nummer"] );
 				d.Warengruppebezeichnung = Convert.ToString( rdr["WGBezeichnung"] );
@@ -76,10 +76,10 @@ namespace DAL.Lagerbuchhaltung.Reports
 			Listenbeschreibung = Listenbeschreibung.Replace( "$WGRPV$", Kriterien.WarengruppeVon.ToString() );
 			Listenbeschreibung = Listenbeschreibung.Replace( "$WGRPB$", Kriterien.WarengruppeBis.ToString() );
 
-			string VonArtikel = DAL.Artikel.ArtikelnummerConverter.ToView( Kriterien.ArtikelVon );
+			string VonArtikel = DAL.Statistik.Reports.ArtikelnummerConverter.ToView( Kriterien.ArtikelVon );
 			if( VonArtikel == "" )
 				VonArtikel = "0";
-			string BisArtikel = DAL.Artikel.ArtikelnummerConverter.ToView( Kriterien.ArtikelBis );
+			string BisArtikel = DAL.Statistik.Reports.ArtikelnummerConverter.ToView( Kriterien.ArtikelBis );
 			if( BisArtikel == "" )
 				BisArtikel = "0";
 			Listenbeschreibung = Listenbeschreibung.Replace( "$AV$", VonArtikel );

@@ -4,6 +4,7 @@ using System.Collections;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Artikel;
+using DAL.Statistik.Reports;
 
 namespace DAL.Lagerbuchhaltung.Reports
 {

@@ -1,5 +1,6 @@
 using System;
 using DAL.Artikel;
+using DAL.Statistik.Reports;
 using DAL.Konstante;
 
 using DAL.Firmendaten;
