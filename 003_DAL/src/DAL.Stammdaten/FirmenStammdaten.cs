@@ -7,6 +7,7 @@ using DAL.Konfiguration;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
+using DAL.Textbausteine;
 
 namespace DAL.Stammdaten
 {
@@ -89,6 +90,16 @@ namespace DAL.Stammdaten
 		public KontakteViewList KontakteViewList
 		{
 			get { return new KontakteViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		public TextbausteineViewList Textbausteine
+		{
+			get { return new TextbausteineViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		public Standardwerte Standardwerte
+		{
+			get { return new Standardwerte(_Konstanten); }
 		}
 
 		/// <summary>

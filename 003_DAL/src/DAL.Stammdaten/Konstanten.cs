@@ -55,6 +55,43 @@ namespace DAL.Stammdaten
 			get { return Lesen("SPRACHE"); }
 		}
 
+		public KonstantenViewList Erlöskonto
+		{
+			get { return this[KonstantenKennung.Erlöskonto]; }
+		}
+
+		public KonstantenViewList Mengeneinheit
+		{
+			get { return this[KonstantenKennung.Mengeneinheit]; }
+		}
+
+		public KonstantenViewList Umsatzsteuerschlüssel
+		{
+			get { return this[KonstantenKennung.Umsatzsteuerschlüssel]; }
+		}
+
+		public KonstantenViewList Warengruppen
+		{
+			get { return this[KonstantenKennung.Warengruppe]; }
+		}
+
+		/// <summary>
+		/// Die Konstanten einer Art (Kennung in der Tabelle)
+		/// </summary>
+		public KonstantenViewList this[KonstantenKennung Kennung]
+		{
+			get
+			{
+				switch(Kennung)
+				{
+					case KonstantenKennung.Erlöskonto: return Lesen("ERLKONTO");
+					case KonstantenKennung.Mengeneinheit: return Lesen("MENGENEINH");
+					case KonstantenKennung.Umsatzsteuerschlüssel: return Lesen("USTSCHL");
+					default: return Lesen("WARENGRP");
+				}
+			}
+		}
+
 		private KonstantenViewList Lesen(string Kennung)
 		{
 			DALItemViewDataAdapter da=new DALItemViewDataAdapter(_Connection,_Tabellennamen.ReplaceTablenames("$KONSTANTEN$"),null);

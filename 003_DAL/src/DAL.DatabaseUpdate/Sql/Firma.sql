@@ -268,3 +268,18 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
+
+-- Textbausteine (M3): Texte je Kennung und Nummer (z.B. MAHN mit der Mahnstufe), mit den
+-- Konstanten, mit denen ein Textbaustein verbucht wird
+CREATE TABLE IF NOT EXISTS $TEXTBAUSTEINE$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kennung varchar(10) NOT NULL,
+	Nummer integer NOT NULL,
+	Bezeichnung varchar(50) NOT NULL DEFAULT '',
+	Text varchar(65000) NOT NULL DEFAULT '',
+	Erlöskonto uuid,
+	Warengruppe uuid,
+	Umsatzsteuerschlüssel uuid,
+	Mengeneinheit uuid,
+	UNIQUE (Kennung, Nummer)
+);

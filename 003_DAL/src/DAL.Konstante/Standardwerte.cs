@@ -1,0 +1,29 @@
+using System;
+using DAL.Stammdaten;
+
+namespace DAL.Konstante
+{
+	/// <summary>
+	/// Vorgaben neuer Datensätze: je Art die Konstante mit der Nummer 0, null wenn es sie nicht gibt
+	/// </summary>
+	public class Standardwerte
+	{
+		private Konstanten _Konstanten;
+
+		public Standardwerte(Konstanten Konstanten)
+		{
+			_Konstanten=Konstanten;
+		}
+
+		public KonstantenItemView this[KonstantenKennung Kennung]
+		{
+			get
+			{
+				foreach(KonstantenItemView k in _Konstanten[Kennung])
+					if(k.Nummer==0)
+						return k;
+				return null;
+			}
+		}
+	}
+}
