@@ -1,19 +1,21 @@
+using System;
+
 namespace DAL.Konstante
 {
 	/// <summary>
-	/// Arten von Konstanten, nach denen Konstanten und Standardwerte gefragt werden;
-	/// Konstanten.Kennung nennt die Kennung in der Tabelle.
+	/// Arten von Konstanten, für die es einen Standardwert gibt (Standardwerte[...]);
+	/// Konstanten[...] liest die Konstanten einer Art
 	/// </summary>
 	public enum KonstantenKennung
 	{
-		Warengruppe,
+		Erlöskonto,
 		Mengeneinheit,
+		Umsatzsteuerschlüssel,
+		Warengruppe,
 		Währung,
 		Preisliste,
 		Einkaufspreisliste,
-		Erlöskonto,
 		Wareneinkaufskonto,
-		Umsatzsteuerschlüssel,
 		Preiscode,
 		Statistik,
 		Etikettenformular,

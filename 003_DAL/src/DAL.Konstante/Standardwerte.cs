@@ -4,7 +4,7 @@ using DAL.Stammdaten;
 namespace DAL.Konstante
 {
 	/// <summary>
-	/// Vorgaben für neue Datensätze: je Art die Konstante mit der kleinsten Nummer
+	/// Vorgaben neuer Datensätze: je Art die Konstante mit der Nummer 0, null wenn es sie nicht gibt
 	/// </summary>
 	public class Standardwerte
 	{
@@ -25,15 +25,14 @@ namespace DAL.Konstante
 			get { return _AlleWarengruppen; }
 		}
 
-		/// <summary>
-		/// Die Vorgabe der Art; null, wenn es keine Konstante der Art gibt
-		/// </summary>
-		public KonstantenItemView this[KonstantenKennung Art]
+		public KonstantenItemView this[KonstantenKennung Kennung]
 		{
 			get
 			{
-				KonstantenViewList liste=_Konstanten[Art];
-				return liste.Count==0 ? null : liste[0];
+				foreach(KonstantenItemView k in _Konstanten[Kennung])
+					if(k.Nummer==0)
+						return k;
+				return null;
 			}
 		}
 	}

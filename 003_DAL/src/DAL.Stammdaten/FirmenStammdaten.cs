@@ -8,6 +8,7 @@ using DAL.Konfiguration;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
+using DAL.Textbausteine;
 
 namespace DAL.Stammdaten
 {
@@ -92,9 +93,11 @@ namespace DAL.Stammdaten
 			get { return new KontakteViewList(_Database.ServerConnection,_Tabellennamen); }
 		}
 
-		/// <summary>
-		/// Vorgaben für neue Datensätze
-		/// </summary>
+		public TextbausteineViewList Textbausteine
+		{
+			get { return new TextbausteineViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
 		public Standardwerte Standardwerte
 		{
 			get { return new Standardwerte(_Konstanten); }

@@ -55,21 +55,29 @@ namespace DAL.Stammdaten
 			get { return Lesen("SPRACHE"); }
 		}
 
-		/// <summary>
-		/// Die Konstanten einer Art
-		/// </summary>
-		public KonstantenViewList this[KonstantenKennung Art]
+		public KonstantenViewList Erlöskonto
 		{
-			get { return Lesen(Kennung(Art)); }
+			get { return this[KonstantenKennung.Erlöskonto]; }
 		}
 
-		public KonstantenViewList Warengruppen { get { return this[KonstantenKennung.Warengruppe]; } }
-		public KonstantenViewList Mengeneinheit { get { return this[KonstantenKennung.Mengeneinheit]; } }
+		public KonstantenViewList Mengeneinheit
+		{
+			get { return this[KonstantenKennung.Mengeneinheit]; }
+		}
+
+		public KonstantenViewList Umsatzsteuerschlüssel
+		{
+			get { return this[KonstantenKennung.Umsatzsteuerschlüssel]; }
+		}
+
+		public KonstantenViewList Warengruppen
+		{
+			get { return this[KonstantenKennung.Warengruppe]; }
+		}
+
 		public KonstantenViewList Währung { get { return this[KonstantenKennung.Währung]; } }
 		public KonstantenViewList Preisliste { get { return this[KonstantenKennung.Preisliste]; } }
-		public KonstantenViewList Erlöskonto { get { return this[KonstantenKennung.Erlöskonto]; } }
 		public KonstantenViewList Wareneinkaufskonto { get { return this[KonstantenKennung.Wareneinkaufskonto]; } }
-		public KonstantenViewList Umsatzsteuerschlüssel { get { return this[KonstantenKennung.Umsatzsteuerschlüssel]; } }
 		public KonstantenViewList Preiscode { get { return this[KonstantenKennung.Preiscode]; } }
 		public KonstantenViewList Statistik { get { return this[KonstantenKennung.Statistik]; } }
 		public KonstantenViewList Etikettenformular { get { return this[KonstantenKennung.Etikettenformular]; } }
@@ -79,20 +87,27 @@ namespace DAL.Stammdaten
 		public KonstantenViewList ArtikelAbriebGruppe { get { return this[KonstantenKennung.Abriebgruppe]; } }
 
 		/// <summary>
+		/// Die Konstanten einer Art (Kennung in der Tabelle)
+		/// </summary>
+		public KonstantenViewList this[KonstantenKennung Kennung]
+		{
+			get { return Lesen(Konstanten.Kennung(Kennung)); }
+		}
+
+		/// <summary>
 		/// Kennung der Konstanten einer Art in der Tabelle
 		/// </summary>
 		public static string Kennung(KonstantenKennung Art)
 		{
 			switch(Art)
 			{
-				case KonstantenKennung.Warengruppe: return "WARENGRP";
+				case KonstantenKennung.Erlöskonto: return "ERLKONTO";
 				case KonstantenKennung.Mengeneinheit: return "MENGENEINH";
+				case KonstantenKennung.Umsatzsteuerschlüssel: return "USTSCHL";
 				case KonstantenKennung.Währung: return "WAEHRUNG";
 				case KonstantenKennung.Preisliste: return "PREISLISTE";
 				case KonstantenKennung.Einkaufspreisliste: return "EKPREISLISTE";
-				case KonstantenKennung.Erlöskonto: return "ERLOESKONTO";
 				case KonstantenKennung.Wareneinkaufskonto: return "WAREKONTO";
-				case KonstantenKennung.Umsatzsteuerschlüssel: return "USTSCHLUESSEL";
 				case KonstantenKennung.Preiscode: return "PREISCODE";
 				case KonstantenKennung.Statistik: return "STATISTIK";
 				case KonstantenKennung.Etikettenformular: return "ETIKETTFORM";
@@ -100,7 +115,8 @@ namespace DAL.Stammdaten
 				case KonstantenKennung.Oberflaeche: return "OBERFLAECHE";
 				case KonstantenKennung.Materialart: return "MATERIALART";
 				case KonstantenKennung.Abriebgruppe: return "ABRIEBGRUPPE";
-				default: return "EXPORTSCANNER";
+				case KonstantenKennung.ExportScannerArtikelStamm: return "EXPORTSCANNER";
+				default: return "WARENGRP";
 			}
 		}
 
