@@ -8,7 +8,10 @@ namespace DAL.Common.Forms
 	/// </summary>
 	public class ControlBaseFirmenDaten : ControlBase
 	{
-		protected FirmenDaten _FirmenDaten;
+		/// <summary>
+		/// Auch die Masken eines Bildschirms lesen seine Firmendaten
+		/// </summary>
+		protected internal FirmenDaten _FirmenDaten;
 
 		/// <summary>
 		/// Der Datensatz, den der Bildschirm gerade bearbeitet

@@ -24,7 +24,8 @@ namespace DAL.Common
 		{
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
-				"Konfiguration","Berechtigungen"})
+				"Konfiguration","Berechtigungen","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
+				"Ansprechpartner","Kundeninfo","Postleitzahlen"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

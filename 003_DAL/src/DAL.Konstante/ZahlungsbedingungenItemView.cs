@@ -8,7 +8,7 @@ namespace DAL.Konstante
 	/// <summary>
 	/// Eine Zahlungsbedingung aus dem Wert ihrer Konstante: bis zu fünf Zahlen, getrennt durch
 	/// Leerzeichen, ";" oder "/": "Tage1 Prozent1 Tage2 Prozent2 Tage3", "Tage1 Prozent1 Tage3"
-	/// oder nur "Tage3" (netto).
+	/// oder nur "Tage3" (netto). Ohne Konstante (keine gewählt) ist alles 0.
 	/// </summary>
 	public class ZahlungsbedingungenItemView : DALItemView
 	{
@@ -20,6 +20,8 @@ namespace DAL.Konstante
 
 		public ZahlungsbedingungenItemView(KonstantenItemView Konstante)
 		{
+			if(Konstante==null)
+				return;
 			_ID=Konstante.ID;
 			List<decimal> z=new List<decimal>();
 			foreach(string s in Konstante.Wert.Split(new char[] {' ',';','/','\t'},StringSplitOptions.RemoveEmptyEntries))

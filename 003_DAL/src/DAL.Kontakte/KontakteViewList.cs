@@ -3,6 +3,7 @@ using System.Data;
 using DBAL;
 using DBAL.SQL.Client;
 using DAL.Common;
+using DAL.Kontakte.DBAL;
 
 namespace DAL.Kontakte
 {
@@ -20,6 +21,46 @@ namespace DAL.Kontakte
 			using(IDataReader r=cmd.ExecuteReader())
 				while(r.Read())
 					_Views.Add(new KontakteItemView(r));
+		}
+
+		/// <summary>
+		/// Eine leere Liste, die Add füllt (z.B. die Ansprechpartner einer Adresse)
+		/// </summary>
+		public KontakteViewList()
+		{
+		}
+
+		/// <summary>
+		/// Die Adressen, die der DataAdapter auswählt, davon nur die der Adressart
+		/// </summary>
+		public KontakteViewList(KontakteViewDataAdapter DataAdapter, Adressart Art) : base(new DALItemViewReader(DataAdapter), typeof(KontakteItemView))
+		{
+			if(Art!=Adressart.Alle)
+				_Views.RemoveAll(delegate(DALItemView v) { return ((KontakteItemView)v).Adressart!=Wert(Art); });
+		}
+
+		/// <summary>
+		/// Wert der Konstante ADRESSART, den die Adressen der Art haben
+		/// </summary>
+		public static string Wert(Adressart Art)
+		{
+			switch(Art)
+			{
+				case Adressart.Kunde: return "K";
+				case Adressart.Mitarbeiter: return "M";
+				case Adressart.Vertreter: return "V";
+			}
+			return "";
+		}
+
+		public void Add(KontakteItemView View)
+		{
+			_Views.Add(View);
+		}
+
+		public void Remove(KontakteItemView View)
+		{
+			_Views.RemoveAll(delegate(DALItemView v) { return v.ID==View.ID; });
 		}
 
 		public new KontakteItemView this[int Index]
@@ -119,7 +160,7 @@ namespace DAL.Kontakte
 
 		private static bool IstNummernspalte(KontakteViewListSortColumns Column)
 		{
-			return Column==KontakteViewListSortColumns.Default || Column==KontakteViewListSortColumns.ByNummer;
+			return Column==KontakteViewListSortColumns.Default;
 		}
 
 		/// <summary>
@@ -130,7 +171,6 @@ namespace DAL.Kontakte
 			switch(Column)
 			{
 				case KontakteViewListSortColumns.Default:
-				case KontakteViewListSortColumns.ByNummer:
 					return View.Nummer;
 				case KontakteViewListSortColumns.MatchCode:
 				case KontakteViewListSortColumns.ByMatchCode:

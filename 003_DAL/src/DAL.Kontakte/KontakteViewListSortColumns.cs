@@ -2,7 +2,8 @@ namespace DAL.Kontakte
 {
 	/// <summary>
 	/// Spalten, nach denen in einer KontakteViewList gesucht und sortiert wird (Default = Nummer);
-	/// die By…-Werte sind die Sortierungen der Spalten der KontaktListView.
+	/// die By…-Werte sind die Sortierungen der Spalten der KontaktListView. Nummer und ByNummer
+	/// sind die Nummernspalte, ByMatch der Matchcode, Name der Zuname.
 	/// </summary>
 	public enum KontakteViewListSortColumns
 	{
@@ -14,13 +15,16 @@ namespace DAL.Kontakte
 		Vorname,
 		Zuname,
 		ByAdressart,
-		ByNummer,
 		ByMatchCode,
 		ByAdressgruppe,
 		ByZuname,
 		ByVorname,
 		ByAdresse,
 		ByTelefon,
-		ByEMail
+		ByEMail,
+		Nummer=Default,
+		ByNummer=Default,
+		ByMatch=MatchCode,
+		Name=Zuname
 	}
 }

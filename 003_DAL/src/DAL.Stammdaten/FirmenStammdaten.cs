@@ -6,7 +6,9 @@ using DAL.Berechtigungen;
 using DAL.Konfiguration;
 using DAL.Konstante;
 using DAL.Kontakte;
+using DAL.Kontakte.DBAL;
 using DAL.Masterdaten;
+using DAL.Postleitzahlen;
 
 namespace DAL.Stammdaten
 {
@@ -89,6 +91,56 @@ namespace DAL.Stammdaten
 		public KontakteViewList KontakteViewList
 		{
 			get { return new KontakteViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		/// <summary>
+		/// Die Adressen der Adressart K
+		/// </summary>
+		public KontakteViewList KundenViewList
+		{
+			get { return AdressenDerArt(Adressart.Kunde); }
+		}
+
+		/// <summary>
+		/// Die Adressen der Adressart M
+		/// </summary>
+		public KontakteViewList MitarbeiterViewList
+		{
+			get { return AdressenDerArt(Adressart.Mitarbeiter); }
+		}
+
+		/// <summary>
+		/// Die Adressen der Adressart V
+		/// </summary>
+		public KontakteViewList VertreterViewList
+		{
+			get { return AdressenDerArt(Adressart.Vertreter); }
+		}
+
+		private KontakteViewList AdressenDerArt(Adressart Art)
+		{
+			return new KontakteViewList(new KontakteViewDataAdapter(_Database.ServerConnection,_Tabellennamen,null,null),Art);
+		}
+
+		/// <summary>
+		/// Die Rechnungspositionen des Kunden
+		/// </summary>
+		public KundeninfoViewList Kundeninformationen(KontakteItemView Kunde)
+		{
+			return new KundeninfoViewList(_Database.ServerConnection,_Tabellennamen,Kunde);
+		}
+
+		/// <summary>
+		/// Die Orte je Postleitzahl
+		/// </summary>
+		public PLZViewList Postleitzahlen
+		{
+			get { return new PLZViewList(_Database.ServerConnection,_Tabellennamen); }
+		}
+
+		public Programmsteuerkonstanten Programmsteuerkonstanten
+		{
+			get { return new Programmsteuerkonstanten(_Konstanten); }
 		}
 
 		/// <summary>

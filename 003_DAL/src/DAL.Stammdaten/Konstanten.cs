@@ -55,6 +55,105 @@ namespace DAL.Stammdaten
 			get { return Lesen("SPRACHE"); }
 		}
 
+		/// <summary>
+		/// Adressarten: Wert K = Kunde, L = Lieferant, M = Mitarbeiter, V = Vertreter
+		/// </summary>
+		public KonstantenViewList Adressart
+		{
+			get { return Lesen("ADRESSART"); }
+		}
+
+		public KonstantenViewList Anrede
+		{
+			get { return Lesen("ANREDE"); }
+		}
+
+		public KonstantenViewList Bankverbindungstext
+		{
+			get { return Lesen("BANKVERBTXT"); }
+		}
+
+		public KonstantenViewList Branche
+		{
+			get { return Lesen("BRANCHE"); }
+		}
+
+		public KonstantenViewList Erlöskontogruppe
+		{
+			get { return Lesen("ERLKTOGRP"); }
+		}
+
+		public KonstantenViewList Kundengruppe
+		{
+			get { return Lesen("KUNDENGRP"); }
+		}
+
+		public KonstantenViewList Lieferantengruppe
+		{
+			get { return Lesen("LIEFGRP"); }
+		}
+
+		public KonstantenViewList Lieferbedingung
+		{
+			get { return Lesen("LIEFBED"); }
+		}
+
+		public KonstantenViewList Preisliste
+		{
+			get { return Lesen("PREISLISTE"); }
+		}
+
+		public KonstantenViewList Rechnungsart
+		{
+			get { return Lesen("RECHNART"); }
+		}
+
+		public KonstantenViewList Umsatzsteuerbefreiungstext
+		{
+			get { return Lesen("USTBEFRTXT"); }
+		}
+
+		public KonstantenViewList Umsatzsteuergruppe
+		{
+			get { return Lesen("USTGRP"); }
+		}
+
+		public KonstantenViewList Verkaufsgebiet
+		{
+			get { return Lesen("VERKGEB"); }
+		}
+
+		public KonstantenViewList Versandart
+		{
+			get { return Lesen("VERSART"); }
+		}
+
+		public KonstantenViewList Wareneinkaufskontogruppe
+		{
+			get { return Lesen("WEKTOGRP"); }
+		}
+
+		/// <summary>
+		/// Werbecodes: die Adressen halten ihre Nummern, getrennt durch Leerzeichen
+		/// </summary>
+		public KonstantenViewList Werbecode
+		{
+			get { return Lesen("WERBECODE"); }
+		}
+
+		public KonstantenViewList Währung
+		{
+			get { return Lesen("WAEHRUNG"); }
+		}
+
+		/// <summary>
+		/// Zahlungsbedingungen: Wert siehe ZahlungsbedingungenItemView
+		/// </summary>
+		public KonstantenViewList Zahlungsbedingung
+		{
+			get { return Lesen("ZAHLBED"); }
+		}
+
 		private KonstantenViewList Lesen(string Kennung)
 		{
 			DALItemViewDataAdapter da=new DALItemViewDataAdapter(_Connection,_Tabellennamen.ReplaceTablenames("$KONSTANTEN$"),null);

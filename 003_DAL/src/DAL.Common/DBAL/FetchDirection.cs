@@ -1,13 +1,16 @@
 namespace DAL.Common.DBAL
 {
 	/// <summary>
-	/// Leserichtung ab einem Schlüssel beim blättern
+	/// Leserichtung ab einem Schlüssel beim blättern (forward, backward, equals: Schreibweise der Adressen)
 	/// </summary>
 	public enum FetchDirection
 	{
 		Forward,
 		Backward,
 		Exact,
-		ExactPlusForward
+		ExactPlusForward,
+		forward=Forward,
+		backward=Backward,
+		equals=Exact
 	}
 }

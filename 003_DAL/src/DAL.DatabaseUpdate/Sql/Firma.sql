@@ -268,3 +268,111 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
+
+-- Kontakte (M1, M16, M17): Zusatzdaten je Adressart, Ansprechpartner, Kundeninfo, Postleitzahlen.
+-- Konstanten-Spalten halten die ID der Konstante, Vertreter1/2 die ID einer Adresse.
+CREATE TABLE IF NOT EXISTS $KUNDENZUSATZDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid NOT NULL UNIQUE,
+	Preisliste uuid,
+	Branche uuid,
+	Kundengruppe uuid,
+	Versandart uuid,
+	Lieferbedingung uuid,
+	Zahlungsbedingung uuid,
+	Währung uuid,
+	Sprache uuid,
+	Verkaufsgebiet uuid,
+	Rechnungsart uuid,
+	Erlöskontogruppe uuid,
+	Bankverbindungstext uuid,
+	Umsatzsteuergruppe uuid,
+	Umsatzsteuerbefreiungstext uuid,
+	Anzahl_Rechnungen double precision,
+	Anzahl_Auftragsbest double precision,
+	Anzahl_Lieferscheine double precision,
+	Anzahl_Angebote double precision,
+	VerrechnungskontoFIBU double precision,
+	UID_NR varchar(20),
+	BLZ double precision,
+	Konto varchar(20),
+	Kreditlimit double precision,
+	Vertreter1 uuid,
+	Vertreter2 uuid,
+	PfandBerechnen boolean NOT NULL DEFAULT false,
+	HogastMNR double precision,
+	HogastGLN varchar(20),
+	BN_Preis boolean NOT NULL DEFAULT false,
+	FASteuernummer varchar(50),
+	Abgabenkonto varchar(50),
+	Vollmacht varchar(50)
+);
+
+CREATE TABLE IF NOT EXISTS $LIEFERANTENZUSATZDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid NOT NULL UNIQUE,
+	Preisliste uuid,
+	Branche uuid,
+	Lieferantengruppe uuid,
+	Versandart uuid,
+	Lieferbedingung uuid,
+	Zahlungsbedingung uuid,
+	Währung uuid,
+	Sprache uuid,
+	Wareneingangskontogruppe uuid,
+	Umsatzsteuergruppe uuid,
+	AnzahlBestellformulare double precision,
+	Kundennummer varchar(35),
+	VerrechnungskontoFIBU double precision
+);
+
+CREATE TABLE IF NOT EXISTS $MITARBEITERZUSATZDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid NOT NULL UNIQUE,
+	Kürzel varchar(10)
+);
+
+CREATE TABLE IF NOT EXISTS $ANSPRECHPARTNER$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid NOT NULL,
+	Ansprechpartner uuid NOT NULL
+);
+
+-- Rechnungspositionen je Kunde (Kontakt), Auftragsart = Nummer der Konstante AUFTRAGART
+CREATE TABLE IF NOT EXISTS $KUNDENINFO$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kontakt uuid NOT NULL,
+	Rechnungsnummer integer NOT NULL,
+	Rechnungsdatum timestamp NOT NULL,
+	Auftragsart integer NOT NULL DEFAULT 1,
+	Positionsnummer integer NOT NULL,
+	Artikelnummer varchar(20),
+	ArtikelCode varchar(20),
+	Bezeichnung varchar(16000),
+	Menge double precision,
+	Preis double precision,
+	Konditionenrabatt double precision,
+	Sonderrabatt double precision,
+	Positionswert double precision,
+	Währung varchar(10)
+);
+
+CREATE TABLE IF NOT EXISTS $POSTLEITZAHLEN$ (
+	PLZ varchar(10) NOT NULL,
+	Ort varchar(50) NOT NULL,
+	PRIMARY KEY (PLZ, Ort)
+);
+
+-- Adressarten, nach denen die Adressmaske ihre Zusatzdaten zeigt (K, L, M) und die Vertreter (V)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'ADRESSART', 1, 'Kunde', 'K', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 1);
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'ADRESSART', 2, 'Lieferant', 'L', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 2);
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'ADRESSART', 3, 'Mitarbeiter', 'M', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 3);
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'ADRESSART', 4, 'Vertreter', 'V', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 4);
