@@ -4,20 +4,16 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using DAL.Auftragsbearbeitung.Belegdaten.DBAL;
-using DAL.Auftragsbearbeitung.Konstanten;
 using DAL.Common;
-using DAL.Common.DALDataGridTableStyles;
 using DAL.Common.Forms;
+using DAL.Firmendaten;
 using DAL.Kontakte;
 using DAL.Kontakte.DBAL;
 using DAL.Kontakte.Forms;
 using DAL.Konstante.Forms;
 using DAL.Stammdaten;
-using DAL.Stammdaten.Forms;
 using Teslab.AutoScalePanel;
 using Teslab.OwnerDataListView;
-using Teslab.Tabellen;
 
 namespace DAL.ImportExport.Forms
 {

@@ -5,8 +5,6 @@ using DAL.Common.Forms;
 using DAL.Konstante;
 using DAL.Stammdaten;
 using DAL.Common;
-using DAL.Auftragsbearbeitung.Forms;
-using DAL.Kontakte.Reports;
 using DAL.Kontakte.DBAL;
 using DAL.Firmendaten;
 

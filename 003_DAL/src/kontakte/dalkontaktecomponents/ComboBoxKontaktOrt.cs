@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using DAL.Common;
 using DAL.Common.Forms;
-using DAL.Common.Wera;
 using DAL.Postleitzahlen; 
 
 namespace DAL.Kontakte.Forms
