@@ -1,15 +1,9 @@
 using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using Reports;
-using Galtaza.Global;
-using Galtaza.DataHandling;
-using Galtaza.Controls;
 using DAL.Common.Forms;
-using DAL.Common.Adressen;
 using DAL.Kontakte;
 using DAL.Stammdaten;
-using DAL.Stammdaten.Forms;
 
 namespace DAL.Kontakte.Forms
 {

@@ -1,10 +1,8 @@
-using Reports;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Common.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
-using DAL.Auftragsbearbeitung; 
 using System;
 using System.Data;
 using System.Runtime.InteropServices;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DAL.Common.Forms;
-using DAL.Master;
 using Teslab.DoubleTextBox;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
