@@ -50,6 +50,7 @@ namespace DAL.Common.Reports
 
 		private static Font _StandardFont=Schrift("Arial",9f,FontStyle.Regular);
 		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
+		private static Font _SmallFont=Schrift("Arial",8f,FontStyle.Regular);
 		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
 
 		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
@@ -77,6 +78,13 @@ namespace DAL.Common.Reports
 		/// </summary>
 		private Spalte[] CutSpalten;
 		private object[] CutTexte;
+
+		/// <summary>
+		/// Bericht für den Standarddrucker der Firma
+		/// </summary>
+		public MLReport() : this(Drucker.Standard)
+		{
+		}
 
 		public MLReport(Drucker Drucker)
 		{
@@ -145,6 +153,14 @@ namespace DAL.Common.Reports
 		public static Font StandardFontBold
 		{
 			get { return _StandardFontBold; }
+		}
+
+		/// <summary>
+		/// kleinere Schrift für Positionen mit vielen Spalten
+		/// </summary>
+		public static Font SmallFont
+		{
+			get { return _SmallFont; }
 		}
 
 		public static Font ÜberschriftFont
@@ -349,6 +365,15 @@ namespace DAL.Common.Reports
 				titel[i]=Spalten[i]==null ? "" : Spalten[i].Bezeichnung;
 			Y=ZeichneZeile(Spalten,titel,ItemsFont,Y,0f,false);
 			return DrawHorizontalLine(Y);
+		}
+
+		/// <summary>
+		/// Ende des Berichts nach der letzten Position: eine Linie; false, es folgt keine Seite mehr
+		/// </summary>
+		protected virtual bool DrawReportFooter(float Y)
+		{
+			DrawHorizontalLine(Y);
+			return false;
 		}
 
 		/// <summary>

@@ -24,7 +24,7 @@ namespace DAL.Common
 		{
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
-				"Konfiguration","Berechtigungen"})
+				"Konfiguration","Berechtigungen","Rechnungsanschriften"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

@@ -3,10 +3,12 @@ using System.Data;
 using System.Globalization;
 using DBAL;
 using DBAL.SQL.Client;
+using DAL.Aktivitäten;
 using DAL.Common;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
+using DAL.Rechnungsanschriften;
 using DAL.Stammdaten;
 
 namespace DAL.Firmendaten
@@ -60,7 +62,32 @@ namespace DAL.Firmendaten
 		public KontakteItemView Benutzerfilter
 		{
 			get { return _Benutzerfilter; }
-			set { _Benutzerfilter=value; }
+			set
+			{
+				_Benutzerfilter=value;
+				if(BenutzerfilterChanged!=null)
+					BenutzerfilterChanged(this,EventArgs.Empty);
+			}
+		}
+
+		public event EventHandler BenutzerfilterChanged;
+
+		/// <summary>
+		/// Die Aktivitäten der Auswahl, mit Benutzerfilter
+		/// </summary>
+		public AktivitätenViewList AktivitätenViewList(DateTime Von, DateTime Bis, KontakteItemView VerantwortlicherVon, KontakteItemView VerantwortlicherBis,
+			KontakteItemView AdresseVon, KontakteItemView AdresseBis, KonstantenItemView StatusVon, KonstantenItemView StatusBis)
+		{
+			return new AktivitätenViewList(Database.ServerConnection,Tabellennamen,Von,Bis,VerantwortlicherVon,VerantwortlicherBis,
+				AdresseVon,AdresseBis,StatusVon,StatusBis,_Benutzerfilter);
+		}
+
+		/// <summary>
+		/// Die Rechnungsanschriften des Kunden
+		/// </summary>
+		public RechnungsanschriftenViewList RechnungsanschriftenViewList(KontakteItemView Kunde)
+		{
+			return new RechnungsanschriftenViewList(Database.ServerConnection,Tabellennamen,Kunde);
 		}
 
 		public Lizenz Lizenz

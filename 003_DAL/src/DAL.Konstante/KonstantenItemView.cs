@@ -17,13 +17,20 @@ namespace DAL.Konstante
 		/// <summary>
 		/// Zeile ID, Kennung, Nummer, Bezeichnung, Wert
 		/// </summary>
-		public KonstantenItemView(IDataRecord r)
+		public KonstantenItemView(IDataRecord r) : this(r,0)
 		{
-			_ID=r.GetGuid(0);
-			_Kennung=r.GetString(1);
-			_Nummer=r.GetInt32(2);
-			bezeichnung=r.GetString(3);
-			wert=r.IsDBNull(4) ? "" : r.GetString(4);
+		}
+
+		/// <summary>
+		/// Die Spalten ID, Kennung, Nummer, Bezeichnung, Wert ab Erste
+		/// </summary>
+		internal KonstantenItemView(IDataRecord r, int Erste)
+		{
+			_ID=r.GetGuid(Erste);
+			_Kennung=r.GetString(Erste+1);
+			_Nummer=r.GetInt32(Erste+2);
+			bezeichnung=r.GetString(Erste+3);
+			wert=r.IsDBNull(Erste+4) ? "" : r.GetString(Erste+4);
 		}
 
 		public KonstantenItemView(KonstantenItem Item)

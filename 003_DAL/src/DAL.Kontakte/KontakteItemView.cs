@@ -21,6 +21,15 @@ namespace DAL.Kontakte
 		private string _Telefon="";
 		private string _eMail="";
 		private bool _Gelöscht;
+		private string _Anrede="";
+		private string _Name2="";
+		private string _Name3="";
+		private string _Land="";
+
+		/// <summary>
+		/// Keine Adresse: Vorgabe leerer Auswahlfelder (ID leer, Nummer 0)
+		/// </summary>
+		public static readonly KontakteItemView KeineAdresse=new KontakteItemView();
 
 		/// <summary>
 		/// Die gelesenen Spalten von $ADRESSEN$ in ihrer Reihenfolge; Alias = Tabellenalias der Abfrage oder ""
@@ -29,10 +38,14 @@ namespace DAL.Kontakte
 		{
 			string a=Alias.Length==0 ? "" : Alias+".";
 			return a+"ID, "+a+"Nummer, "+a+"MatchCode, "+a+"Zuname, "+a+"Vorname, "+a+"Adressgruppe, "+a+"Adressart, "+
-				a+"Strasse, "+a+"PLZ, "+a+"Ort, "+a+"Telefon, "+a+"eMail, "+a+"Gelöscht";
+				a+"Strasse, "+a+"PLZ, "+a+"Ort, "+a+"Telefon, "+a+"eMail, "+a+"Gelöscht, "+a+"Anrede, "+a+"Name2, "+a+"Name3, "+a+"Land";
 		}
 
 		public KontakteItemView(IDataRecord r) : this(r,0)
+		{
+		}
+
+		private KontakteItemView()
 		{
 		}
 
@@ -54,6 +67,10 @@ namespace DAL.Kontakte
 			_Telefon=Text(r,Erste+10);
 			_eMail=Text(r,Erste+11);
 			_Gelöscht=!r.IsDBNull(Erste+12) && Convert.ToBoolean(r.GetValue(Erste+12));
+			_Anrede=Text(r,Erste+13);
+			_Name2=Text(r,Erste+14);
+			_Name3=Text(r,Erste+15);
+			_Land=Text(r,Erste+16);
 		}
 
 		private static string Text(IDataRecord r, int i)
@@ -73,6 +90,18 @@ namespace DAL.Kontakte
 		public string Telefon { get { return _Telefon; } }
 		public string eMail { get { return _eMail; } }
 		public bool Gelöscht { get { return _Gelöscht; } }
+		public string Anrede { get { return _Anrede; } }
+		public string Name2 { get { return _Name2; } }
+		public string Name3 { get { return _Name3; } }
+		public string Land { get { return _Land; } }
+
+		/// <summary>
+		/// Zuname Vorname
+		/// </summary>
+		public string Name
+		{
+			get { return (_Zuname+" "+_Vorname).Trim(); }
+		}
 
 		/// <summary>
 		/// Strasse, PLZ Ort

@@ -21,6 +21,11 @@ namespace DAL.Kontakte
 		ByVorname,
 		ByAdresse,
 		ByTelefon,
-		ByEMail
+		ByEMail,
+		// Suchspalten der Auswahlfelder unter anderem Namen
+		SuchName=Zuname,
+		KundennummerByKundennummer=Default,
+		MatchCodeByMatchcode=MatchCode,
+		OrtByPostleitzahl=PLZ
 	}
 }

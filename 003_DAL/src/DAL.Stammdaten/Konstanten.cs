@@ -40,6 +40,22 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
+		/// Beschreibungen der Aktivitäten (Vorschläge im Feld Aktivität)
+		/// </summary>
+		public KonstantenViewList AktivitätBeschreibung
+		{
+			get { return Lesen("AKTBESCH"); }
+		}
+
+		/// <summary>
+		/// Status der Aktivitäten, nach Nummer geordnet
+		/// </summary>
+		public KonstantenViewList AktivitätStatus
+		{
+			get { return Lesen("AKTSTATUS"); }
+		}
+
+		/// <summary>
 		/// Benutzerrollen: Wert = Rolle in den Berechtigungen ("*" = kein Zugriff auf die Firma)
 		/// </summary>
 		public KonstantenViewList Benutzerrolle

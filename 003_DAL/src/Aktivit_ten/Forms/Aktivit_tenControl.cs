@@ -15,7 +15,6 @@ using DAL.Common;
 using DAL.Common.Reports;
 using DAL.Stammdaten;
 using DAL.Firmendaten;
-using DAL.Artikel;
 using DAL.Aktivitäten.Reports;
 using DAL.Aktivitäten.DBAL;
 using IDbConnection = System.Data.IDbConnection;

@@ -8,6 +8,8 @@ namespace DAL.Common.DBAL
 		Forward,
 		Backward,
 		Exact,
-		ExactPlusForward
+		ExactPlusForward,
+		Next,
+		Previous
 	}
 }

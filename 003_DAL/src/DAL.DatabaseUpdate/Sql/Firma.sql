@@ -268,3 +268,21 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
+
+-- Rechnungsanschriften (M7): die Rechnungsanschriften eines Kunden (KundenID)
+-- aus einer Adresse (AnschriftID) mit der UID-Nummer der Anschrift
+CREATE TABLE IF NOT EXISTS $RECHNUNGSANSCHRIFTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KundenID uuid NOT NULL,
+	AnschriftID uuid,
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	UID_Nr varchar(50)
+);
