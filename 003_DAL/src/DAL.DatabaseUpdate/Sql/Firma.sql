@@ -269,7 +269,8 @@ INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
 
--- Rechnungsanschriften (M7): die Rechnungsanschriften eines Kunden (KundenID)
+-- Aktivitäten (M13) und Rechnungsanschriften (M7)
+-- Rechnungsanschriften: die Rechnungsanschriften eines Kunden (KundenID)
 -- aus einer Adresse (AnschriftID) mit der UID-Nummer der Anschrift
 CREATE TABLE IF NOT EXISTS $RECHNUNGSANSCHRIFTEN$ (
 	ID uuid PRIMARY KEY DEFAULT newid(),
@@ -286,3 +287,8 @@ CREATE TABLE IF NOT EXISTS $RECHNUNGSANSCHRIFTEN$ (
 	Ort varchar(50),
 	UID_Nr varchar(50)
 );
+
+-- Aktivitäten: die Aktivitätenverwaltung wählt den ersten und letzten Status (AKTSTATUS) vor
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'AKTSTATUS', 1, 'offen', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AKTSTATUS' AND Nummer = 1);

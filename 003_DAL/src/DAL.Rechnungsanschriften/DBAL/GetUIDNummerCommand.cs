@@ -24,7 +24,7 @@ namespace DAL.Rechnungsanschriften.DBAL
 		/// </summary>
 		public string GetUIDNummer(Guid Kontakt)
 		{
-			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT UID_NR FROM $KUNDENZUSATZDATEN$ WHERE KontaktID = @Kontakt");
+			SqlCommand cmd=_Tabellennamen.Command(_Connection,"SELECT UID_NR FROM $KUNDENZUSATZDATEN$ WHERE Kontakt = @Kontakt");
 			cmd.Parameters.Add(new SqlParameter("@Kontakt",Kontakt));
 			object uid=cmd.ExecuteScalar();
 			return uid==null || uid==DBNull.Value ? "" : (string)uid;
