@@ -153,6 +153,14 @@ namespace DAL.Kontakte
 		public string PersönlicheAnrede { get { return _PersönlicheAnrede; } }
 
 		/// <summary>
+		/// Zuname Vorname
+		/// </summary>
+		public string Name
+		{
+			get { return (_Zuname+" "+_Vorname).Trim(); }
+		}
+
+		/// <summary>
 		/// Strasse, PLZ Ort
 		/// </summary>
 		public string Adresse

@@ -25,6 +25,11 @@ namespace DAL.Kontakte
 		Nummer=Default,
 		ByNummer=Default,
 		ByMatch=MatchCode,
-		Name=Zuname
+		Name=Zuname,
+		// Suchspalten der Auswahlfelder unter anderem Namen
+		SuchName=Zuname,
+		KundennummerByKundennummer=Default,
+		MatchCodeByMatchcode=MatchCode,
+		OrtByPostleitzahl=PLZ
 	}
 }

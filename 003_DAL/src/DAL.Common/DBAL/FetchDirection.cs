@@ -9,6 +9,8 @@ namespace DAL.Common.DBAL
 		Backward,
 		Exact,
 		ExactPlusForward,
+		Next,
+		Previous,
 		forward=Forward,
 		backward=Backward,
 		equals=Exact

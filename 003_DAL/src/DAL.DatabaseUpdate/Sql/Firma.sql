@@ -269,6 +269,30 @@ INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'BESTART', 1, 'Bestellung', 'BE', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'BESTART' AND Nummer = 1);
 
+-- Aktivitäten (M13) und Rechnungsanschriften (M7)
+-- Rechnungsanschriften: die Rechnungsanschriften eines Kunden (KundenID)
+-- aus einer Adresse (AnschriftID) mit der UID-Nummer der Anschrift
+CREATE TABLE IF NOT EXISTS $RECHNUNGSANSCHRIFTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KundenID uuid NOT NULL,
+	AnschriftID uuid,
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	UID_Nr varchar(50)
+);
+
+-- Aktivitäten: die Aktivitätenverwaltung wählt den ersten und letzten Status (AKTSTATUS) vor
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'AKTSTATUS', 1, 'offen', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'AKTSTATUS' AND Nummer = 1);
+
 -- Kontakte (M1, M16, M17): Zusatzdaten je Adressart, Ansprechpartner, Kundeninfo, Postleitzahlen.
 -- Konstanten-Spalten halten die ID der Konstante, Vertreter1/2 die ID einer Adresse.
 CREATE TABLE IF NOT EXISTS $KUNDENZUSATZDATEN$ (
