@@ -111,6 +111,14 @@ namespace DAL.Common.Forms
 		}
 
 		/// <summary>
+		/// UpdateView als Ereignisbehandlung (z.B. nach einer Auswahl)
+		/// </summary>
+		public void UpdateView(object sender, EventArgs e)
+		{
+			UpdateView();
+		}
+
+		/// <summary>
 		/// Bindet neu an den aktuellen Datensatz; ein leeres Feld schreibt null in den Datensatz
 		/// </summary>
 		public void SetupDataBindings()

@@ -8,6 +8,8 @@ namespace DAL.Konstante
 	{
 		Branche=1,
 		MenuesFunktionenAktivieren=2,
-		FunktionenEinBlenden=3
+		FunktionenEinBlenden=3,
+		Ladeliste=4,
+		AuftragsDispo=5
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using DBAL;
 using DBAL.SQL.Client;
+using DAL.Aktivitäten;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Konstante;
@@ -22,6 +23,7 @@ namespace DAL.Kontakte
 		private LieferantenzusatzdatenItem _Lieferantenzusatzdaten;
 		private MitarbeiterzusatzdatenItem _Mitarbeiterzusatzdaten;
 		private KontakteViewList _AnsprechKontakte=new KontakteViewList();
+		private AktivitätenList _Aktivitäten;
 
 		public Kontakt(FirmenStammdaten Firma)
 		{
@@ -53,6 +55,35 @@ namespace DAL.Kontakte
 		{
 			get { return _AnsprechKontakte; }
 			set { _AnsprechKontakte=value==null ? new KontakteViewList() : value; }
+		}
+
+		/// <summary>
+		/// Die Aktivitäten der Adresse, beim ersten Zugriff gelesen; null ohne Adresse
+		/// </summary>
+		public AktivitätenList Aktivitäten
+		{
+			get
+			{
+				if(_Aktivitäten==null && !Empty)
+					_Aktivitäten=new AktivitätenList(_Firma.Database.ServerConnection,_Firma.Tabellennamen,_ID);
+				return _Aktivitäten;
+			}
+		}
+
+		/// <summary>
+		/// Eine neue Aktivität der Adresse (Aktivitäten.Add nimmt sie auf)
+		/// </summary>
+		public AktivitätenItem NewAktivität
+		{
+			get { return Aktivitäten.New(); }
+		}
+
+		/// <summary>
+		/// Schreibt die neuen und geänderten Aktivitäten
+		/// </summary>
+		public void UpdateAktivitäten()
+		{
+			Aktivitäten.Update();
 		}
 
 		/// <summary>
@@ -108,6 +139,7 @@ namespace DAL.Kontakte
 				return;
 			_ID=Guid.NewGuid();
 			_Kontaktnummer=0;
+			_Aktivitäten=null;
 			Zustand=DALItemState.New;
 			_Kundenzusatzdaten.Kopieren(_ID);
 			_Lieferantenzusatzdaten.Kopieren(_ID);
@@ -192,6 +224,7 @@ namespace DAL.Kontakte
 			_Lieferantenzusatzdaten.Clear();
 			_Mitarbeiterzusatzdaten.Clear();
 			_AnsprechKontakte=new KontakteViewList();
+			_Aktivitäten=null;
 		}
 
 		protected override void InsertRow()

@@ -932,7 +932,7 @@ namespace DAL.Kontakte.Forms
             this.TextBoxVertreter1.Location = new System.Drawing.Point(656, 72);
             this.TextBoxVertreter1.MaxLength = 35;
             this.TextBoxVertreter1.Name = "TextBoxVertreter1";
-            this.TextBoxVertreter1.SearchColumn = DAL.Stammdaten.KontakteViewListSortColumns.Name;
+            this.TextBoxVertreter1.SearchColumn = DAL.Kontakte.KontakteViewListSortColumns.Name;
             this.TextBoxVertreter1.Size = new System.Drawing.Size(192, 20);
             this.TextBoxVertreter1.TabIndex = 13;
             // 
@@ -1100,7 +1100,7 @@ namespace DAL.Kontakte.Forms
             this.TextBoxVertreter2.Location = new System.Drawing.Point(656, 96);
             this.TextBoxVertreter2.MaxLength = 35;
             this.TextBoxVertreter2.Name = "TextBoxVertreter2";
-            this.TextBoxVertreter2.SearchColumn = DAL.Stammdaten.KontakteViewListSortColumns.Name;
+            this.TextBoxVertreter2.SearchColumn = DAL.Kontakte.KontakteViewListSortColumns.Name;
             this.TextBoxVertreter2.Size = new System.Drawing.Size(192, 20);
             this.TextBoxVertreter2.TabIndex = 14;
             // 
