@@ -9,6 +9,8 @@ namespace DAL.Konstante
 		Branche=1,
 		MenuesFunktionenAktivieren=2,
 		FunktionenEinBlenden=3,
+		Ladeliste=4,
+		AuftragsDispo=5,
 		/// <summary>
 		/// Namen, unter denen Bildschirme den Branchenschalter lesen
 		/// </summary>

@@ -40,6 +40,22 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
+		/// Beschreibungen der Aktivitäten (Vorschläge im Feld Aktivität)
+		/// </summary>
+		public KonstantenViewList AktivitätBeschreibung
+		{
+			get { return Lesen("AKTBESCH"); }
+		}
+
+		/// <summary>
+		/// Status der Aktivitäten, nach Nummer geordnet
+		/// </summary>
+		public KonstantenViewList AktivitätStatus
+		{
+			get { return Lesen("AKTSTATUS"); }
+		}
+
+		/// <summary>
 		/// Benutzerrollen: Wert = Rolle in den Berechtigungen ("*" = kein Zugriff auf die Firma)
 		/// </summary>
 		public KonstantenViewList Benutzerrolle
@@ -118,6 +134,95 @@ namespace DAL.Stammdaten
 				case KonstantenKennung.ExportScannerArtikelStamm: return "EXPORTSCANNER";
 				default: return "WARENGRP";
 			}
+		}
+
+		/// <summary>
+		/// Adressarten: Wert K = Kunde, L = Lieferant, M = Mitarbeiter, V = Vertreter
+		/// </summary>
+		public KonstantenViewList Adressart
+		{
+			get { return Lesen("ADRESSART"); }
+		}
+
+		public KonstantenViewList Anrede
+		{
+			get { return Lesen("ANREDE"); }
+		}
+
+		public KonstantenViewList Bankverbindungstext
+		{
+			get { return Lesen("BANKVERBTXT"); }
+		}
+
+		public KonstantenViewList Branche
+		{
+			get { return Lesen("BRANCHE"); }
+		}
+
+		public KonstantenViewList Erlöskontogruppe
+		{
+			get { return Lesen("ERLKTOGRP"); }
+		}
+
+		public KonstantenViewList Kundengruppe
+		{
+			get { return Lesen("KUNDENGRP"); }
+		}
+
+		public KonstantenViewList Lieferantengruppe
+		{
+			get { return Lesen("LIEFGRP"); }
+		}
+
+		public KonstantenViewList Lieferbedingung
+		{
+			get { return Lesen("LIEFBED"); }
+		}
+
+		public KonstantenViewList Rechnungsart
+		{
+			get { return Lesen("RECHNART"); }
+		}
+
+		public KonstantenViewList Umsatzsteuerbefreiungstext
+		{
+			get { return Lesen("USTBEFRTXT"); }
+		}
+
+		public KonstantenViewList Umsatzsteuergruppe
+		{
+			get { return Lesen("USTGRP"); }
+		}
+
+		public KonstantenViewList Verkaufsgebiet
+		{
+			get { return Lesen("VERKGEB"); }
+		}
+
+		public KonstantenViewList Versandart
+		{
+			get { return Lesen("VERSART"); }
+		}
+
+		public KonstantenViewList Wareneinkaufskontogruppe
+		{
+			get { return Lesen("WEKTOGRP"); }
+		}
+
+		/// <summary>
+		/// Werbecodes: die Adressen halten ihre Nummern, getrennt durch Leerzeichen
+		/// </summary>
+		public KonstantenViewList Werbecode
+		{
+			get { return Lesen("WERBECODE"); }
+		}
+
+		/// <summary>
+		/// Zahlungsbedingungen: Wert siehe ZahlungsbedingungenItemView
+		/// </summary>
+		public KonstantenViewList Zahlungsbedingung
+		{
+			get { return Lesen("ZAHLBED"); }
 		}
 
 		private KonstantenViewList Lesen(string Kennung)

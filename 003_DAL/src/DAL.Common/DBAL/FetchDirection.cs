@@ -1,7 +1,7 @@
 namespace DAL.Common.DBAL
 {
 	/// <summary>
-	/// Leserichtung ab einem Schlüssel beim blättern
+	/// Leserichtung ab einem Schlüssel beim blättern (forward, backward, equals: Schreibweise der Adressen)
 	/// </summary>
 	public enum FetchDirection
 	{
@@ -10,6 +10,9 @@ namespace DAL.Common.DBAL
 		Exact,
 		ExactPlusForward,
 		Next=Forward,
-		Previous=Backward
+		Previous=Backward,
+		forward=Forward,
+		backward=Backward,
+		equals=Exact
 	}
 }
