@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Galtaza.Controls;
 using Teslab.TabControl;
 using DAL.Firmendaten;
 using DAL.Stammdaten;

@@ -1,15 +1,11 @@
 using System;
 using DAL.Common;
 using DAL.Stammdaten;
-using DAL.Stammdaten.Konstante;
-using DAL.Stammdaten.Forms;
 using DAL.Common.Forms;
 using System.Drawing;
-using Galtaza.Controls;
 using Teslab.AutoScalePanel;
 using System.Windows.Forms;
 using DAL.Artikel;
-using DAL.Artikel.Konstante;
 
 namespace DAL.Artikel.Forms
 {
@@ -355,7 +351,7 @@ namespace DAL.Artikel.Forms
             ResumeLayout();
         }
 	}
-	internal class BrutoNettoAuswahlControl : Galtaza.AuswahlControl.AuswahlControl
+	internal class BrutoNettoAuswahlControl : Teslab.YesNoControl.YesNoControl
 	{
 		public BrutoNettoAuswahlControl( )
 		{

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using DBAL;
-using DBAL.Classes;
 using DBAL.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
-using DAL.Auftragsbearbeitung;
 using DAL.Common;
 using DAL.Common.Forms;
 using DAL.Konstante;

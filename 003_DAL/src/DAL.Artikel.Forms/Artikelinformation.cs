@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using DAL.Master;
 using DAL.Artikel;
 using DAL.Common;
 

@@ -1,7 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
 using DBAL;
-using DBAL.Classes;
 using DBAL.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using DBAL;
 using DBAL.SQL.Client;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Konstante;
+using DAL.Kontakte;
 using DAL.Stammdaten;
+using DAL.Textbausteine;
 
 namespace DAL.Artikel
 {
@@ -17,18 +20,146 @@ namespace DAL.Artikel
 	/// </summary>
 	public class Artikel : ArtikelItem
 	{
-		private const string Spalten="ID, Artikelnummer, Artikelcode, "+
+		private const string Spalten="ID, Artikelnummer, Artikelcode, Rückstand_Menge, InBe_Menge, "+
+			"(SELECT SUM(lb.Menge) FROM $LAGERBEWEGUNGEN$ lb WHERE lb.ArtikelID = $ARTIKEL$.ID), "+
 			"MatchCode, Bezeichnung, Warengruppe, Nachkommastellen, Rabatt, Internetartikel, EinzelstückVerwaltung, Verkaufspreis,"+
 			"Verkaufspreisdatum, Verrechnungsmenge, VerrechnungsmengeEinheit, Biersteuer, Litermenge, Umsatzsteuerschlüssel, Erlöskonto, Wareneinkaufskonto,"+
 			"Währung, Preiscode, Statistik, Aktiv, BN_Einkaufspreis, BN_Verkaufspreis, Etikettendruck, Hersteller,"+
 			"Lagerartikel, Rückstand, Seriennummer, Teillieferung, Etikettenformular, Verpackungsmenge, VerpackungsmengeEinheit, Lager,"+
-			"Lagerplatz, Garantiepreis, Einstandspreis, Einkaufspreis, Batchnummer, WichtigeBemerkung, Bemerkung";
+			"Lagerplatz, Garantiepreis, Einstandspreis, Einkaufspreis, Batchnummer, WichtigeBemerkung, Bemerkung, Text";
 
 		private FirmenStammdaten _FirmenStammdaten;
+		private double _Bestand;
+		private double _Rückstand_Menge;
+		private double _InBe_Menge;
+		private ArtikelzusatzdatenItem _Artikelzusatzdaten;
+		private ArtikelstaffelpreiseItem _Artikelstaffelpreise;
+		private PreislisteList _Preislisten;
+		private FremdSpracheList _FremdSprachen;
+		private EinkaufspreiseList _Einkaufspreise;
 
 		public Artikel(FirmenStammdaten FirmenStammdaten)
 		{
 			_FirmenStammdaten=FirmenStammdaten;
+		}
+
+		/// <summary>
+		/// Bestand: Summe der Mengen der Lagerbewegungen
+		/// </summary>
+		public double Bestand
+		{
+			get { return _Bestand; }
+		}
+
+		/// <summary>
+		/// Menge, die Kunden bestellt und noch nicht geliefert bekommen haben (führt die Auftragsbearbeitung)
+		/// </summary>
+		public double Rückstand_Menge
+		{
+			get { return _Rückstand_Menge; }
+		}
+
+		/// <summary>
+		/// Menge, die bei Lieferanten bestellt und noch nicht eingegangen ist (führt das Bestellwesen)
+		/// </summary>
+		public double InBe_Menge
+		{
+			get { return _InBe_Menge; }
+		}
+
+		public ArtikelzusatzdatenItem Artikelzusatzdaten
+		{
+			get { return _Artikelzusatzdaten; }
+		}
+
+		public ArtikelstaffelpreiseItem Artikelstaffelpreise
+		{
+			get { return _Artikelstaffelpreise; }
+		}
+
+		public PreislisteList Preislisten
+		{
+			get { return _Preislisten; }
+		}
+
+		public FremdSpracheList FremdSprachen
+		{
+			get { return _FremdSprachen; }
+		}
+
+		public EinkaufspreiseList Einkaufspreise
+		{
+			get { return _Einkaufspreise; }
+		}
+
+		/// <summary>
+		/// Die Batchnummern des Artikels
+		/// </summary>
+		public ArtikelBatchnummerViewList Artikelbatchnummern
+		{
+			get { return new ArtikelBatchnummerViewList(_FirmenStammdaten.Database.ServerConnection,_FirmenStammdaten.Tabellennamen,_ID); }
+		}
+
+		/// <summary>
+		/// Der neueste Eintrag der Preisliste; ohne einen ein neuer (Detached) mit dem Preis und der
+		/// Verrechnungsmenge des Artikels. null ohne Preisliste.
+		/// </summary>
+		public PreislisteItem Preisliste(KonstantenItemView Preisliste)
+		{
+			if(Preisliste==null)
+				return null;
+			PreislisteItem neueste=null;
+			foreach(PreislisteItem item in _Preislisten)
+				if(item.Preisliste!=null && item.Preisliste.ID==Preisliste.ID && (neueste==null || item.GültikkeitAb>neueste.GültikkeitAb))
+					neueste=item;
+			if(neueste!=null)
+				return neueste;
+			PreislisteItem neu=new PreislisteItem(this);
+			neu.Neu();
+			neu.Preisliste=Preisliste;
+			neu.GültikkeitAb=DateTime.Today;
+			neu.Verkaufspreis=_Verkaufspreis;
+			neu.Verrechnungsmenge=_Verrechnungsmenge;
+			neu.VerrechnungsmengeEinheit=_VerrechnungsmengeEinheit;
+			return neu;
+		}
+
+		/// <summary>
+		/// Bezeichnungen in der Sprache; ohne Eintrag ein neuer (Detached). null ohne Sprache.
+		/// </summary>
+		public FremdSpracheItem FremdSprache(KonstantenItemView Sprache)
+		{
+			if(Sprache==null)
+				return null;
+			foreach(FremdSpracheItem item in _FremdSprachen)
+				if(item.Sprache!=null && item.Sprache.ID==Sprache.ID)
+					return item;
+			FremdSpracheItem neu=new FremdSpracheItem(this);
+			neu.Neu();
+			neu.Sprache=Sprache;
+			return neu;
+		}
+
+		/// <summary>
+		/// Einkaufspreis beim Lieferanten; ohne Eintrag ein neuer (Detached) in der Währung und
+		/// Verrechnungsmenge des Artikels, Mengen und Faktoren 1
+		/// </summary>
+		public EinkaufspreisItem Einkaufspreis(KontakteItemView Lieferant)
+		{
+			foreach(EinkaufspreisItem item in _Einkaufspreise)
+				if(item.Lieferant.ID==Lieferant.ID)
+					return item;
+			EinkaufspreisItem neu=new EinkaufspreisItem(this);
+			neu.Neu();
+			neu.Lieferant=Lieferant;
+			neu.Währung=_Währung;
+			neu.Menge=1;
+			neu.Verrechnungsmenge=_Verrechnungsmenge;
+			neu.VerrechnungsmengeEinheit=_VerrechnungsmengeEinheit;
+			neu.Einkaufsfaktor=1;
+			neu.Verkaufsfaktor=1;
+			neu.Datum=DateTime.Now;
+			return neu;
 		}
 
 		/// <summary>
@@ -90,6 +221,9 @@ namespace DAL.Artikel
 			_Währung=Standardwerte[KonstantenKennung.Währung];
 			_VerrechnungsmengeEinheit=Standardwerte[KonstantenKennung.Mengeneinheit];
 			_VerpackungsmengeEinheit=_VerrechnungsmengeEinheit;
+			NeueDaten();
+			_Artikelzusatzdaten.Neu();
+			_Artikelstaffelpreise.Neu();
 			Zustand=DALItemState.New;
 		}
 
@@ -101,7 +235,27 @@ namespace DAL.Artikel
 			if(Empty)
 				return;
 			_ID=Guid.NewGuid();
+			_Artikelzusatzdaten.Neu();
+			_Artikelstaffelpreise.Neu();
+			_Preislisten.Neu();
+			_FremdSprachen.Neu();
+			_Einkaufspreise.Neu();
 			Zustand=DALItemState.New;
+		}
+
+		/// <summary>
+		/// Schreibt den Artikel und seine Daten
+		/// </summary>
+		public override void Update()
+		{
+			if(Empty)
+				return;
+			base.Update();
+			_Artikelzusatzdaten.Update();
+			_Artikelstaffelpreise.Update();
+			_Preislisten.Update();
+			_FremdSprachen.Update();
+			_Einkaufspreise.Update();
 		}
 
 		protected override void InsertRow()
@@ -111,12 +265,12 @@ namespace DAL.Artikel
 			"Verkaufspreisdatum, Verrechnungsmenge, VerrechnungsmengeEinheit, Biersteuer, Litermenge, Umsatzsteuerschlüssel, Erlöskonto, Wareneinkaufskonto,"+
 			"Währung, Preiscode, Statistik, Aktiv, BN_Einkaufspreis, BN_Verkaufspreis, Etikettendruck, Hersteller,"+
 			"Lagerartikel, Rückstand, Seriennummer, Teillieferung, Etikettenformular, Verpackungsmenge, VerpackungsmengeEinheit, Lager,"+
-			"Lagerplatz, Garantiepreis, Einstandspreis, Einkaufspreis, Batchnummer, WichtigeBemerkung, Bemerkung) VALUES (@ID, @Artikelnummer, @Artikelcode, "+
+			"Lagerplatz, Garantiepreis, Einstandspreis, Einkaufspreis, Batchnummer, WichtigeBemerkung, Bemerkung, Text) VALUES (@ID, @Artikelnummer, @Artikelcode, "+
 			"@MatchCode, @Bezeichnung, @Warengruppe, @Nachkommastellen, @Rabatt, @Internetartikel, @EinzelstückVerwaltung, @Verkaufspreis,"+
 			"@Verkaufspreisdatum, @Verrechnungsmenge, @VerrechnungsmengeEinheit, @Biersteuer, @Litermenge, @Umsatzsteuerschlüssel, @Erlöskonto, @Wareneinkaufskonto,"+
 			"@Währung, @Preiscode, @Statistik, @Aktiv, @BN_Einkaufspreis, @BN_Verkaufspreis, @Etikettendruck, @Hersteller,"+
 			"@Lagerartikel, @Rückstand, @Seriennummer, @Teillieferung, @Etikettenformular, @Verpackungsmenge, @VerpackungsmengeEinheit, @Lager,"+
-			"@Lagerplatz, @Garantiepreis, @Einstandspreis, @Einkaufspreis, @Batchnummer, @WichtigeBemerkung, @Bemerkung)");
+			"@Lagerplatz, @Garantiepreis, @Einstandspreis, @Einkaufspreis, @Batchnummer, @WichtigeBemerkung, @Bemerkung, @Text)");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
@@ -131,7 +285,7 @@ namespace DAL.Artikel
 			"BN_Einkaufspreis = @BN_Einkaufspreis, BN_Verkaufspreis = @BN_Verkaufspreis, Etikettendruck = @Etikettendruck, Hersteller = @Hersteller, Lagerartikel = @Lagerartikel,"+
 			"Rückstand = @Rückstand, Seriennummer = @Seriennummer, Teillieferung = @Teillieferung, Etikettenformular = @Etikettenformular, Verpackungsmenge = @Verpackungsmenge,"+
 			"VerpackungsmengeEinheit = @VerpackungsmengeEinheit, Lager = @Lager, Lagerplatz = @Lagerplatz, Garantiepreis = @Garantiepreis, Einstandspreis = @Einstandspreis,"+
-			"Einkaufspreis = @Einkaufspreis, Batchnummer = @Batchnummer, WichtigeBemerkung = @WichtigeBemerkung, Bemerkung = @Bemerkung WHERE ID = @ID");
+			"Einkaufspreis = @Einkaufspreis, Batchnummer = @Batchnummer, WichtigeBemerkung = @WichtigeBemerkung, Bemerkung = @Bemerkung, Text = @Text WHERE ID = @ID");
 			Parameter(cmd);
 			cmd.ExecuteNonQuery();
 		}
@@ -168,58 +322,101 @@ namespace DAL.Artikel
 		private bool Lesen(SqlCommand cmd)
 		{
 			Clear();
+			Dictionary<Guid,KonstantenItemView> k=new Dictionary<Guid,KonstantenItemView>();
 			using(IDataReader r=cmd.ExecuteReader())
 			{
 				if(!r.Read())
 					return false;
-				Dictionary<Guid,KonstantenItemView> k=new Dictionary<Guid,KonstantenItemView>();
 				foreach(KonstantenItemView view in _FirmenStammdaten.Konstanten.Alle)
 					k[view.ID]=view;
 				_ID=r.GetGuid(0);
 				_ArtikelnummerDB=Text(r,1);
 				_ArtikelCode=Text(r,2);
-				_MatchCode=Text(r,3);
-				_Bezeichnung=Text(r,4);
-				_Warengruppe=Konstante(r,5,k);
-				_Nachkommastellen=r.IsDBNull(6) ? 0 : r.GetInt32(6);
-				_Rabatt=Convert.ToBoolean(r.GetValue(7));
-				_Internetartikel=Convert.ToBoolean(r.GetValue(8));
-				_EinzelstückVerwaltung=Convert.ToBoolean(r.GetValue(9));
-				_Verkaufspreis=Zahl(r,10);
-				_Verkaufspreisdatum=r.IsDBNull(11) ? DateTime.MinValue : r.GetDateTime(11);
-				_Verrechnungsmenge=Zahl(r,12);
-				_VerrechnungsmengeEinheit=Konstante(r,13,k);
-				_Biersteuer=Zahl(r,14);
-				_Litermenge=Zahl(r,15);
-				_Umsatzsteuerschlüssel=Konstante(r,16,k);
-				_Erlöskonto=Konstante(r,17,k);
-				_Wareneinkaufskonto=Konstante(r,18,k);
-				_Währung=Konstante(r,19,k);
-				_Preiscode=Konstante(r,20,k);
-				_Statistik=Konstante(r,21,k);
-				_Aktiv=Convert.ToBoolean(r.GetValue(22));
-				_BN_Einkaufspreis=Convert.ToBoolean(r.GetValue(23));
-				_BN_Verkaufspreis=Convert.ToBoolean(r.GetValue(24));
-				_Etikettendruck=Convert.ToBoolean(r.GetValue(25));
-				_Hersteller=Convert.ToBoolean(r.GetValue(26));
-				_Lagerartikel=Convert.ToBoolean(r.GetValue(27));
-				_Rückstand=Convert.ToBoolean(r.GetValue(28));
-				_Seriennummer=Convert.ToBoolean(r.GetValue(29));
-				_Teillieferung=Convert.ToBoolean(r.GetValue(30));
-				_Etikettenformular=Konstante(r,31,k);
-				_Verpackungsmenge=Zahl(r,32);
-				_VerpackungsmengeEinheit=Konstante(r,33,k);
-				_Lager=Konstante(r,34,k);
-				_Lagerplatz=Text(r,35);
-				_Garantiepreis=Zahl(r,36);
-				_Einstandspreis=Zahl(r,37);
-				_Einkaufspreis=Zahl(r,38);
-				_Batchnummer=Text(r,39);
-				_WichtigeBemerkung=Convert.ToBoolean(r.GetValue(40));
-				_Bemerkung=Text(r,41);
+				_Rückstand_Menge=Zahl(r,3);
+				_InBe_Menge=Zahl(r,4);
+				_Bestand=Zahl(r,5);
+				_MatchCode=Text(r,6);
+				_Bezeichnung=Text(r,7);
+				_Warengruppe=Konstante(r,8,k);
+				_Nachkommastellen=r.IsDBNull(9) ? 0 : r.GetInt32(9);
+				_Rabatt=Convert.ToBoolean(r.GetValue(10));
+				_Internetartikel=Convert.ToBoolean(r.GetValue(11));
+				_EinzelstückVerwaltung=Convert.ToBoolean(r.GetValue(12));
+				_Verkaufspreis=Zahl(r,13);
+				_Verkaufspreisdatum=r.IsDBNull(14) ? DateTime.MinValue : r.GetDateTime(14);
+				_Verrechnungsmenge=Zahl(r,15);
+				_VerrechnungsmengeEinheit=Konstante(r,16,k);
+				_Biersteuer=Zahl(r,17);
+				_Litermenge=Zahl(r,18);
+				_Umsatzsteuerschlüssel=Konstante(r,19,k);
+				_Erlöskonto=Konstante(r,20,k);
+				_Wareneinkaufskonto=Konstante(r,21,k);
+				_Währung=Konstante(r,22,k);
+				_Preiscode=Konstante(r,23,k);
+				_Statistik=Konstante(r,24,k);
+				_Aktiv=Convert.ToBoolean(r.GetValue(25));
+				_BN_Einkaufspreis=Convert.ToBoolean(r.GetValue(26));
+				_BN_Verkaufspreis=Convert.ToBoolean(r.GetValue(27));
+				_Etikettendruck=Convert.ToBoolean(r.GetValue(28));
+				_Hersteller=Convert.ToBoolean(r.GetValue(29));
+				_Lagerartikel=Convert.ToBoolean(r.GetValue(30));
+				_Rückstand=Convert.ToBoolean(r.GetValue(31));
+				_Seriennummer=Convert.ToBoolean(r.GetValue(32));
+				_Teillieferung=Convert.ToBoolean(r.GetValue(33));
+				_Etikettenformular=Konstante(r,34,k);
+				_Verpackungsmenge=Zahl(r,35);
+				_VerpackungsmengeEinheit=Konstante(r,36,k);
+				_Lager=Konstante(r,37,k);
+				_Lagerplatz=Text(r,38);
+				_Garantiepreis=Zahl(r,39);
+				_Einstandspreis=Zahl(r,40);
+				_Einkaufspreis=Zahl(r,41);
+				_Batchnummer=Text(r,42);
+				_WichtigeBemerkung=Convert.ToBoolean(r.GetValue(43));
+				_Bemerkung=Text(r,44);
+				if(!r.IsDBNull(45))
+					foreach(TextbausteineItemView text in _FirmenStammdaten.Textbausteine)
+						if(text.ID==r.GetGuid(45))
+							_Text=text;
 			}
+			NeueDaten();
+			_Artikelzusatzdaten.Neu();
+			_Artikelstaffelpreise.Neu();
+			Daten(_Artikelzusatzdaten,delegate(ArtikelzusatzdatenItem item) { _Artikelzusatzdaten=item; },k);
+			Daten(_Artikelstaffelpreise,delegate(ArtikelstaffelpreiseItem item) { _Artikelstaffelpreise=item; },k);
+			Daten(new PreislisteItem(this),delegate(PreislisteItem item) { _Preislisten.Add(item); },k);
+			Daten(new FremdSpracheItem(this),delegate(FremdSpracheItem item) { _FremdSprachen.Add(item); },k);
+			Daten(new EinkaufspreisItem(this),delegate(EinkaufspreisItem item) { _Einkaufspreise.Add(item); },k);
 			Zustand=DALItemState.Unchanged;
 			return true;
+		}
+
+		/// <summary>
+		/// Leere Daten für einen neuen oder gelesenen Artikel
+		/// </summary>
+		private void NeueDaten()
+		{
+			_Artikelzusatzdaten=new ArtikelzusatzdatenItem(this);
+			_Artikelstaffelpreise=new ArtikelstaffelpreiseItem(this);
+			_Preislisten=new PreislisteList();
+			_FremdSprachen=new FremdSpracheList();
+			_Einkaufspreise=new EinkaufspreiseList();
+		}
+
+		/// <summary>
+		/// Liest die Zeilen der Tabelle von Muster zum Artikel; jede Zeile geht an Gelesen
+		/// </summary>
+		private void Daten<T>(T Muster, Action<T> Gelesen, Dictionary<Guid,KonstantenItemView> Konstanten) where T : ArtikelDatenItem
+		{
+			SqlCommand cmd=Command(Muster.Abfrage);
+			cmd.Parameters.Add(new SqlParameter("@ArtikelID",_ID));
+			using(IDataReader r=cmd.ExecuteReader())
+				while(r.Read())
+				{
+					T item=(T)Activator.CreateInstance(typeof(T),BindingFlags.Instance|BindingFlags.NonPublic,null,new object[] {this},null);
+					item.Laden(r,Konstanten);
+					Gelesen(item);
+				}
 		}
 
 		private void Parameter(SqlCommand cmd)
@@ -266,24 +463,25 @@ namespace DAL.Artikel
 			cmd.Parameters.Add(new SqlParameter("@Batchnummer",_Batchnummer));
 			cmd.Parameters.Add(new SqlParameter("@WichtigeBemerkung",_WichtigeBemerkung));
 			cmd.Parameters.Add(new SqlParameter("@Bemerkung",_Bemerkung));
+			cmd.Parameters.Add(new SqlParameter("@Text",_Text==null || _Text.ID==Guid.Empty ? (object)DBNull.Value : _Text.ID));
 		}
 
-		private SqlCommand Command(string Query)
+		internal SqlCommand Command(string Query)
 		{
 			return _FirmenStammdaten.Tabellennamen.Command(_FirmenStammdaten.Database.ServerConnection,Query);
 		}
 
-		private static string Text(IDataRecord r, int i)
+		internal static string Text(IDataRecord r, int i)
 		{
 			return r.IsDBNull(i) ? "" : r.GetString(i);
 		}
 
-		private static double Zahl(IDataRecord r, int i)
+		internal static double Zahl(IDataRecord r, int i)
 		{
 			return r.IsDBNull(i) ? 0 : Convert.ToDouble(r.GetValue(i));
 		}
 
-		private static KonstantenItemView Konstante(IDataRecord r, int i, Dictionary<Guid,KonstantenItemView> Konstanten)
+		internal static KonstantenItemView Konstante(IDataRecord r, int i, Dictionary<Guid,KonstantenItemView> Konstanten)
 		{
 			KonstantenItemView view;
 			if(r.IsDBNull(i) || !Konstanten.TryGetValue(r.GetGuid(i),out view))

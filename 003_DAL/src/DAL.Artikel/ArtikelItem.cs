@@ -2,6 +2,7 @@ using System;
 using DAL.Common;
 using DAL.Konstante;
 using DAL.Statistik.Reports;
+using DAL.Textbausteine;
 
 namespace DAL.Artikel
 {
@@ -54,6 +55,7 @@ namespace DAL.Artikel
 		protected string _Batchnummer="";
 		protected bool _WichtigeBemerkung=false;
 		protected string _Bemerkung="";
+		protected TextbausteineItemView _Text=null;
 
 		public Guid ID
 		{
@@ -101,6 +103,10 @@ namespace DAL.Artikel
 			}
 		}
 
+		/// <summary>
+		/// Textbaustein, der mit dem Artikel gedruckt wird
+		/// </summary>
+		public TextbausteineItemView Text { get { return _Text; } set { _Text=value; Geändert(); } }
 		public string MatchCode { get { return _MatchCode; } set { _MatchCode=value==null ? "" : value; Geändert(); } }
 		public string Bezeichnung { get { return _Bezeichnung; } set { _Bezeichnung=value==null ? "" : value; Geändert(); } }
 		public KonstantenItemView Warengruppe { get { return _Warengruppe; } set { _Warengruppe=value; Geändert(); } }
@@ -184,6 +190,7 @@ namespace DAL.Artikel
 			_Batchnummer="";
 			_WichtigeBemerkung=false;
 			_Bemerkung="";
+			_Text=null;
 		}
 	}
 }

@@ -18,6 +18,13 @@ namespace DAL.Common.Forms
 		/// </summary>
 		protected DALItem _AktuellesDALStateItem;
 
+		/// <summary>
+		/// Ohne Firma (Masken, die die Firmendaten ihres Bildschirms lesen)
+		/// </summary>
+		protected ControlBaseFirmenDaten() : this(null)
+		{
+		}
+
 		public ControlBaseFirmenDaten(FirmenDaten FirmenDaten)
 		{
 			_FirmenDaten=FirmenDaten;

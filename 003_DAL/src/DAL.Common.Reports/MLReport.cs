@@ -203,6 +203,14 @@ namespace DAL.Common.Reports
 			sf.FormatFlags=StringFormatFlags.MeasureTrailingSpaces;
 			return sf;
 		}
+
+		/// <summary>
+		/// Ein Betrag mit Tausenderpunkten und zwei Nachkommastellen
+		/// </summary>
+		public static string BetragString(double Betrag)
+		{
+			return Betrag.ToString("#,##0.00");
+		}
 		#endregion
 
 		#region Seitenmodell

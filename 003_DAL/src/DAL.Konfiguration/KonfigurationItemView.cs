@@ -84,6 +84,14 @@ namespace DAL.Konfiguration
 		}
 
 		/// <summary>
+		/// Eine Ja/Nein-Konfiguration ist eingeschaltet (Wert beginnt mit J)
+		/// </summary>
+		public bool Value
+		{
+			get { return _Wert.StartsWith("J"); }
+		}
+
+		/// <summary>
 		/// Name des Formulartexts Nummer (0–7); "" für eine unbekannte Nummer
 		/// </summary>
 		public string StandardFormularText(int Nummer)

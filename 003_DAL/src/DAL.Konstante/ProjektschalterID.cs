@@ -20,6 +20,8 @@ namespace DAL.Konstante
 		Artikelnummernvergabe=Branche,
 		Eingabetyp=Branche,
 		Ausgehende_Lieferscheine=Branche,
-		Format=Branche
+		Format=Branche,
+		FeldeinträgeBenennen=Branche,
+		Kunde=Branche
 	}
 }

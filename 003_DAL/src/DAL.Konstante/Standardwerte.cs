@@ -1,5 +1,6 @@
 using System;
 using DAL.Stammdaten;
+using DAL.Textbausteine;
 
 namespace DAL.Konstante
 {
@@ -9,6 +10,7 @@ namespace DAL.Konstante
 	public class Standardwerte
 	{
 		private static readonly KonstantenItemView _AlleWarengruppen=new KonstantenItemView("Alle Warengruppen","",0);
+		private static readonly TextbausteineItemView _KeinText=new TextbausteineItemView("Kein Text");
 
 		private Konstanten _Konstanten;
 
@@ -23,6 +25,22 @@ namespace DAL.Konstante
 		public static KonstantenItemView AlleWarengruppen
 		{
 			get { return _AlleWarengruppen; }
+		}
+
+		/// <summary>
+		/// Die Währung der Firma (WAEHRUNG mit der Nummer 0)
+		/// </summary>
+		public WährungsView StandardWährung
+		{
+			get { return new WährungsView(this[KonstantenKennung.Währung]); }
+		}
+
+		/// <summary>
+		/// Auswahl "kein Textbaustein"
+		/// </summary>
+		public static TextbausteineItemView KeinText
+		{
+			get { return _KeinText; }
 		}
 
 		public KonstantenItemView this[KonstantenKennung Kennung]

@@ -8,6 +8,7 @@ namespace DAL.Kontakte
 		Alle,
 		Kunde,
 		Mitarbeiter,
+		Lieferant,
 		Vertreter
 	}
 }

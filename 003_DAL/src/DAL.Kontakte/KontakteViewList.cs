@@ -48,6 +48,7 @@ namespace DAL.Kontakte
 			{
 				case Adressart.Kunde: return "K";
 				case Adressart.Mitarbeiter: return "M";
+				case Adressart.Lieferant: return "L";
 				case Adressart.Vertreter: return "V";
 			}
 			return "";

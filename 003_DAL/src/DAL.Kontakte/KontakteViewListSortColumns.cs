@@ -23,6 +23,8 @@ namespace DAL.Kontakte
 		ByTelefon,
 		ByEMail,
 		Nummer=Default,
+		KontaktNummer=Default,
+		SuchWort=MatchCode,
 		ByNummer=Default,
 		ByMatch=MatchCode,
 		Name=Zuname,

@@ -122,6 +122,27 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
+		/// Die Adressen der Adressart L
+		/// </summary>
+		public KontakteViewList LieferantenViewList
+		{
+			get { return AdressenDerArt(Adressart.Lieferant); }
+		}
+
+		/// <summary>
+		/// Nachkommastellen, mit denen Verrechnungs- und Verpackungsmengen erfasst werden
+		/// </summary>
+		public byte VerrechnungsmengeNachkommastellen
+		{
+			get { return 2; }
+		}
+
+		public byte VerpackungsmengeNachkommastellen
+		{
+			get { return 2; }
+		}
+
+		/// <summary>
 		/// Die Adressen der Adressart M
 		/// </summary>
 		public KontakteViewList MitarbeiterViewList

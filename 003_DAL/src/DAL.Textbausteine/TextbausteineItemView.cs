@@ -26,6 +26,14 @@ namespace DAL.Textbausteine
 			_Text=r.IsDBNull(4) ? "" : r.GetString(4);
 		}
 
+		/// <summary>
+		/// Ein Eintrag ohne Textbaustein (ID leer)
+		/// </summary>
+		internal TextbausteineItemView(string Bezeichnung)
+		{
+			_Bezeichnung=Bezeichnung;
+		}
+
 		public string Kennung
 		{
 			get { return _Kennung; }

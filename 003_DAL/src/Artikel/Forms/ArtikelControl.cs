@@ -6,13 +6,11 @@ using DAL.Konstante;
 using DAL.Konstante.Forms;
 using DAL.Kontakte;
 using DAL.Kontakte.Forms;
-using DAL.Artikel.Reports;
 using DAL.Stammdaten;
 using DAL.Common;
 using DAL.Firmendaten;
 using DAL.Artikel.DBAL;
 using System.Data.Common;
-using Teslab.ZIFTabControl;
 
 namespace DAL.Artikel.Forms {
     public enum ArtikelControlControlMaske {

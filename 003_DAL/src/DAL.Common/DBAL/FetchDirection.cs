@@ -13,6 +13,9 @@ namespace DAL.Common.DBAL
 		Previous=Backward,
 		forward=Forward,
 		backward=Backward,
-		equals=Exact
+		equals=Exact,
+		fdNext=Forward,
+		fdPrior=Backward,
+		fdFindKey=Exact
 	}
 }

@@ -416,5 +416,16 @@ INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'ADRESSART', 4, 'Vertreter', 'V', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 4);
 
--- Artikel (M2): die Batchnummern eines Artikels zeigen, wann sie erstellt wurden
+-- Artikel (M2, M14): die Batchnummern eines Artikels zeigen, wann sie erstellt wurden; die
+-- offenen Mengen aus Aufträgen (Rückstand) und Bestellungen führen Auftragsbearbeitung und Bestellwesen
 ALTER TABLE $ARTIKELBATCHNUMMER$ ADD COLUMN IF NOT EXISTS ErstelltAm timestamp;
+ALTER TABLE $ARTIKEL$ ADD COLUMN IF NOT EXISTS Rückstand_Menge double precision NOT NULL DEFAULT 0;
+ALTER TABLE $ARTIKEL$ ADD COLUMN IF NOT EXISTS InBe_Menge double precision NOT NULL DEFAULT 0;
+
+-- Mengeneinheit und Währung, die ein neuer Artikel bekommt (Standardwerte: Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'MENGENEINH', 0, 'Stück', 'Stk', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'MENGENEINH' AND Nummer = 0);
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'WAEHRUNG', 0, 'EUR', '1', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Nummer = 0);

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DAL.Kunden;
 using DAL.Common;
 using DAL.Common.Forms;
 using DAL.Firmendaten;

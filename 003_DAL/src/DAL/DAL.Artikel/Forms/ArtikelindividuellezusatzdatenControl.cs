@@ -7,8 +7,6 @@ using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Konstante;
 
-using Galtaza.AuswahlControl;
-using Galtaza.Controls;
 
 
 namespace DAL.Artikel.Forms
