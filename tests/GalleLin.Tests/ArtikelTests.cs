@@ -1,15 +1,22 @@
 using System;
+using System.Reflection;
+using System.Windows.Forms;
 using DAL.Artikel;
+using DAL.Artikel.Forms;
 using DAL.Common.DBAL;
+using DAL.Common.Forms;
 using DAL.Firmendaten;
 using DAL.Konstante;
+using DAL.Konstante.Forms;
 using DAL.Statistik.Reports;
+using Teslab.DoubleTextBox;
 using Xunit;
 
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Artikel (M2): speichern und wieder lesen, Suche in der Artikelliste, Artikelnummern
+	/// Artikel (M2): über die Artikelmaske gespeichert und wieder gelesen; Suche in der
+	/// Artikelliste, Artikelnummern, Staffelpreise und Währungen
 	/// </summary>
 	public class ArtikelTests : IDisposable
 	{
@@ -24,6 +31,63 @@ namespace GalleLin.Tests
 		public void Dispose()
 		{
 			db.Dispose();
+		}
+
+		private KonstantenItemView Konstante(string Kennung, int Nummer, string Bezeichnung, string Wert)
+		{
+			Konstante k=new Konstante(fd.Database.ServerConnection,fd.Tabellennamen);
+			k.New();
+			k.Kennung=Kennung;
+			k.Nummer=Nummer;
+			k.Bezeichnung=Bezeichnung;
+			k.Wert=Wert;
+			k.Update();
+			return new KonstantenItemView(k);
+		}
+
+		/// <summary>
+		/// Enter im Feld, wie die Tastatur es schickt
+		/// </summary>
+		private static void Enter(Control Feld)
+		{
+			Feld.GetType().GetMethod("ProcessDialogKey",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(Feld,new object[] {Keys.Return});
+		}
+
+		[Fact]
+		public void ArtikelMitZusatzdatenStaffelpreisenUndPreislisteKommtZurück()
+		{
+			KonstantenItemView händler=Konstante("PREISLISTE",1,"Händler","");
+			ArtikelControl c=new ArtikelControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				c.PerformMenuItemClick("Neuer Artikel");
+				TextBoxArtikel nummer=TestDatenbank.Feld<TextBoxArtikel>(c,"TextBoxArtikelnummer");
+				nummer.Text="4711";
+				Enter(nummer);
+				TestDatenbank.Feld<TextBox>(c,"TxtBezeichnung").Text="Schraube M6";
+				c.SwitchTo(ArtikelControlControlMaske.Zusatzdaten);
+				ControlBase zusatzdaten=TestDatenbank.Feld<ControlBase>(c,"ArtikelzusatzdatenControl");
+				TestDatenbank.Feld<DoubleTextBox>(zusatzdaten,"TextBoxMinBestand").Value=5;
+				c.SwitchTo(ArtikelControlControlMaske.Staffelpreise);
+				ControlBase staffel=TestDatenbank.Feld<ControlBase>(c,"ArtikelstaffelpreiseControl");
+				TestDatenbank.Feld<DoubleTextBox>(staffel,"TextBoxAbMenge1").Value=10;
+				TestDatenbank.Feld<PreisTextBox>(staffel,"TextBoxPreis1").Value=1.5;
+				c.PerformMenuItemClick("Speichern");
+				c.SwitchTo(ArtikelControlControlMaske.Preislisten);
+				ControlBase preisliste=TestDatenbank.Feld<ControlBase>(c,"ArtikelPreislisteControl");
+				TestDatenbank.Feld<ComboBoxKonstante>(preisliste,"ComboBoxPreisliste").SelectedKonstante=händler;
+				TestDatenbank.Feld<PreisTextBox>(preisliste,"TextBoxPreislisteVerkaufspreis").Value=2.5;
+				preisliste.PerformMenuItemClick("Speichern");
+			}
+			Artikel a=new Artikel(fd);
+			a.Refresh(ArtikelnummerConverter.ToDBValue("4711"),FetchDirection.Exact);
+			Assert.Equal("Schraube M6",a.Bezeichnung);
+			Assert.Equal("Stück",a.VerrechnungsmengeEinheit.Bezeichnung);
+			Assert.Equal(5,a.Artikelzusatzdaten.Mindestbestand);
+			Assert.Equal(10,a.Artikelstaffelpreise.Ab_Menge1);
+			Assert.Equal(1.5,a.Artikelstaffelpreise.Preis1);
+			Assert.Equal(2.5,a.Preisliste(händler).Verkaufspreis);
+			Assert.False(a.Preisliste(händler).Detached);
 		}
 
 		[Fact]
@@ -50,6 +114,14 @@ namespace GalleLin.Tests
 			b.Refresh("",FetchDirection.Next);
 			b.Refresh(FetchDirection.Next);
 			Assert.Equal("Artikel 10",b.Bezeichnung);
+		}
+
+		[Fact]
+		public void FremdeWährungWirdMitIhremKursUmgerechnet()
+		{
+			WährungsView dollar=new WährungsView(Konstante("WAEHRUNG",1,"USD","0,9"));
+			Assert.Equal(90,dollar.Umrechnen(100,"EUR"),6);
+			Assert.Equal(100,dollar.Umrechnen(100,"USD"));
 		}
 	}
 }

@@ -41,6 +41,7 @@ namespace DAL.Artikel
 		public Artikel(FirmenStammdaten FirmenStammdaten)
 		{
 			_FirmenStammdaten=FirmenStammdaten;
+			NeueDaten();
 		}
 
 		/// <summary>

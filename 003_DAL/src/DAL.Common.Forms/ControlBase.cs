@@ -47,8 +47,14 @@ namespace DAL.Common.Forms
 			AddMenuItem(new MenuItem(Text,Handler,Shortcut));
 		}
 
+		/// <summary>
+		/// Fügt den Menüpunkt an; ein übernommener Punkt mit demselben Text (MergeMenu) weicht ihm
+		/// </summary>
 		public void AddMenuItem(MenuItem Item)
 		{
+			for(int i=_MenuItems.Count-1;i>=0;i--)
+				if(((MenuItem)_MenuItems[i]).Text==Item.Text)
+					_MenuItems.RemoveAt(i);
 			_MenuItems.Add(Item);
 		}
 
