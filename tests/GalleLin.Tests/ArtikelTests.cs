@@ -91,6 +91,26 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void BestellinformationenZeigenDenBestandAusDenLagerbewegungen()
+		{
+			Artikel a=new Artikel(fd);
+			a.New(ArtikelnummerConverter.ToDBValue("7"),fd.Standardwerte);
+			a.Bezeichnung="Dübel";
+			a.Update();
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Lagerbewegungen (ArtikelID, Menge) VALUES ('"+a.ID+"', 12), ('"+a.ID+"', -5)");
+			ArtikelinfoControl c=new ArtikelinfoControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TextBoxArtikel nummer=TestDatenbank.Feld<TextBoxArtikel>(c,"TextBoxArtikelnummer");
+				nummer.Text="7";
+				Enter(nummer);
+				Assert.Equal("Dübel",TestDatenbank.Feld<TextBox>(c,"TxtBezeichnung").Text);
+				Assert.Equal("7",TestDatenbank.Feld<Label>(c,"LabelLagerbestand").Text);
+				Assert.Equal("Stück",TestDatenbank.Feld<Label>(c,"LabelME1").Text);
+			}
+		}
+
+		[Fact]
 		public void ArtikelnummerStehtMitNullenInDerDatenbank()
 		{
 			Assert.Equal("00000000000000000042",ArtikelnummerConverter.ToDBValue("42"));
