@@ -90,6 +90,8 @@ namespace GalleLin.Tests
 				Programm p=new Programm();
 				int rc=-1;
 				string meldungen=TestDatenbank.Meldungen(() => rc=p.Start());
+				// der Start trägt den Fehlerdialog ein; spätere Tests erwarten die Fehler ohne ihn
+				DBAL.ServerErrorProcessingBase.ServerError=null;
 
 				Assert.Equal(0,rc);
 				Assert.Contains("Datenbankfehler",meldungen);
