@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data;
 
-using Galtaza.Controls;
 
 using DAL.Common;
 using DAL.Common.Forms;
