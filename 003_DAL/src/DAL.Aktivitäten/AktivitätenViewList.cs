@@ -10,8 +10,8 @@ namespace DAL.Aktivitäten
 {
 	/// <summary>
 	/// Die Aktivitäten mit Termin im Zeitraum, Verantwortlichem, Adresse (je nach Name) und Status
-	/// (nach Nummer, ohne Status vor allen) in den Bereichen von–bis; KeineAdresse oder kein Status
-	/// als Grenze schränkt nicht ein. Ein Benutzerfilter mit Adresse zeigt nur die Aktivitäten, für die sie verantwortlich ist.
+	/// (nach Nummer) in den Bereichen von–bis; KeineAdresse oder kein Status als Grenze schränkt
+	/// nicht ein, Aktivitäten ohne Status zeigt jeder Statusbereich. Ein Benutzerfilter mit Adresse zeigt nur die Aktivitäten, für die sie verantwortlich ist.
 	/// </summary>
 	public class AktivitätenViewList : DALItemViewList
 	{
@@ -35,7 +35,7 @@ namespace DAL.Aktivitäten
 						continue;
 					if(!ImBereich(view.Verantwortlicher,VerantwortlicherVon,VerantwortlicherBis) || !ImBereich(view.Kontakt,AdresseVon,AdresseBis))
 						continue;
-					if((StatusVon!=null && view.StatusNummer<StatusVon.Nummer) || (StatusBis!=null && view.StatusNummer>StatusBis.Nummer))
+					if(view.StatusNummer>=0 && ((StatusVon!=null && view.StatusNummer<StatusVon.Nummer) || (StatusBis!=null && view.StatusNummer>StatusBis.Nummer)))
 						continue;
 					_Views.Add(view);
 				}

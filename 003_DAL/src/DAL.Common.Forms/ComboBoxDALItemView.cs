@@ -4,18 +4,14 @@ using System.Windows.Forms;
 namespace DAL.Common.Forms
 {
 	/// <summary>
-	/// Auswahlliste der Einträge einer DALItemViewList
+	/// Auswahlliste der Einträge einer DALItemViewList; wie jede ComboBox auch mit freiem Text,
+	/// wenn die Maske nicht DropDownList einstellt
 	/// </summary>
 	public class ComboBoxDALItemView : ComboBox
 	{
 		private DALItemViewList _DALItemViewList;
 		private DALItemView _DefaultValue;
 		private bool _Aufbau;
-
-		public ComboBoxDALItemView()
-		{
-			DropDownStyle=ComboBoxStyle.DropDownList;
-		}
 
 		/// <summary>
 		/// Füllt die Liste neu; die bisherige Wahl bleibt, sonst gilt der erste Eintrag.
