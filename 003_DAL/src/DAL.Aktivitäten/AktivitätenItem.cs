@@ -36,7 +36,7 @@ namespace DAL.Aktivitäten
 		/// Die gelesenen Spalten in ihrer Reihenfolge, danach KontakteItemView.Spalten für Erfasser
 		/// (Alias e) und Verantwortlichen (Alias v)
 		/// </summary>
-		internal static string Select=
+		internal static readonly string Select=
 			"SELECT a.ID, a.Kontakt, a.ErfassungsDatum, a.Beschreibung, a.Bemerkung, a.Termin, "+
 			"s.ID, s.Kennung, s.Nummer, s.Bezeichnung, s.Wert, "+KontakteItemView.Spalten("e")+", "+KontakteItemView.Spalten("v")+" "+
 			"FROM $AKTIVITAETEN$ a LEFT JOIN $KONSTANTEN$ s ON s.ID = a.Status "+
