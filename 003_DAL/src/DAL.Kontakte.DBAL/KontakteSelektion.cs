@@ -30,7 +30,7 @@ namespace DAL.Kontakte.DBAL
 		public int VertreterBis;
 
 		/// <summary>
-		/// Nur Adressen mit mindestens einem dieser Werbecodes; null = alle
+		/// Nur Adressen mit mindestens einem dieser Werbecodes; null oder keiner = alle
 		/// </summary>
 		public KonstantenViewList WerbeCodes;
 	}

@@ -59,7 +59,8 @@ namespace DAL.Kontakte.DBAL
 				List<string> codes=new List<string>();
 				foreach(KonstantenItemView code in s.WerbeCodes)
 					codes.Add("(' ' || COALESCE(a.WerbeCodes, '')) LIKE "+Parameter("WerbeCode"+codes.Count+"_",n,"% "+code.Nummer+" %"));
-				b.Add(codes.Count==0 ? "1 = 0" : "("+string.Join(" OR ",codes.ToArray())+")");
+				if(codes.Count>0)
+					b.Add("("+string.Join(" OR ",codes.ToArray())+")");
 			}
 			return "("+string.Join(" AND ",b.ToArray())+")";
 		}

@@ -167,7 +167,7 @@ namespace DAL.Kontakte
 		}
 
 		/// <summary>
-		/// Konstanten und Adressen als ihre ID, "keine" als NULL
+		/// Konstanten und Adressen als ihre ID, "keine" als NULL; Ja/Nein ohne Wert als Nein
 		/// </summary>
 		private void Parameter(SqlCommand cmd)
 		{
@@ -176,6 +176,8 @@ namespace DAL.Kontakte
 			for(int i=0;i<_Spalten.Length;i++)
 			{
 				object wert=Wert(_Spalten[i]);
+				if(_Arten[i]==Art.JaNein)
+					wert=JaNein(_Spalten[i]);
 				if(wert is DALItemView)
 					wert=((DALItemView)wert).ID==Guid.Empty ? null : (object)((DALItemView)wert).ID;
 				cmd.Parameters.Add(new SqlParameter("@"+_Spalten[i],wert ?? DBNull.Value));

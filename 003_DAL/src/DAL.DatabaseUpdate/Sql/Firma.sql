@@ -400,3 +400,8 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Num
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'ADRESSART', 4, 'Vertreter', 'V', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'ADRESSART' AND Nummer = 4);
+
+-- Die Exporte wählen in Branche, Kundengruppe, Preisliste und Verkaufsgebiet den ersten und letzten Eintrag vor: je "keine" (Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
