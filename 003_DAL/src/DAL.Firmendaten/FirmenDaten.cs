@@ -5,11 +5,15 @@ using DBAL;
 using DBAL.SQL.Client;
 using DAL.Aktivitäten;
 using DAL.Common;
+using DAL.Common.DBAL;
+using DAL.Einkaufskonditionen;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
 using DAL.Rechnungsanschriften;
 using DAL.Stammdaten;
+using DAL.Verkaufskonditionen;
+using DAL.Vertreterprovisionen;
 
 namespace DAL.Firmendaten
 {
@@ -88,6 +92,30 @@ namespace DAL.Firmendaten
 		public RechnungsanschriftenViewList RechnungsanschriftenViewList(KontakteItemView Kunde)
 		{
 			return new RechnungsanschriftenViewList(Database.ServerConnection,Tabellennamen,Kunde);
+		}
+
+		/// <summary>
+		/// Die Einkaufskonditionen des Lieferanten, zu dem Richtung von der Lieferantennummer aus führt
+		/// </summary>
+		public EinkaufskonditionenViewList EinkaufskonditionenViewList(int Lieferantennummer, FetchDirection Richtung)
+		{
+			return new EinkaufskonditionenViewList(this,Lieferantennummer,Richtung);
+		}
+
+		/// <summary>
+		/// Die Verkaufskonditionen des Kunden, zu dem Richtung von der Kundennummer aus führt
+		/// </summary>
+		public VerkaufskonditionenViewList VerkaufskonditionenViewList(int Kundennummer, FetchDirection Richtung)
+		{
+			return new VerkaufskonditionenViewList(this,Kundennummer,Richtung);
+		}
+
+		/// <summary>
+		/// Die Vertreterprovisionen des Vertreters, zu dem Richtung von der Vertreternummer aus führt
+		/// </summary>
+		public VertreterprovisionenViewList VertreterprovisionenViewList(int Vertreternummer, FetchDirection Richtung)
+		{
+			return new VertreterprovisionenViewList(this,Vertreternummer,Richtung);
 		}
 
 		public Lizenz Lizenz

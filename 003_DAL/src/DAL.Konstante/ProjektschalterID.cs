@@ -19,6 +19,7 @@ namespace DAL.Konstante
 		ArtikelmaskeArtikelzusatzdaten=Branche,
 		Artikelnummernvergabe=Branche,
 		Eingabetyp=Branche,
+		Dritter=Branche,
 		Ausgehende_Lieferscheine=Branche,
 		Format=Branche,
 		FeldeinträgeBenennen=Branche,

@@ -30,6 +30,8 @@ namespace DAL.Kontakte
 		Name=Zuname,
 		// Suchspalten der Auswahlfelder unter anderem Namen
 		SuchName=Zuname,
+		Kontaktnummer=Default,
+		Kundennummer=Default,
 		KundennummerByKundennummer=Default,
 		MatchCodeByMatchcode=MatchCode,
 		OrtByPostleitzahl=PLZ

@@ -6,12 +6,10 @@ using System.Windows.Forms;
 using System.Diagnostics;
 
 using Teslab.DoubleTextBox;
-using Teslab.ListViewItemSorter;
 using Teslab.OwnerDataListView;
 
 using DAL.Common;
 using DAL.Common.Forms;
-using DAL.Common.DALException;
 using DAL.Common.DBAL;
 
 using DAL.Artikel;

@@ -16,6 +16,13 @@ namespace DAL.Common.DBAL
 		equals=Exact,
 		fdNext=Forward,
 		fdPrior=Backward,
-		fdFindKey=Exact
+		fdFindKey=Exact,
+		/// <summary>
+		/// Schreibweise der Konditionen-Bildschirme
+		/// </summary>
+		FetchNext=Forward,
+		FetchPrevious=Backward,
+		FetchCurrent=Exact,
+		First=ExactPlusForward
 	}
 }

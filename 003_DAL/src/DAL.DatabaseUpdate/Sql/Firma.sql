@@ -429,3 +429,75 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'MENGENEINH' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'WAEHRUNG', 0, 'EUR', '1', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Nummer = 0);
+
+-- Einkaufs-, Verkaufskonditionen und Vertreterprovisionen (M4, M5, M6): je Lieferant, Kunde oder
+-- Vertreter (und Kunde), Preisliste, Warengruppe und Artikel (Konstanten, Adressen und Artikel als ID;
+-- NULL = alle) gültig von/bis, bis zu fünf Mengenstaffeln mit ihrem Rabatt, Preis oder ihrer Provision
+CREATE TABLE IF NOT EXISTS $EINKAUFSKONDITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Lieferant uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Rabatt_1 double precision NOT NULL DEFAULT 0,
+	Rabatt_2 double precision NOT NULL DEFAULT 0,
+	Rabatt_3 double precision NOT NULL DEFAULT 0,
+	Rabatt_4 double precision NOT NULL DEFAULT 0,
+	Rabatt_5 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_1 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_2 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_3 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_4 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_5 double precision NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS $VERKAUFSKONDITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kunde uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Rabatt_1 double precision NOT NULL DEFAULT 0,
+	Rabatt_2 double precision NOT NULL DEFAULT 0,
+	Rabatt_3 double precision NOT NULL DEFAULT 0,
+	Rabatt_4 double precision NOT NULL DEFAULT 0,
+	Rabatt_5 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_1 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_2 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_3 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_4 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_5 double precision NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Vertreter uuid,
+	Kunde uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Provision_1 double precision NOT NULL DEFAULT 0,
+	Provision_2 double precision NOT NULL DEFAULT 0,
+	Provision_3 double precision NOT NULL DEFAULT 0,
+	Provision_4 double precision NOT NULL DEFAULT 0,
+	Provision_5 double precision NOT NULL DEFAULT 0
+);

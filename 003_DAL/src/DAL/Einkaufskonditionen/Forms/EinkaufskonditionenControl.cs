@@ -17,7 +17,6 @@ using DAL.Artikel.Forms;
 
 using DAL.Stammdaten;
 using DAL.Firmendaten;
-using DAL.Auftragsbearbeitung;
 
 namespace DAL.Einkaufskonditionen.Forms
 {
