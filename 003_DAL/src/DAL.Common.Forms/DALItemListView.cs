@@ -26,11 +26,15 @@ namespace DAL.Common.Forms
 			ColumnClick+=new ColumnClickEventHandler(ListView_ColumnClick);
 		}
 
+		/// <summary>
+		/// Zeigt die Einträge der Liste; in einer neuen Liste ist keine Zeile gewählt
+		/// </summary>
 		public DALItemViewList DALItemViewList
 		{
 			get { return _DALItemViewList; }
 			set
 			{
+				SelectedItem=-1;
 				_DALItemViewList=value;
 				Sortieren();
 			}
