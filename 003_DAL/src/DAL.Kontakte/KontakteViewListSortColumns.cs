@@ -8,7 +8,10 @@ namespace DAL.Kontakte
 	public enum KontakteViewListSortColumns
 	{
 		Default,
-		MatchCode,
+		/// <summary>
+		/// 2 wie im Designer der Einkaufskonditionen
+		/// </summary>
+		MatchCode=2,
 		Adressgruppe,
 		PLZ,
 		Ort,

@@ -63,12 +63,6 @@ namespace Teslab.AutoScalePanel
 			Skalieren();
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
-		{
-			base.OnSizeChanged(e);
-			Skalieren();
-		}
-
 		/// <summary>Ob das Steuerelement mitgestreckt wird (nur oben links verankert, nicht angedockt).</summary>
 		private static bool Skalierbar(Control control)
 		{
