@@ -8,7 +8,10 @@ namespace DAL.Kontakte
 	public enum KontakteViewListSortColumns
 	{
 		Default,
-		MatchCode,
+		/// <summary>
+		/// 2 wie im Designer der Einkaufskonditionen
+		/// </summary>
+		MatchCode=2,
 		Adressgruppe,
 		PLZ,
 		Ort,
@@ -30,6 +33,8 @@ namespace DAL.Kontakte
 		Name=Zuname,
 		// Suchspalten der Auswahlfelder unter anderem Namen
 		SuchName=Zuname,
+		Kontaktnummer=Default,
+		Kundennummer=Default,
 		KundennummerByKundennummer=Default,
 		MatchCodeByMatchcode=MatchCode,
 		OrtByPostleitzahl=PLZ
