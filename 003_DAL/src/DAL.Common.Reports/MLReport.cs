@@ -187,6 +187,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// linksbündig, zu langer Text wird am Wort abgeschnitten
+		/// </summary>
+		public static StringFormat sfLeft
+		{
+			get { return _sfLeft; }
+		}
+
+		/// <summary>
 		/// Schrift der Größe Punkte in Welteinheiten (mm), damit sie unter der Welttransformation von g richtig groß ist
 		/// </summary>
 		private static Font Schrift(string Name, float Punkte, FontStyle Style)

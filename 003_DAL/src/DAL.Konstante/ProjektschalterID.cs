@@ -22,6 +22,9 @@ namespace DAL.Konstante
 		Ausgehende_Lieferscheine=Branche,
 		Format=Branche,
 		FeldeinträgeBenennen=Branche,
-		Kunde=Branche
+		Kunde=Branche,
+		Beschriftung_AbwMwStProzentsatz=Branche,
+		AN_VALERIE_VELNOLOR=Branche,
+		ABSATZDETAILS_MIT_VERKAUFSPREISGRUPPE=Branche
 	}
 }

@@ -431,8 +431,8 @@ namespace DAL.Artikel.Forms
 		public ArtikellisteReportRestrictions PrepareRestrictions()
 		{
 			ArtikellisteReportRestrictions parameter = new ArtikellisteReportRestrictions();
-			int artikelVon;
-			int artikelBis;
+			string artikelVon;
+			string artikelBis;
 
 			artikelVon = DAL.Statistik.Reports.ArtikelnummerConverter.ToDBValue(this.TextBoxArtikelnummerVon.Text);
 			artikelBis = DAL.Statistik.Reports.ArtikelnummerConverter.ToDBValue(this.TextBoxArtikelnummerBis.Text);

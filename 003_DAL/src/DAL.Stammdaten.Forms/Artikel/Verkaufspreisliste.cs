@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Artikel;
-using DAL.Artikel.Reports;
 using DAL.Konstante;
 using DAL.Konstante.Forms;
-using DAL.Data;
 using DAL.Kontakte;
 using DAL.Statistik.Reports;
 

@@ -443,7 +443,7 @@ namespace DAL.Statistik.Reports
     public class Artikelliste : StatistikReport
     {
         private FirmenDaten firmenDaten = null;
-        private ArtikellisteReportRestrictions Kriterien = null;
+        private ArtikellisteReportRestrictions Kriterien;
         private DateTime Datum = DateTime.Today;
         private List<ArtikellisteData> data;
 

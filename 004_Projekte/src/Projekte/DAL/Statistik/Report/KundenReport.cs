@@ -5,7 +5,6 @@ using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Firmendaten;
 using DAL.Statistik.DBAL;
-using DAL.Warenempfänger;
 
 namespace DAL.Statistik.Reports
 {

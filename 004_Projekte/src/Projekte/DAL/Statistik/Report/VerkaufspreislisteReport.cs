@@ -6,7 +6,6 @@ using DAL.Firmendaten;
 using DAL.Stammdaten;
 using DAL.Konstante;
 using DAL.Statistik.DBAL;
-using DAL.Preislisten;
 using DAL.Kontakte;
 
 namespace DAL.Statistik.Reports
