@@ -75,5 +75,19 @@ namespace GalleLin.Tests
 			}
 			Assert.Equal(2L,Convert.ToInt64(((SqlParameter)cmd.Parameters["@RowCount"]).Value));
 		}
+
+		[Fact]
+		public void SetVariableOhneStrichpunktDavor()
+		{
+			db.Connection.ExecuteSQLQuery("INSERT INTO T (ID, Nummer) VALUES (NEWID(), 1), (NEWID(), 2)");
+			SqlCommand cmd=new SqlCommand();
+			cmd.Connection=db.Connection;
+			cmd.CommandText="SELECT Nummer FROM T WHERE Gelöscht = 0 SET @RowCount = (SELECT COUNT(*) FROM T WHERE Gelöscht = 0 )";
+			SqlParameter rowCount=new SqlParameter("@RowCount",SqlDbType.Int);
+			rowCount.Direction=ParameterDirection.Output;
+			cmd.Parameters.Add(rowCount);
+			cmd.ExecuteNonQuery();
+			Assert.Equal(2L,Convert.ToInt64(rowCount.Value));
+		}
 	}
 }

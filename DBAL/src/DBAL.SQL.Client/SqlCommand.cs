@@ -12,7 +12,7 @@ namespace DBAL.SQL.Client
 	/// </summary>
 	public class SqlCommand
 	{
-		private static readonly Regex AnyAssignment=new Regex(@"(^|;)\s*SET\s+@\w+\s*=",RegexOptions.IgnoreCase);
+		private static readonly Regex AnyAssignment=new Regex(@"(^|\s)SET\s+@\w+\s*=",RegexOptions.IgnoreCase);
 
 		private IDbConnection _Connection;
 		private string _CommandText="";

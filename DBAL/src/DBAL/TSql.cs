@@ -59,17 +59,29 @@ namespace DBAL
 		}
 
 		/// <summary>
-		/// Zerlegt einen Stapel an den Strichpunkten außerhalb von Zeichenketten
+		/// Anfang einer Zuweisung SET @Name = im Stapel, auch ohne Strichpunkt davor
+		/// </summary>
+		private static readonly Regex AssignmentStart=new Regex(@"\G(?<=^|\s)SET\s+@\w+\s*=",RegexOptions.IgnoreCase);
+
+		/// <summary>
+		/// Zerlegt einen Stapel an den Strichpunkten außerhalb von Zeichenketten und vor
+		/// jeder Zuweisung SET @Name = (T-SQL braucht dort keinen Strichpunkt)
 		/// </summary>
 		public static List<string> Statements(string sql)
 		{
 			List<string> statements=new List<string>();
 			StringBuilder current=new StringBuilder();
 			bool inLiteral=false;
-			foreach(char c in sql)
+			for(int i=0;i<sql.Length;i++)
 			{
+				char c=sql[i];
 				if(c=='\'')
 					inLiteral=!inLiteral;
+				if(!inLiteral && current.Length>0 && AssignmentStart.IsMatch(sql,i))
+				{
+					statements.Add(current.ToString());
+					current.Length=0;
+				}
 				if(c==';' && !inLiteral)
 				{
 					statements.Add(current.ToString());
