@@ -429,3 +429,8 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'MENGENEINH' AND Nu
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'WAEHRUNG', 0, 'EUR', '1', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Nummer = 0);
+
+-- Die Exporte wählen in Branche, Kundengruppe, Preisliste und Verkaufsgebiet den ersten und letzten Eintrag vor: je "keine" (Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
