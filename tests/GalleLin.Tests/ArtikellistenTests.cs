@@ -144,7 +144,7 @@ namespace GalleLin.Tests
 		{
 			NeuerArtikel("1","Schraube M6",1.5,1.2);
 			NeuerArtikel("2","Mutter M6",0.5,0.4);
-			string datei=ordner+"\\etiketten.csv";
+			string datei=Path.Combine(ordner,"Etiketten\\etiketten.csv");
 			KonstantenItemView formular=Konstante("ETIKETTFORM",1,"CSV",datei);
 			Etikettendrucken c=new Etikettendrucken(fd);
 			using(Form f=TestDatenbank.Zeigen(c))
