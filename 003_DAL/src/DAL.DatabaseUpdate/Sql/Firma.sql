@@ -506,3 +506,8 @@ CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
 	Provision_4 double precision NOT NULL DEFAULT 0,
 	Provision_5 double precision NOT NULL DEFAULT 0
 );
+
+-- Artikellisten und Etiketten (M8-M11, M18): Etiketten ohne Fremdsprache ("keine", Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'SPRACHE', 0, 'keine', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
