@@ -187,6 +187,105 @@ namespace GalleLin.Tests
 			}
 		}
 
+		/// <summary>
+		/// Eine Verkaufskondition mit der ersten Staffel bis 100 zum Preis; null steht für alle
+		/// </summary>
+		private void Kondition(object Kunde, object Preisliste, object Warengruppe, object Artikel, DateTime Von, DateTime Bis, double Preis)
+		{
+			Func<object,string> id=delegate(object o) { return o==null ? "NULL" : "'"+o+"'"; };
+			Wert("INSERT INTO $VERKAUFSKONDITIONEN$ (Kunde, Preisliste, Warengruppe, Artikel, GültigVon, GültigBis, Bis_Menge_1, Verkaufspreis_1) VALUES ("+
+				id(Kunde)+", "+id(Preisliste)+", "+id(Warengruppe)+", "+id(Artikel)+", '"+Von.ToString("yyyy-MM-dd")+"', '"+Bis.ToString("yyyy-MM-dd")+"', 100, "+
+				Preis.ToString(System.Globalization.CultureInfo.InvariantCulture)+")");
+		}
+
+		private void Preisliste(Artikel Artikel, KonstantenItemView Liste, DateTime Ab, double Preis)
+		{
+			PreislisteItem p=Artikel.Preisliste(Liste);
+			p.GültikkeitAb=Ab;
+			p.Verkaufspreis=Preis;
+			Artikel.Preislisten.Add(p);
+			Artikel.Update();
+		}
+
+		[Fact]
+		public void VerkaufspreislisteZeigtPreislistenpreisUndKonditionImNummernbereich()
+		{
+			KonstantenItemView handel=Konstante("PREISLISTE",1,"Handel","");
+			NeuerArtikel("1","Schraube",1,0);
+			Preisliste(NeuerArtikel("2","Mutter",1,0),handel,DateTime.Today.AddDays(-1),0.8);
+			Kondition(null,null,null,NeuerArtikel("3","Scheibe",1,0).ID,DateTime.Today.AddDays(-1),DateTime.Today.AddDays(30),0.5);
+			DAL.Artikel.Forms.Verkaufspreisliste c=new DAL.Artikel.Forms.Verkaufspreisliste(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<TextBoxArtikel>(c,"TextBoxArtikelnummerVon").Text="2";
+				TestDatenbank.Feld<TextBoxArtikel>(c,"TextBoxArtikelnummerBis").Text="3";
+				TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxPreisliste").SelectedKonstante=handel;
+				DAL.Statistik.Reports.Verkaufspreisliste report=new DAL.Statistik.Reports.Verkaufspreisliste(fd,c.PrepareRestrictions(),false);
+				IList zeilen=TestDatenbank.Feld<IList>(report,"data");
+				Assert.Equal(3,zeilen.Count);
+				Assert.Equal("Mutter",((VerkaufspreislisteData)zeilen[0]).Artikelbezeichnung);
+				Assert.Equal(0.8,((VerkaufspreislisteData)zeilen[0]).Verkaufspreis);
+				Assert.Equal("Scheibe",((VerkaufspreislisteData)zeilen[1]).Artikelbezeichnung);
+				Assert.Equal("Staffelpreis lt. Vereinbarung ",((VerkaufspreislisteData)zeilen[2]).Artikelbezeichnung);
+				Assert.Equal(0.5,((VerkaufspreislisteData)zeilen[2]).Verkaufspreis);
+			}
+		}
+
+		/// <summary>
+		/// Am Datum gültig; der Kunde vor allen Kunden, der Artikel vor der Warengruppe vor allen, die Preisliste
+		/// vor keiner; statt des Kunden zählt die Adresse des Rechnungsempfängers. Die Preisliste gilt ab GültikkeitAb.
+		/// </summary>
+		[Fact]
+		public void VerkaufskonditionUndPreislisteDieAmDatumGelten()
+		{
+			Artikel a=NeuerArtikel("1","Schraube",1,0);
+			Guid kunde=Guid.NewGuid(), andere=Guid.NewGuid(), rechnungsempfänger=Guid.NewGuid();
+			KonstantenItemView handel=Konstante("PREISLISTE",1,"Handel",""), export=Konstante("PREISLISTE",2,"Export","");
+			object keine=Wert("SELECT ID FROM $KONSTANTEN$ WHERE Kennung = 'PREISLISTE' AND Nummer = 0");
+			DateTime tag=new DateTime(2026,6,15), von=tag.AddDays(-9), bis=tag.AddDays(9);
+			Func<Guid,Guid,KonstantenItemView,double> preis=delegate(Guid Kunde, Guid Rechnungsempfänger, KonstantenItemView Liste)
+			{
+				a.RefreshVerkauf(a.ID,Kunde,Rechnungsempfänger,Liste.ID,tag);
+				return a.AktuelleVerkaufskondition==null ? 0 : a.AktuelleVerkaufskondition.Verkaufspreis_1;
+			};
+			Assert.Equal(0,preis(kunde,Guid.Empty,handel));
+			Kondition(null,null,null,null,tag,tag,1);
+			Assert.Equal(1,preis(kunde,Guid.Empty,handel));
+			Kondition(null,null,warengruppe.ID,null,von,bis,2);
+			Assert.Equal(2,preis(kunde,Guid.Empty,handel));
+			Kondition(null,keine,null,a.ID,von,bis,3);
+			Assert.Equal(3,preis(kunde,Guid.Empty,handel));
+			Kondition(kunde,null,warengruppe.ID,null,von,bis,4);
+			Kondition(kunde,null,null,a.ID,von,tag.AddDays(-1),5);
+			Kondition(kunde,export.ID,null,a.ID,von,bis,6);
+			Assert.Equal(4,preis(kunde,Guid.Empty,handel));
+			Assert.Equal(3,preis(andere,Guid.Empty,handel));
+			Assert.Equal(6,preis(kunde,Guid.Empty,export));
+			Wert("INSERT INTO $RECHNUNGSANSCHRIFTEN$ (ID, KundenID, AnschriftID) VALUES ('"+rechnungsempfänger+"', '"+andere+"', '"+kunde+"')");
+			Assert.Equal(4,preis(andere,rechnungsempfänger,handel));
+
+			Preisliste(a,handel,tag.AddDays(-5),8);
+			Wert("INSERT INTO $PREISLISTEN$ (ArtikelID, Preisliste, Verkaufspreis, GültikkeitAb) VALUES ('"+a.ID+"', '"+handel.ID+"', 9, '"+tag.AddDays(1).ToString("yyyy-MM-dd")+"')");
+			a.RefreshVerkauf(a.ID,kunde,Guid.Empty,handel.ID,tag);
+			Assert.Equal(8,a.AktuellePreisliste.Verkaufspreis);
+		}
+
+		/// <summary>
+		/// Eine neue Firma ohne eigene Warengruppen und Etikettenformulare: die Listen öffnen mit "keine" vorgewählt
+		/// </summary>
+		[Fact]
+		public void ListenÖffnenInEinerNeuenFirma()
+		{
+			using(TestDatenbank neu=new TestDatenbank(true))
+			{
+				FirmenDaten firma=neu.Firma("Benutzer");
+				foreach(DAL.Common.Forms.ControlBase c in new DAL.Common.Forms.ControlBase[] {new DAL.Artikel.Forms.Artikelliste(firma),
+					new ArtikelPreisAenderung(firma), new Etikettendrucken(firma), new DAL.Artikel.Forms.Verkaufspreisliste(firma)})
+					using(Form f=TestDatenbank.Zeigen(c))
+						Assert.Equal("keine",TestDatenbank.Feld<ComboBoxKonstante>(c,c is Etikettendrucken ? "ComboBoxEtikettenFormular" : "ComboBoxWarengruppeVon").SelectedKonstante.Bezeichnung);
+			}
+		}
+
 		[Fact]
 		public void ScannerArtikeldateiHatEineZeileJeBatchnummer()
 		{

@@ -129,7 +129,7 @@ namespace GalleLin.Tests
 		[Fact]
 		public void KonstantenlisteDrucktJedeSeiteMitDerLizenzzeile()
 		{
-			for(int i=0;i<80;i++)
+			for(int i=1;i<=80;i++)
 				db.Connection.ExecuteSQLQuery("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) VALUES ('WARENGRP', "+i+", 'Warengruppe "+i+"', '')");
 			Konstantenliste report=new Konstantenliste(fd.Konstanten.Alle);
 			PreviewPrintController vorschau=new PreviewPrintController();

@@ -47,7 +47,7 @@ namespace GalleLin.Tests
 		[Fact]
 		public void TextbausteinKommtInListeUndAuswahlZurück()
 		{
-			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) VALUES ('WARENGRP', 0, 'Allgemein', '')");
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Konstanten SET Bezeichnung = 'Allgemein' WHERE Kennung = 'WARENGRP' AND Nummer = 0");
 			Anlegen("MAHN",2,"Zweite Mahnung","Bitte zahlen Sie umgehend.");
 
 			TextbausteineControl c=new TextbausteineControl(fd);

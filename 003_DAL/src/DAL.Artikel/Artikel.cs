@@ -10,6 +10,7 @@ using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Stammdaten;
 using DAL.Textbausteine;
+using DAL.Verkaufskonditionen;
 
 namespace DAL.Artikel
 {
@@ -37,6 +38,8 @@ namespace DAL.Artikel
 		private PreislisteList _Preislisten;
 		private FremdSpracheList _FremdSprachen;
 		private EinkaufspreiseList _Einkaufspreise;
+		private VerkaufskonditionenItem _AktuelleVerkaufskondition;
+		private PreislisteItem _AktuellePreisliste;
 
 		public Artikel(FirmenStammdaten FirmenStammdaten)
 		{
@@ -91,6 +94,22 @@ namespace DAL.Artikel
 		public EinkaufspreiseList Einkaufspreise
 		{
 			get { return _Einkaufspreise; }
+		}
+
+		/// <summary>
+		/// Die mit RefreshVerkauf gefundene Verkaufskondition; null ohne eine
+		/// </summary>
+		public VerkaufskonditionenItem AktuelleVerkaufskondition
+		{
+			get { return _AktuelleVerkaufskondition; }
+		}
+
+		/// <summary>
+		/// Der mit RefreshVerkauf gefundene Eintrag der Preisliste; null ohne einen
+		/// </summary>
+		public PreislisteItem AktuellePreisliste
+		{
+			get { return _AktuellePreisliste; }
 		}
 
 		/// <summary>
@@ -171,6 +190,46 @@ namespace DAL.Artikel
 			SqlCommand cmd=Command("SELECT "+Spalten+" FROM $ARTIKEL$ WHERE ID = @ID");
 			cmd.Parameters.Add(new SqlParameter("@ID",ID));
 			Lesen(cmd);
+		}
+
+		/// <summary>
+		/// Lädt den Artikel für einen Verkauf am Datum mit der dann gültigen Verkaufskondition und dem
+		/// dann gültigen Eintrag der Preisliste (der mit dem spätesten GültikkeitAb bis zum Datum).
+		/// Die Kondition gilt für den Kunden oder alle Kunden, die Preisliste, keine (Nummer 0) oder alle
+		/// Preislisten, für den Artikel, seine Warengruppe oder alle, von GültigVon bis GültigBis.
+		/// Gibt es mehrere, gewinnt die des Kunden vor der für alle Kunden, dann die des Artikels vor der
+		/// seiner Warengruppe vor der für alle, dann die der Preisliste, dann die zuletzt begonnene.
+		/// </summary>
+		/// <param name="Rechnungsempfänger">Rechnungsanschrift des Kunden oder Guid.Empty; ist sie eine
+		/// Adresse, gelten wie in der Statistik deren Konditionen statt der des Kunden</param>
+		public void RefreshVerkauf(Guid Artikel, Guid Kunde, Guid Rechnungsempfänger, Guid Preisliste, DateTime Datum)
+		{
+			Refresh(Artikel);
+			_AktuelleVerkaufskondition=null;
+			_AktuellePreisliste=null;
+			foreach(PreislisteItem item in _Preislisten)
+				if(item.Preisliste!=null && item.Preisliste.ID==Preisliste && item.GültikkeitAb.Date<=Datum.Date &&
+					(_AktuellePreisliste==null || item.GültikkeitAb>_AktuellePreisliste.GültikkeitAb))
+					_AktuellePreisliste=item;
+			SqlCommand cmd=Command("SELECT k.ID FROM $VERKAUFSKONDITIONEN$ k JOIN $ARTIKEL$ a ON a.ID = @Artikel"+
+				" LEFT JOIN $KONSTANTEN$ p ON p.ID = k.Preisliste"+
+				" WHERE (k.Kunde IS NULL OR k.Kunde = COALESCE((SELECT ra.AnschriftID FROM $RECHNUNGSANSCHRIFTEN$ ra WHERE ra.ID = @Rechnungsempfänger), @Kunde))"+
+				" AND (k.Preisliste = @Preisliste OR COALESCE(p.Nummer, 0) = 0)"+
+				" AND (k.Artikel IS NULL OR k.Artikel = a.ID) AND (k.Warengruppe IS NULL OR k.Warengruppe = a.Warengruppe)"+
+				" AND k.GültigVon < @Bis AND k.GültigBis >= @Von"+
+				" ORDER BY k.Kunde IS NULL, k.Artikel IS NULL, k.Warengruppe IS NULL, COALESCE(p.Nummer, 0) = 0, k.GültigVon DESC LIMIT 1");
+			cmd.Parameters.Add(new SqlParameter("@Artikel",Artikel));
+			cmd.Parameters.Add(new SqlParameter("@Kunde",Kunde));
+			cmd.Parameters.Add(new SqlParameter("@Rechnungsempfänger",Rechnungsempfänger));
+			cmd.Parameters.Add(new SqlParameter("@Preisliste",Preisliste));
+			cmd.Parameters.Add(new SqlParameter("@Von",Datum.Date));
+			cmd.Parameters.Add(new SqlParameter("@Bis",Datum.Date.AddDays(1)));
+			object id=cmd.ExecuteScalar();
+			if(id==null || id is DBNull)
+				return;
+			DAL.Verkaufskonditionen.Verkaufskonditionen kondition=new DAL.Verkaufskonditionen.Verkaufskonditionen(_FirmenStammdaten);
+			kondition.Refresh((Guid)id);
+			_AktuelleVerkaufskondition=kondition;
 		}
 
 		/// <summary>

@@ -110,7 +110,7 @@ namespace DAL.Konditionen
 		/// <summary>
 		/// Lädt die Zeile mit der ID; leer, wenn es sie nicht gibt
 		/// </summary>
-		protected void Refresh(Guid ID)
+		protected internal void Refresh(Guid ID)
 		{
 			Clear();
 			object[] ids=new object[_Kontaktspalten.Length+3];

@@ -511,3 +511,9 @@ CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'SPRACHE', 0, 'keine', '', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
+
+-- Artikel-Verkaufspreisliste (M11): Artikelliste, Preisänderung, Verkaufspreisliste und Etiketten wählen
+-- beim Öffnen den ersten Eintrag der Warengruppen und Etikettenformulare vor: je "keine" (Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('WARENGRP'), ('ETIKETTFORM')) AS k (Kennung)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
