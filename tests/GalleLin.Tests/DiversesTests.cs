@@ -1,11 +1,14 @@
 using System;
 using System.Data;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Windows.Forms;
 using DAL.Diverses.Forms;
 using DAL.Firmendaten;
 using DAL.ImportExport.Forms;
+using DAL.Konstante.Forms;
+using GalleLin.Stubs;
 using Xunit;
 
 namespace GalleLin.Tests
@@ -179,6 +182,71 @@ namespace GalleLin.Tests
 				Dialoge(datei+".xml",() => c.PerformMenuItemClick("Stammdaten importieren"));
 			Assert.Equal("Orangensaft",db.Scalar("SELECT Bezeichnung FROM F1_Artikel WHERE Artikelnummer = '200'"));
 			Assert.Equal("Flasche",db.Scalar("SELECT string_agg(Bezeichnung, ',') FROM F1_Konstanten WHERE Kennung = 'MENGENEINH'"));
+		}
+
+		/// <summary>
+		/// Schreibt eine kleine .xlsx-Datei (ein Blatt; Zahlen als Zahl, sonst Text)
+		/// </summary>
+		private static void Excel(string Pfad, params object[][] Zeilen)
+		{
+			string blatt="";
+			foreach(object[] zeile in Zeilen)
+			{
+				blatt+="<row>";
+				foreach(object wert in zeile)
+					blatt+=wert is string ? "<c t=\"inlineStr\"><is><t>"+wert+"</t></is></c>" : "<c><v>"+Convert.ToString(wert,System.Globalization.CultureInfo.InvariantCulture)+"</v></c>";
+				blatt+="</row>";
+			}
+			using(ZipArchive zip=ZipFile.Open(Pfad,ZipArchiveMode.Create))
+			{
+				Eintrag(zip,"[Content_Types].xml","<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/><Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/><Override PartName=\"/xl/worksheets/sheet1.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/></Types>");
+				Eintrag(zip,"_rels/.rels","<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+				Eintrag(zip,"xl/workbook.xml","<workbook xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\" xmlns:r=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships\"><sheets><sheet name=\"Preise\" sheetId=\"1\" r:id=\"rId1\"/></sheets></workbook>");
+				Eintrag(zip,"xl/_rels/workbook.xml.rels","<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"rId1\" Type=\"http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet\" Target=\"worksheets/sheet1.xml\"/></Relationships>");
+				Eintrag(zip,"xl/worksheets/sheet1.xml","<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>"+blatt+"</sheetData></worksheet>");
+			}
+		}
+
+		private static void Eintrag(ZipArchive Zip, string Name, string Inhalt)
+		{
+			using(StreamWriter w=new StreamWriter(Zip.CreateEntry(Name).Open()))
+				w.Write(Inhalt);
+		}
+
+		[Fact]
+		public void ExcelZeilenSetzenDenVerkaufspreisDerGefundenenArtikel()
+		{
+			Artikel("100","Apfelsaft");
+			Artikel("101","Birnensaft");
+			Excel(datei+".xlsx",new object[] {"Artikelnummer","Preis"},new object[] {100,1.25},new object[] {"101",2.5},new object[] {"999",3.0});
+			ValdarelExcelVerarbeitung c=new ValdarelExcelVerarbeitung(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				Dialoge(datei+".xlsx",() => c.PerformMenuItemClick("Excel-Datei verarbeiten"));
+				Assert.Equal("Zeile 4: 999  Artikel nicht gefunden",TestDatenbank.Feld<ListBox>(c,"ListBoxZeilen").Items[2]);
+			}
+			Assert.Equal("100 1.25, 101 2.5",db.Scalar("SELECT string_agg(Artikelnummer || ' ' || Verkaufspreis, ', ' ORDER BY Artikelnummer) FROM F1_Artikel WHERE Verkaufspreisdatum = CURRENT_DATE"));
+		}
+
+		[Fact]
+		public void ScansWerdenJeArtikelAlsAbgangGebuchtUndImScannerGeloescht()
+		{
+			db.Scalar("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) SELECT 'LAGERBEW', 2, 'Abgang', '-' "+
+				"WHERE NOT EXISTS (SELECT 1 FROM F1_Konstanten WHERE Kennung = 'LAGERBEW' AND Nummer = 2)");
+			Artikel("100","Apfelsaft");
+			db.Scalar("INSERT INTO F1_Artikelbatchnummer (ArtikelID, Artikelnummer, Batchnummer) SELECT ID, Artikelnummer, 7 FROM F1_Artikel");
+			CS1504Ersatz scanner=new CS1504Ersatz("0001000007","0001000007","0001000008");
+			BarcodeCS1504Einlesen c=new BarcodeCS1504Einlesen(fd);
+			c.Scanner=scanner;
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxSatzart").SelectedKonstanteNummer=2;
+				c.PerformMenuItemClick("Scanner auslesen");
+				c.PerformMenuItemClick("Buchen");
+				Assert.Equal(new object[] {"0001000008     1  nicht gefunden"},TestDatenbank.Feld<ListBox>(c,"ListBoxScans").Items.Cast<object>().ToArray());
+			}
+			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
+			Assert.Empty(scanner.Auslesen());
 		}
 	}
 }
