@@ -434,3 +434,93 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Numm
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
+-- Belege (A1, A2): Kopfzeilen und Positionen der Angebote, Aufträge, Materialscheine und Bestellungen.
+-- Kopfzeilenart = DAL.Auftrag.Kopfzeilenart (1 Bestellung, 2 Angebot, 3 Auftrag, 8 Materialerfassung);
+-- Verwaltungsnummer aus den Belegnummern der Art, Auftragsbestätigungs-, Lieferschein- und Rechnungsnummer
+-- aus denen der Belege (0 = noch keine). KundenID = Kunde bzw. Lieferant, Rechnungsempfänger = ID der
+-- Rechnungsanschrift (00000000-… = an den Kunden); Anrede bis Ort: die Anschrift beim Erfassen.
+-- Auftragsart = Konstante AUFTRAGART (Bestellung: BESTART). Auftragswert = Summe netto nach Auftragsrabatt
+-- (< 0: Prozent, > 0: Betrag). Die Archive halten dieselben Spalten.
+CREATE TABLE IF NOT EXISTS $KOPFZEILEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kopfzeilenart integer NOT NULL,
+	Verwaltungsnummer integer NOT NULL,
+	KundenID uuid,
+	Rechnungsempfänger uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	UID_NR varchar(20),
+	Auftragsart uuid,
+	Bezeichnung varchar(100) NOT NULL DEFAULT '',
+	Bestellzeichen varchar(50) NOT NULL DEFAULT '',
+	Angebotsdatum timestamp,
+	Auftragsdatum timestamp,
+	Lieferdatum timestamp,
+	Angebotsnummer integer NOT NULL DEFAULT 0,
+	Auftragsbestätigungsnummer integer NOT NULL DEFAULT 0,
+	Auftragsbestätigungsdatum timestamp,
+	Lieferscheinnummer integer NOT NULL DEFAULT 0,
+	Lieferscheindatum timestamp,
+	Rechnungsnummer integer NOT NULL DEFAULT 0,
+	Rechnungsdatum timestamp,
+	Preisliste uuid,
+	Währung uuid,
+	Zahlungsbedingung uuid,
+	Lieferbedingung uuid,
+	Versandart uuid,
+	Sprache uuid,
+	Rechnungsart uuid,
+	Umsatzsteuerbefreiungstext uuid,
+	Vertreter1 uuid,
+	BN_Preis boolean NOT NULL DEFAULT false,
+	Auftragsrabatt double precision NOT NULL DEFAULT 0,
+	Auftragswert double precision NOT NULL DEFAULT 0,
+	Einleitungstext varchar(4000) NOT NULL DEFAULT '',
+	Zusatztext varchar(4000) NOT NULL DEFAULT '',
+	Gedruckt integer NOT NULL DEFAULT 0,
+	UNIQUE (Kopfzeilenart, Verwaltungsnummer)
+);
+
+-- Positionen einer Kopfzeile (KopfzeileID) in der Reihenfolge Positionsnummer; ArtikelID NULL = Textzeile.
+-- Bezeichnung = Text der Position, Bestellmenge = bestellte, Liefermenge = gelieferte bzw. verrechnete Menge;
+-- Preis je Verrechnungsmenge, Rabatte in Prozent, Biersteuer je Mengeneinheit, Umsatzsteuer = Satz in Prozent.
+-- Lieferscheinnummer/-datum: der Lieferschein, mit dem die Position geliefert wurde; Gebucht = die Menge,
+-- die schon als Lagerbewegung abgebucht ist.
+CREATE TABLE IF NOT EXISTS $POSITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KopfzeileID uuid NOT NULL,
+	Positionsnummer integer NOT NULL,
+	ArtikelID uuid,
+	Artikelnummer varchar(20) NOT NULL DEFAULT '',
+	Artikelcode varchar(20) NOT NULL DEFAULT '',
+	Bezeichnung varchar(16000) NOT NULL DEFAULT '',
+	Zusatztext varchar(4000) NOT NULL DEFAULT '',
+	Datum timestamp,
+	Bestellmenge double precision NOT NULL DEFAULT 0,
+	Liefermenge double precision NOT NULL DEFAULT 0,
+	Nachkommastellen integer NOT NULL DEFAULT 0,
+	Mengeneinheit uuid,
+	Preis double precision NOT NULL DEFAULT 0,
+	Verrechnungsmenge double precision NOT NULL DEFAULT 1,
+	Konditionenrabatt double precision NOT NULL DEFAULT 0,
+	Sonderrabatt double precision NOT NULL DEFAULT 0,
+	Biersteuer double precision NOT NULL DEFAULT 0,
+	Einstandspreis double precision NOT NULL DEFAULT 0,
+	Umsatzsteuer double precision NOT NULL DEFAULT 0,
+	Warengruppe uuid,
+	Lieferscheinnummer integer NOT NULL DEFAULT 0,
+	Lieferscheindatum timestamp,
+	Gebucht double precision NOT NULL DEFAULT 0
+);
+CREATE INDEX IF NOT EXISTS $POSITIONEN$_KopfzeileID ON $POSITIONEN$ (KopfzeileID);
+
+CREATE TABLE IF NOT EXISTS $KOPFZEILENARCHIV$ (LIKE $KOPFZEILEN$ INCLUDING ALL);
+CREATE TABLE IF NOT EXISTS $POSITIONENARCHIV$ (LIKE $POSITIONEN$ INCLUDING ALL);

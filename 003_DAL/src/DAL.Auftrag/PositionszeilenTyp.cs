@@ -1,0 +1,11 @@
+namespace DAL.Auftrag
+{
+	/// <summary>
+	/// Art einer Positionszeile: mit Artikel oder nur Text
+	/// </summary>
+	public enum PositionszeilenTyp
+	{
+		Artikel,
+		Text
+	}
+}
