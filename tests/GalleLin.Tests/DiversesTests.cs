@@ -248,5 +248,44 @@ namespace GalleLin.Tests
 			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
 			Assert.Empty(scanner.Auslesen());
 		}
+
+		/// <summary>
+		/// Ein Auftrag des Kunden (Adressnummer) mit einer Position des Artikels 100 in der Warengruppe;
+		/// Rechnungsnummer 0 = noch nicht verrechnet
+		/// </summary>
+		private void Auftrag(string Archiv, int Kunde, int Rechnungsnummer, string Datum, string Warengruppe, double Menge, double Konditionenrabatt)
+		{
+			db.Scalar("WITH k AS (INSERT INTO F1_Kopfzeilen"+Archiv+" (Kopfzeilenart, Verwaltungsnummer, KundenID, Rechnungsnummer, Rechnungsdatum) "+
+				"SELECT 3, (SELECT COUNT(*) FROM F1_Kopfzeilen"+Archiv+") + 1, ID, "+Rechnungsnummer+", '"+Datum+"' FROM F1_Adressen WHERE Nummer = "+Kunde+" RETURNING ID) "+
+				"INSERT INTO F1_Positionen"+Archiv+" (KopfzeileID, Positionsnummer, ArtikelID, Artikelnummer, Bezeichnung, Liefermenge, Preis, Konditionenrabatt, Warengruppe) "+
+				"SELECT k.ID, 1, a.ID, a.Artikelnummer, a.Bezeichnung, "+Menge+", 1.0, "+Konditionenrabatt+", w.ID FROM k, F1_Artikel a, F1_Konstanten w "+
+				"WHERE a.Artikelnummer = '100' AND w.Kennung = 'WARENGRP' AND w.Bezeichnung = '"+Warengruppe+"'");
+		}
+
+		[Fact]
+		public void CocaColaStatistikSummiertDieRechnungenDesZeitraumsJeKundeUndArtikel()
+		{
+			db.Scalar("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung) VALUES ('WARENGRP', 1, 'Coca-Cola'), ('WARENGRP', 2, 'Bier'); "+
+				"INSERT INTO F1_Adressen (Nummer, Zuname, Vorname, PLZ, Ort) VALUES (1, 'Huber', 'Anna', '1010', 'Wien'), (2, 'Maier', 'Max', '8010', 'Graz'); "+
+				"INSERT INTO F1_Artikel (Artikelnummer, Bezeichnung, Litermenge) VALUES ('100', 'Coca-Cola 0,5l', 0.5)");
+			Auftrag("",1,1,"2026-11-05","Coca-Cola",24,0);
+			Auftrag("",1,5,"2026-11-30","Coca-Cola",6,0);
+			Auftrag("Archiv",2,2,"2026-11-20","Coca-Cola",12,10);
+			Auftrag("",1,3,"2026-11-06","Bier",10,0);
+			Auftrag("",1,0,"2026-11-07","Coca-Cola",5,0);
+			Auftrag("",1,4,"2026-12-01","Coca-Cola",7,0);
+			CocaColaStatistik c=new CocaColaStatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<DateTimePicker>(c,"DateVon").Value=new DateTime(2026,11,1);
+				TestDatenbank.Feld<DateTimePicker>(c,"DateBis").Value=new DateTime(2026,11,30);
+				TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxWarengruppe").SelectedKonstanteNummer=1;
+				Dialoge(datei+".csv",() => c.PerformMenuItemClick("Statistik exportieren"));
+			}
+			Assert.Equal(new string[] {
+				"Kundennummer;Name;Strasse;PLZ;Ort;Artikelnummer;Bezeichnung;Menge;Liter;Nettowert",
+				"1;Huber Anna;;1010;Wien;100;Coca-Cola 0,5l;30;15;"+30.0.ToString("0.00"),
+				"2;Maier Max;;8010;Graz;100;Coca-Cola 0,5l;12;6;"+10.8.ToString("0.00")},File.ReadAllLines(datei+".csv",System.Text.Encoding.Default));
+		}
 	}
 }
