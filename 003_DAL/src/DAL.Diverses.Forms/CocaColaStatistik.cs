@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
@@ -120,7 +119,7 @@ namespace DAL.Diverses.Forms
 			using(IDataReader r=cmd.ExecuteReader())
 				while(r.Read())
 				{
-					string zeile=r.GetInt32(0)+";"+Text(r,1)+" "+Text(r,2)+";"+Text(r,3)+";"+Text(r,4)+";"+Text(r,5)+";"+Text(r,6)+";"+Text(r,7);
+					string zeile=r.GetInt32(0)+";"+(Text(r,1)+" "+Text(r,2)).Trim()+";"+Text(r,3)+";"+Text(r,4)+";"+Text(r,5)+";"+Text(r,6)+";"+Text(r,7);
 					if(!summen.ContainsKey(zeile))
 					{
 						zeilen.Add(zeile);
@@ -136,8 +135,7 @@ namespace DAL.Diverses.Forms
 			{
 				sw.WriteLine("Kundennummer;Name;Strasse;PLZ;Ort;Artikelnummer;Bezeichnung;Menge;Liter;Nettowert");
 				foreach(string zeile in zeilen)
-					sw.WriteLine(zeile+";"+summen[zeile][0].ToString(CultureInfo.CurrentCulture)+";"+summen[zeile][1].ToString(CultureInfo.CurrentCulture)+
-						";"+summen[zeile][2].ToString("0.00",CultureInfo.CurrentCulture));
+					sw.WriteLine(zeile+";"+summen[zeile][0].ToString("0.###")+";"+summen[zeile][1].ToString("0.###")+";"+summen[zeile][2].ToString("0.00"));
 			}
 			LabelErgebnis.Text="Exportiert in "+sfd.FileName+": "+zeilen.Count+" Zeilen";
 		}
