@@ -16,9 +16,9 @@ namespace DAL.Diverses.Forms
 	/// </summary>
 	public class CheckDatabaseControl : DAL.Common.Forms.ControlBaseFirmenDaten
 	{
-		private static readonly Regex Tabelle=new Regex(@"CREATE TABLE IF NOT EXISTS (\S+) \((?:LIKE|\n(.*?)\n\);)",RegexOptions.Singleline);
-		private static readonly Regex Spalte=new Regex(@"^\t(\w+)\s",RegexOptions.Multiline);
-		private static readonly Regex NeueSpalte=new Regex(@"ALTER TABLE (\S+) ADD COLUMN IF NOT EXISTS (\w+)");
+		private static readonly Regex Tabelle=new Regex(@"CREATE TABLE IF NOT EXISTS (\S+) \((?:LIKE|\r?\n(.*?)\n\);)",RegexOptions.Singleline|RegexOptions.IgnoreCase);
+		private static readonly Regex Spalte=new Regex(@"^[ \t]+(\w+)\s",RegexOptions.Multiline);
+		private static readonly Regex NeueSpalte=new Regex(@"ALTER TABLE (\S+) ADD COLUMN IF NOT EXISTS (\w+)",RegexOptions.IgnoreCase);
 		private static readonly string[] KeineSpalten={"UNIQUE","PRIMARY","FOREIGN","CONSTRAINT","CHECK"};
 
 		private ListBox ListBoxErgebnis;
