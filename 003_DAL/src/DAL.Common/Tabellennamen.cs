@@ -26,7 +26,8 @@ namespace DAL.Common
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
 				"Konfiguration","Berechtigungen","Rechnungsanschriften","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
 				"Ansprechpartner","Kundeninfo","Postleitzahlen",
-				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen"})
+				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen",
+				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 
