@@ -434,3 +434,31 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Numm
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
+-- Belegdruck (ABRELI): Speditionsdaten eines Auftrags (Auftragsnummer = Verwaltungsnummer) oder
+-- eines Lieferscheins, die der Beleg bei Projektschalter SPEDITION druckt
+CREATE TABLE IF NOT EXISTS $SPEDITIONKOPFDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Auftragsnummer integer,
+	Lieferscheinnummer integer,
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	Empfaenger varchar(500),
+	Von varchar(50),
+	Nach varchar(50),
+	Beilagen varchar(500),
+	TotalGewicht double precision,
+	Zeichen1 varchar(50), Anzahl1 varchar(20), Inhalt1 varchar(100), Gewicht1 double precision,
+	Zeichen2 varchar(50), Anzahl2 varchar(20), Inhalt2 varchar(100), Gewicht2 double precision,
+	Zeichen3 varchar(50), Anzahl3 varchar(20), Inhalt3 varchar(100), Gewicht3 double precision,
+	Zeichen4 varchar(50), Anzahl4 varchar(20), Inhalt4 varchar(100), Gewicht4 double precision,
+	Zeichen5 varchar(50), Anzahl5 varchar(20), Inhalt5 varchar(100), Gewicht5 double precision,
+	Zeichen6 varchar(50), Anzahl6 varchar(20), Inhalt6 varchar(100), Gewicht6 double precision
+);
