@@ -52,6 +52,7 @@ namespace DAL.Common.Reports
 		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
 		private static Font _SmallFont=Schrift("Arial",8f,FontStyle.Regular);
 		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
+		private static Font _StandardFontBig=Schrift("Arial",11f,FontStyle.Regular);
 
 		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
 		private static StringFormat _sfLeftTrim=NewStringFormat(StringAlignment.Near,StringTrimming.EllipsisCharacter);
@@ -70,6 +71,8 @@ namespace DAL.Common.Reports
 		private string _Überschrift="";
 		private string _Listenbeschreibung="";
 		private string _ListenbeschreibungText="";
+		private string _Werbetext="";
+		private bool _Kopie=false;
 		private Spalte[] _Spalten;
 		private int _iIndex=0;
 
@@ -168,6 +171,14 @@ namespace DAL.Common.Reports
 			get { return _ÜberschriftFont; }
 		}
 
+		/// <summary>
+		/// größere Schrift für die Anschrift im Fenster des Kuverts
+		/// </summary>
+		public static Font StandardFontBig
+		{
+			get { return _StandardFontBig; }
+		}
+
 		public static Brush StandardBrush
 		{
 			get { return Brushes.Black; }
@@ -184,6 +195,19 @@ namespace DAL.Common.Reports
 		public static StringFormat sfRight
 		{
 			get { return _sfRight; }
+		}
+
+		/// <summary>
+		/// linksbündig, zu langer Text wird am Wort abgeschnitten
+		/// </summary>
+		public static StringFormat sfLeft
+		{
+			get { return _sfLeft; }
+		}
+
+		public static StringFormat sfCenter
+		{
+			get { return _sfCenter; }
 		}
 
 		/// <summary>
@@ -210,6 +234,32 @@ namespace DAL.Common.Reports
 		public static string BetragString(double Betrag)
 		{
 			return Betrag.ToString("#,##0.00");
+		}
+
+		/// <summary>
+		/// Ein Betrag, ohne Vorzeichen (Vorzeichen false) als Betrag des Werts
+		/// </summary>
+		public static string BetragString(double Betrag, bool Vorzeichen)
+		{
+			return BetragString(Vorzeichen ? Betrag : Math.Abs(Betrag));
+		}
+
+		/// <summary>
+		/// Eine Menge mit Tausenderpunkten und Nachkommastellen Stellen
+		/// </summary>
+		public static string MengenString(double Menge, int Nachkommastellen)
+		{
+			return Menge.ToString(Nachkommastellen>0 ? "#,##0."+new string('0',Nachkommastellen) : "#,##0");
+		}
+
+		/// <summary>
+		/// Ein Preis je Verrechnungsmenge: "12,50", bei einer Verrechnungsmenge außer 1 "12,50/100"
+		/// </summary>
+		public static string PreisString(double Preis, double Verrechnungsmenge)
+		{
+			if(Verrechnungsmenge==1 || Verrechnungsmenge==0)
+				return BetragString(Preis);
+			return BetragString(Preis)+"/"+Verrechnungsmenge.ToString("#,##0.###");
 		}
 		#endregion
 
@@ -290,6 +340,23 @@ namespace DAL.Common.Reports
 		{
 			get { return _ListenbeschreibungText; }
 			set { _ListenbeschreibungText=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Werbetext, den ein Beleg über seinen Summen druckt
+		/// </summary>
+		public string Werbetext
+		{
+			get { return _Werbetext; }
+			set { _Werbetext=value ?? ""; }
+		}
+
+		/// <summary>
+		/// true beim Druck der zweiten und weiteren Exemplare (PrintToPrinter)
+		/// </summary>
+		public bool Kopie
+		{
+			get { return _Kopie; }
 		}
 
 		/// <summary>
@@ -376,6 +443,33 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Kopf der Seite eines Belegs: ab Seite 2 "Seite n von m" (in den Formulartexten der Sprache) und die Spaltenüberschriften
+		/// </summary>
+		protected float DrawPageHeader(float Y, string Seite, string von)
+		{
+			Y=DrawPageNumber(Y,Seite,von);
+			return DrawPageHeader(Y,StandardFontBold,false);
+		}
+
+		/// <summary>
+		/// "Seite n von m" rechts, ab Seite 2 (auf Seite 1 druckt der Beleg sie neben der Überschrift)
+		/// </summary>
+		public float DrawPageNumber(float Y, string Seite, string von)
+		{
+			if(PageNumber<2)
+				return Y;
+			return DrawTextLine((Seite+" "+PageNumber+" "+von+" "+PageCount).Trim(),StandardFont,Y,_sfRight);
+		}
+
+		/// <summary>
+		/// Überschrift des Belegs links oben auf den Folgeseiten (neben der Seitennummer)
+		/// </summary>
+		public void DrawPageInfo(float Y, string Überschrift)
+		{
+			DrawTextLine(Überschrift,StandardFontBold,Y);
+		}
+
+		/// <summary>
 		/// Ende des Berichts nach der letzten Position: eine Linie; false, es folgt keine Seite mehr
 		/// </summary>
 		protected virtual bool DrawReportFooter(float Y)
@@ -392,11 +486,18 @@ namespace DAL.Common.Reports
 			try
 			{
 				for(int i=0;i<Anzahl;i++)
+				{
+					_Kopie=i>0;
 					Print();
+				}
 			}
 			catch(InvalidPrinterException ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.Message,"Drucken",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+			}
+			finally
+			{
+				_Kopie=false;
 			}
 		}
 
@@ -465,7 +566,7 @@ namespace DAL.Common.Reports
 		/// <summary>
 		/// Breite des Textes in mm
 		/// </summary>
-		private float TextWidth(string Text, Font Font)
+		public float TextWidth(string Text, Font Font)
 		{
 			if(Text==null || Text=="")
 				return 0f;
@@ -484,11 +585,35 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Höhe des Textes (Zeilen mit "\n") ohne Umbruch
+		/// </summary>
+		public float TextHeight(string Text, Font Font)
+		{
+			return TextHeight(Text,100000f,Font,_sfLeft);
+		}
+
+		/// <summary>
+		/// Höhe des in Breite umbrochenen Textes
+		/// </summary>
+		public float TextHeight(string Text, float Breite, Font Font)
+		{
+			return TextHeight(Text,Breite,Font,_sfLeft);
+		}
+
+		/// <summary>
 		/// Text über die ganze Breite ab dem linken Rand
 		/// </summary>
 		public float DrawTextLine(string Text, Font Font, float Y)
 		{
 			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,_sfLeft);
+		}
+
+		/// <summary>
+		/// Text über die ganze Breite, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float Y, StringFormat Format)
+		{
+			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,Format);
 		}
 
 		/// <summary>
@@ -524,11 +649,90 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Linie von X in der Breite, bei Y
+		/// </summary>
+		public void DrawHorizontalLine(float X, float Y, float Breite)
+		{
+			if(Draw)
+				using(Pen pen=new Pen(Color.Black,0.2f))
+					g.DrawLine(pen,X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,X+Breite-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin);
+		}
+
+		/// <summary>
+		/// Ein Textblock ab X, Y in der Breite, umbrochen, bis Y + Höhe (Höhe 0: bis Margins.Bottom).
+		/// Was nicht mehr passt, steht danach in Rest ("" wenn alles gedruckt ist).
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float X, float Y, float Breite, float Höhe, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,X,Y,Breite,Höhe,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock ab X bis zum rechten Rand
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float X, float Y, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,X,Y,Margins.Right-X,0f,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock über die ganze Breite
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float Y, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,Margins.Left,Y,Margins.Width,0f,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock über die ganze Breite, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float Y, StringFormat Format, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,Margins.Left,Y,Margins.Width,0f,Format,ref Rest);
+		}
+
+		private float ZeichneBlock(string Text, Font Font, float X, float Y, float Breite, float Höhe, StringFormat Format, ref string Rest)
+		{
+			Rest="";
+			if(Text==null || Text=="")
+				return Y;
+			float platz=(Höhe>0f ? Y+Höhe : Margins.Bottom)-Y;
+			if(TextHeight(Text,Breite,Font,Format)>platz)
+			{
+				int zeichen=PassendeZeichen(Text,Font,Breite,Format,platz);
+				Rest=Text.Substring(zeichen).TrimStart(' ','\r','\n');
+				Text=Text.Substring(0,zeichen).TrimEnd();
+			}
+			return DrawTextLine(Text,Font,X,Y,Breite,Format);
+		}
+
+		/// <summary>
 		/// Eine Positionszeile in den Spalten; umbrochener Text, der nicht mehr auf die Seite passt, kommt mit DrawCutItems auf die nächste.
 		/// </summary>
 		public float DrawItemsLine(object[] Items, Font Font, float Y)
 		{
 			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Eine Positionszeile, die über Margins.Bottom - Reserve nicht hinausgeht
+		/// </summary>
+		public float DrawItemsLine(object[] Items, Font Font, float Y, float Reserve)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
+		}
+
+		/// <summary>
+		/// Eine Zeile in eigenen Spalten (z. B. Summen); die Werte dürfen die Spalten selbst sein (ihre Überschriften)
+		/// </summary>
+		public float DrawItemsLine(Spalte[] Spalten, object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		public float DrawItemsLine(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
 		}
 
 		/// <summary>
@@ -543,6 +747,51 @@ namespace DAL.Common.Reports
 			CutSpalten=null;
 			CutTexte=null;
 			return ZeichneZeile(spalten,texte,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Firmenlogo oben am Rand der ersten Seite
+		/// </summary>
+		public void DrawLogo(Image Logo)
+		{
+			DrawLogo(Logo,Margins.Top);
+		}
+
+		/// <summary>
+		/// Firmenlogo bei Y in seiner Größe (höchstens Seitenbreite und Logohöhe); gibt das Y darunter zurück
+		/// </summary>
+		public float DrawLogo(Image Logo, float Y)
+		{
+			SizeF größe=Logogröße(Logo);
+			if(Draw)
+				g.DrawImage(Logo,Margins.Left-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,größe.Width,größe.Height);
+			return Y+größe.Height;
+		}
+
+		/// <summary>
+		/// Zweites Firmenlogo unten über Margins.Bottom; gibt seine Höhe zurück
+		/// </summary>
+		public float DrawFooterLogo(Image Logo)
+		{
+			SizeF größe=Logogröße(Logo);
+			if(Draw)
+				g.DrawImage(Logo,Margins.Left-DeviceMargins.leftMargin,Margins.Bottom-größe.Height-DeviceMargins.topMargin,größe.Width,größe.Height);
+			return größe.Height;
+		}
+
+		/// <summary>
+		/// Höhe, die ein Logo höchstens einnimmt, in mm
+		/// </summary>
+		private const float Logohöhe=35f;
+
+		/// <summary>
+		/// Größe des Bildes in mm nach seiner Auflösung, verkleinert auf Seitenbreite und Logohöhe
+		/// </summary>
+		private SizeF Logogröße(Image Logo)
+		{
+			float breite=Logo.Width*25.4f/Logo.HorizontalResolution, höhe=Logo.Height*25.4f/Logo.VerticalResolution;
+			float faktor=Math.Min(1f,Math.Min(Margins.Width/breite,Logohöhe/höhe));
+			return new SizeF(breite*faktor,höhe*faktor);
 		}
 
 		/// <summary>

@@ -20,6 +20,15 @@ namespace DAL.Konfiguration
 		LieferterminAnzeigeAlsDatum,
 		GegenscheinAufZweitemLieferscheinAndrucken,
 		TotalGewichtAndrucken,
-		BestelldatumAndrucken
+		BestelldatumAndrucken,
+		/// <summary>
+		/// Namen, unter denen der Belegdruck die Schalter liest
+		/// </summary>
+		FirmenlogoDrucken=FirmenlogoAndrucken,
+		KundennummerDrucken=KundennummerAndrucken,
+		Kundennummer=KundennummerAndrucken,
+		KopieText=KopieAufZweiterRechnungDrucken,
+		LieferdatumAlsDatum=LieferterminAnzeigeAlsDatum,
+		Gewicht=TotalGewichtAndrucken
 	}
 }

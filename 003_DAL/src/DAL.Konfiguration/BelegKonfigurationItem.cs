@@ -11,7 +11,7 @@ namespace DAL.Konfiguration
 		/// <summary>
 		/// Anzahl der Schalter im Wert
 		/// </summary>
-		internal static readonly int Schalter=Enum.GetValues(typeof(BelegKonfigId)).Length;
+		internal static readonly int Schalter=(int)BelegKonfigId.BestelldatumAndrucken+1;
 
 		public BelegKonfigurationItem(KonfigurationItem Item) : base(Item)
 		{

@@ -13,6 +13,20 @@ namespace DAL.Konfiguration
 		Lieferschein=5,
 		Rechnung=6,
 		Material=8,
+		/// <summary>
+		/// Druck des Auftrags als Auftragsbestätigung
+		/// </summary>
+		Auftragsbestätigung=Auftrag,
+		Gutschrift=7,
+		/// <summary>
+		/// Belege, die nur einzelne Varianten des Belegdrucks kennen
+		/// </summary>
+		Rücknahme=9,
+		Stornorechnung=10,
+		Lieferscheinmonatsrechnung=11,
+		Konsigantionsrechnung=12,
+		Packzettel=13,
+		ABI=14,
 
 		lsoBestellung=1,
 		lsoAngebot=2,

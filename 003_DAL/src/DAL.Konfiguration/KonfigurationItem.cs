@@ -89,11 +89,14 @@ namespace DAL.Konfiguration
 		}
 
 		/// <summary>
-		/// Name der Kennung in der Datenbank
+		/// Name der Kennung in der Datenbank: bei Zweitnamen der zuerst erklärte Name
 		/// </summary>
 		internal static string KennungText(KonfigurationKennung Kennung)
 		{
-			return Kennung==KonfigurationKennung.ikWerbetext ? "ikWerbetext" : Kennung.ToString();
+			foreach(System.Reflection.FieldInfo f in typeof(KonfigurationKennung).GetFields(System.Reflection.BindingFlags.Public|System.Reflection.BindingFlags.Static))
+				if((KonfigurationKennung)f.GetValue(null)==Kennung)
+					return f.Name;
+			return Kennung.ToString();
 		}
 	}
 }

@@ -3,6 +3,7 @@ namespace DAL.Konfiguration
 	/// <summary>
 	/// Kennungen der Konfigurationen; der Name steht in der Spalte Kennung.
 	/// FremdsprachenFormulartext0 ist der Werbetext (Formulartext 0) einer Sprache.
+	/// Zweitnamen stehen nach den Namen, die in der Spalte stehen.
 	/// </summary>
 	public enum KonfigurationKennung
 	{
@@ -29,6 +30,19 @@ namespace DAL.Konfiguration
 		___FormularText,
 		ResetRückstandsmengen,
 		DeleteIndividualtexte,
-		AufträgeArchivieren
+		AufträgeArchivieren,
+		/// <summary>
+		/// Namen, unter denen der Belegdruck die Belegkonfigurationen liest
+		/// </summary>
+		BelegKonfig_Angebot=BelegkonfigAngebot,
+		BelegKonfig_Auftrag=BelegkonfigAuftragsbestätigung,
+		BelegKonfig_Rechnung=BelegkonfigRechnung,
+		BelegKonfig_Lieferschein=BelegkonfigLieferschein,
+		BelegKonfig_Gutschrift=BelegkonfigRechnung,
+		AngezeigteFelderAB=BelegkonfigAuftragsbestätigung,
+		AngezeigteFelderRech=BelegkonfigRechnung,
+		AngezeigteFelderLief=BelegkonfigLieferschein,
+		AngezeigteFelderLMRech=BelegkonfigRechnung,
+		AngezeigteFelderKons=BelegkonfigRechnung
 	}
 }

@@ -105,6 +105,36 @@ namespace DAL.Konfiguration
 		}
 
 		/// <summary>
+		/// Vorgaben der Formularblöcke (Formulartexte ab 100), die die Belege drucken
+		/// </summary>
+		private static readonly Dictionary<int,string> Formularblöcke=new Dictionary<int,string>()
+		{
+			{103,"Kundennummer"},{104,"Lieferschein"},{106,"Bestelldatum"},{112,"Rechnungsdatum"},{113,"Rechnung"},
+			{125,"UID-Nr.:"},{126,"Menge"},{127,"ME"},{128,"Artikel"},{129,"Bezeichnung"},{130,"Preis"},{131,"Betrag"},
+			{132,"Seite"},{133,"von"},{134,"KOPIE"},{135,"Übertrag"},{136,"Netto"},{137,"USt %"},{138,"USt"},
+			{139,"Zusammenfassung"},{140,"Summe Warengruppe"},{141,"Konditionenrabatt"},{142,"Sonderrabatt"},{143,"Biersteuer"},
+			{144,"Übertrag"},{145,"vom"},{146,"Lieferscheine"},{150,"Brutto"},{151,"Rabatt"},{153,"Betrag dankend erhalten"},
+			{154,"Rabatt"},{155,"USt"},{156,"Summe"},{157,"Getränke"},{158,"Pfand"},{159,"Artikelcode"},{163,"VP-Menge"},
+			{164,"VP-ME"},{169,"Liefertermin"},{170,"Rechnungsnummer"},{171,"Zusammenfassende Rechnung"},{172,"Zeitraum"},
+			{175,"Gesamtgewicht"},{180,"KW"},{181,"Zeichen"},{182,"Anzahl"},{183,"Inhalt"},{184,"Gewicht"},{185,"Von"},
+			{186,"Nach"},{187,"Gesamtgewicht"},{188,"Beilagen"},{189,"Absender"},{190,"Empfänger"}
+		};
+
+		/// <summary>
+		/// Formulartext Nummer in der Sprache (Nummer der Konstante, Deutsch 0): der Text der Sprache
+		/// (Nummer = Sprache * 1000 + Nummer), sonst der deutsche, sonst die Vorgabe
+		/// </summary>
+		public KonfigurationItemView Formulartext(int Nummer, int Sprache)
+		{
+			KonfigurationItemView v;
+			if(_Konfigurationen.TryGetValue(Schlüssel(KonfigurationKennung.___FormularText,Sprache*1000+Nummer),out v) ||
+				_Konfigurationen.TryGetValue(Schlüssel(KonfigurationKennung.___FormularText,Nummer),out v))
+				return v;
+			string text;
+			return new KonfigurationItemView(KonfigurationKennung.___FormularText,"Formulartext",Nummer,Formularblöcke.TryGetValue(Nummer,out text) ? text : "");
+		}
+
+		/// <summary>
 		/// Alle Werbe- und Formulartexte aller Sprachen
 		/// </summary>
 		public KonfigurationViewList FormularTextItemViews

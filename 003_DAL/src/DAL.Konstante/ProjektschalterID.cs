@@ -12,6 +12,11 @@ namespace DAL.Konstante
 		Ladeliste=4,
 		AuftragsDispo=5,
 		/// <summary>
+		/// Namen, unter denen der Belegdruck den Schalter SPEDITION liest
+		/// </summary>
+		ALLGEMEIN=AuftragsDispo,
+		Projekte=AuftragsDispo,
+		/// <summary>
 		/// Namen, unter denen Bildschirme den Branchenschalter lesen
 		/// </summary>
 		projVelnolorFlieger=Branche,

@@ -78,6 +78,22 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
+		/// Datei des Firmenlogos im Kopf der Belege (Belegdruck); "" ohne
+		/// </summary>
+		public string FirmenLogoDatei
+		{
+			get { return Konfigurationen.FirmenLogo.Wert.Trim(); }
+		}
+
+		/// <summary>
+		/// Datei des Firmenlogos im Fuß der Belege; "" ohne
+		/// </summary>
+		public string FirmenLogo2Datei
+		{
+			get { return Konfigurationen.FirmenLogo2.Wert.Trim(); }
+		}
+
+		/// <summary>
 		/// Liest die Konfigurationen nach einer Änderung neu
 		/// </summary>
 		public void RefreshKonfigurationen()
