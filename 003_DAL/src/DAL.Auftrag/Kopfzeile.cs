@@ -415,7 +415,7 @@ namespace DAL.Auftrag
 
 			List<string> info=new List<string>();
 			if(_Kunde!=null && einstellungen[BelegKonfigId.KundennummerAndrucken])
-				Zusatzinfo(info,_Kopfzeilenart==Kopfzeilenart.Bestellung ? "Lieferantennummer" : "Kundennummer",_Kunde.Nummer.ToString());
+				Zusatzinfo(info,konf.Formulartext(103,sprache).Wert.Trim(),_Kunde.Nummer.ToString());
 			Zusatzinfo(info,"Datum",Datum(Belegart).ToString("dd.MM.yyyy"));
 			if(Belegart!=Belegart.Angebot && Belegart!=Belegart.Bestellung && einstellungen[BelegKonfigId.AuftragsnummerAndrucken])
 				Zusatzinfo(info,"Auftragsnummer",_Verwaltungsnummer.ToString());
@@ -433,6 +433,11 @@ namespace DAL.Auftrag
 				Zusatzinfo(info,"Versandart",_Versandart.Bezeichnung);
 			if(einstellungen[BelegKonfigId.Kundentelefonnummer] && _Kunde!=null && _Kunde.Telefon.Length>0)
 				Zusatzinfo(info,"Telefon",_Kunde.Telefon);
+
+			List<string> lieferscheine=new List<string>();
+			foreach(Position p in positionen)
+				if(Belegart==Belegart.Rechnung && p.Lieferscheinnummer!=0 && !lieferscheine.Contains(p.Lieferscheinnummer.ToString()))
+					lieferscheine.Add(p.Lieferscheinnummer.ToString());
 
 			SortedDictionary<double,double> netto=Netto(positionen);
 			List<string> ust=new List<string>();
@@ -475,7 +480,7 @@ namespace DAL.Auftrag
 				"Auftragsart",art.Nummer,
 				"Rechnungsart",_Rechnungsart!=null ? _Rechnungsart.Nummer : 0,
 				"Sprache",sprache,
-				"Lieferscheine","",
+				"Lieferscheine",string.Join(", ",lieferscheine.ToArray()),
 				"USTPositionen",string.Join("\n",ust.ToArray()),
 				"BruttoAuftragswerte",währung+"\n"+Betrag.Round(brutto).ToString(CultureInfo.CurrentCulture),
 				"Auftragsrabatt",_Auftragsrabatt);

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using DBAL.SQL.Client;
+using System.Globalization;
+using DAL.Artikel;
 using DAL.Common;
 using DAL.Konstante;
 
@@ -175,6 +177,62 @@ namespace DAL.Auftrag
 		public double Nettowert
 		{
 			get { return Positionswert(_Preis,Menge,_Verrechnungsmenge,_Konditionenrabatt,_Sonderrabatt,_Biersteuer); }
+		}
+
+		/// <summary>
+		/// Übernimmt Nummer, Text, Einheit, Warengruppe, Steuersatz (Wert des Umsatzsteuerschlüssels)
+		/// und Preis des Artikels (ohne Bestellmenge 1 Stück). Preis einer Bestellung: der Einkaufspreis
+		/// beim Lieferanten, sonst der des Artikels; sonst der Preis der Preisliste des Belegs, ohne
+		/// Preisliste der Staffelpreis zur Bestellmenge oder der Verkaufspreis.
+		/// </summary>
+		public void ArtikelÜbernehmen(DAL.Artikel.Artikel Artikel)
+		{
+			double satz;
+			_ArtikelID=Artikel.ID;
+			_Artikelnummer=Artikel.ArtikelnummerDB;
+			_Artikelcode=Artikel.ArtikelCode;
+			_Bezeichnung=Artikel.Bezeichnung;
+			_Nachkommastellen=Artikel.Nachkommastellen;
+			_Mengeneinheit=Artikel.VerrechnungsmengeEinheit;
+			_Warengruppe=Artikel.Warengruppe;
+			_Biersteuer=Artikel.Biersteuer;
+			_Einstandspreis=Artikel.Einstandspreis;
+			_Umsatzsteuer=Artikel.Umsatzsteuerschlüssel!=null && double.TryParse(Artikel.Umsatzsteuerschlüssel.Wert.Replace(',','.'),NumberStyles.Float,CultureInfo.InvariantCulture,out satz) ? satz : 0;
+			if(_Bestellmenge==0)
+				_Bestellmenge=1;
+			_Preis=Artikel.Verkaufspreis;
+			_Verrechnungsmenge=Artikel.Verrechnungsmenge;
+			if(_Kopfzeile.Kopfzeilenart==Kopfzeilenart.Bestellung)
+			{
+				_Preis=((ArtikelItem)Artikel).Einkaufspreis;
+				if(_Kopfzeile.Kunde!=null)
+				{
+					EinkaufspreisItem ek=Artikel.Einkaufspreis(_Kopfzeile.Kunde);
+					if(ek.Einkaufspreis!=0)
+					{
+						_Preis=ek.Einkaufspreis;
+						_Verrechnungsmenge=ek.Verrechnungsmenge;
+					}
+				}
+			}
+			else if(_Kopfzeile.Preisliste!=null && _Kopfzeile.Preisliste.Nummer!=0)
+			{
+				PreislisteItem pl=Artikel.Preisliste(_Kopfzeile.Preisliste);
+				_Preis=pl.Verkaufspreis;
+				_Verrechnungsmenge=pl.Verrechnungsmenge;
+			}
+			else
+			{
+				ArtikelstaffelpreiseItem s=Artikel.Artikelstaffelpreise;
+				double[] ab={s.Ab_Menge1,s.Ab_Menge2,s.Ab_Menge3,s.Ab_Menge4,s.Ab_Menge5,s.Ab_Menge6,s.Ab_Menge7,s.Ab_Menge8,s.Ab_Menge9,s.Ab_Menge10};
+				double[] preis={s.Preis1,s.Preis2,s.Preis3,s.Preis4,s.Preis5,s.Preis6,s.Preis7,s.Preis8,s.Preis9,s.Preis10};
+				for(int i=0;i<ab.Length;i++)
+					if(ab[i]>0 && preis[i]!=0 && ab[i]<=_Bestellmenge)
+						_Preis=preis[i];
+			}
+			if(_Verrechnungsmenge==0)
+				_Verrechnungsmenge=1;
+			Geändert();
 		}
 
 		/// <summary>
