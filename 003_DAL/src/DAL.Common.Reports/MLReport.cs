@@ -574,14 +574,15 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// Höhe des in Breite umbrochenen Textes in mm (mindestens eine Zeile)
+		/// Höhe des in Breite umbrochenen Textes in mm: ganze Zeilen, mindestens eine
+		/// (libgdiplus misst in ganzen mm, Umlaute machen eine Zeile höher; gezeichnet wird mit einer Zeile Luft)
 		/// </summary>
 		private float TextHeight(string Text, float Breite, Font Font, StringFormat Format)
 		{
 			if(Text==null || Text=="")
 				return TextHeight(Font);
 			float h=g.MeasureString(Text,Font,new SizeF(Math.Max(Breite,0.1f),100000f),Format).Height;
-			return Math.Max(h,TextHeight(Font));
+			return Math.Max(1f,(float)Math.Round(h/TextHeight(Font)))*TextHeight(Font);
 		}
 
 		/// <summary>
@@ -632,7 +633,7 @@ namespace DAL.Common.Reports
 			float h=TextHeight(Text,Breite,Font,Format);
 			if(Draw && Text!=null && Text!="")
 				g.DrawString(Text,Font,StandardBrush,
-					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h),Format);
+					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h+TextHeight(Font)),Format);
 			return Y+h;
 		}
 
@@ -812,11 +813,11 @@ namespace DAL.Common.Reports
 
 		/// <summary>
 		/// Zeichnet eine Zeile; Platz bis Margins.Bottom-Reserve. Abschneiden: Umbruchspalten, die nicht passen, werden
-		/// geteilt und der Rest (mit den Werten der PreisSpalten) für DrawCutItems gemerkt.
+		/// geteilt und der Rest (mit den Werten der PreisSpalten) für DrawCutItems gemerkt. Eine Zeile ohne Text nimmt keinen Platz ein.
 		/// </summary>
 		private float ZeichneZeile(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve, bool Abschneiden)
 		{
-			if(Spalten==null || Items==null)
+			if(Spalten==null || Items==null || Array.TrueForAll(Items,delegate(object o) { return o==null || o.ToString()==""; }))
 				return Y;
 			Scale(Spalten);
 			int n=Math.Min(Spalten.Length,Items.Length);
@@ -884,7 +885,7 @@ namespace DAL.Common.Reports
 				{
 					float y=Spalten[i].AmEnde ? Y+höhe-höhen[i] : Y;
 					g.DrawString(texte[i],Font,StandardBrush,
-						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]),formate[i]);
+						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]+zeile),formate[i]);
 				}
 				X+=Spalten[i].Width;
 			}

@@ -13,10 +13,7 @@ namespace DAL.Konfiguration
 		Lieferschein=5,
 		Rechnung=6,
 		Material=8,
-		/// <summary>
-		/// Druck des Auftrags als Auftragsbestätigung
-		/// </summary>
-		Auftragsbestätigung=Auftrag,
+		Auftragsbestätigung=Bestätigung,
 		Gutschrift=7,
 		/// <summary>
 		/// Belege, die nur einzelne Varianten des Belegdrucks kennen

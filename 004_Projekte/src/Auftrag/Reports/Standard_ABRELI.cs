@@ -1019,7 +1019,7 @@ namespace DAL.Auftrag.Reports
 			Spalt[9]	= new DAL.Common.Reports.Spalte(Betragbezeichnung,																30, false, sfRight);
 			Spalt[colAnzahl]	= new DAL.Common.Reports.Spalte("",																				 2, false, sfRight);
 
-			if(!MitSumme || _Belegart == Belegart.Rechnung)
+			if(!MitSumme || _Belegart == Belegart.Lieferschein)
 				return Y;
 
 			this.Scale(Spalt);

@@ -11,9 +11,7 @@ using DAL.Auftrag;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
 using DAL.Konfiguration;
-using DAL.SqlHelper;
 using DAL.Stammdaten;
-using DAL.DataAccessLayer;
 #endregion
 
 namespace DAL.Auftrag.Reports
@@ -276,7 +274,7 @@ namespace DAL.Auftrag.Reports
 			Y= System.Math.Max(_fensterkuvertMarginY,Ypos);
 			// Überschrift drucken
             
-            Y+=AbstandVorÜberschrift;
+            Y+=(float)AbstandVorÜberschrift;
 
 			Y=this.DrawTextLine(Überschrift, ÜberschriftFont, Y, MLReport.sfCenter);
 

@@ -76,11 +76,11 @@ namespace DAL.Auftrag.Reports
 				}
 			}
 			float H_Anschrift = TextHeight(Anschrift, DAL.Common.Reports.MLReport.StandardFontBig);
-			float K = FensterkuvertMarginY;
-			float L = FensterkuvertMarginX;
+			float K = (float) FensterkuvertMarginY;
+			float L = (float) FensterkuvertMarginX;
 
-			string letzteZeile;
-			string s,s1;
+			string letzteZeile = null;
+			string s,s1 = null;
 
 			if(Spedition && _Belegart == DAL.Konfiguration.Belegart.Lieferschein)
 			{
@@ -98,7 +98,7 @@ namespace DAL.Auftrag.Reports
 						DrawTextLine(((DAL.Stammdaten.FirmenStammdaten)fd).Konfigurationen.Formulartext(189, Sprache).Wert.Trim(), DAL.Common.Reports.MLReport.StandardFontBold,
 							L,K - H_Anschrift - H_Spedition - TextHeight("U", DAL.Common.Reports.MLReport.StandardFontBold) - 15);
 					}
-					DrawTextBlock(s, DAL.Common.Reports.MLReport.StandardFontBig, L, K - H_Anschrift - H_Spedition - 15, 90, 0, out letzteZeile);
+					DrawTextBlock(s, DAL.Common.Reports.MLReport.StandardFontBig, L, K - H_Anschrift - H_Spedition - 15, 90, 0, ref letzteZeile);
 				}
 
 				if(Adresse.Length == 0)
@@ -117,7 +117,7 @@ namespace DAL.Auftrag.Reports
 				if(UIDNummerAnschrift != "") DrawTextLine((((DAL.Stammdaten.FirmenStammdaten)fd).Konfigurationen.Formulartext(125, Sprache).Wert.Trim() + " " + UIDNummerAnschrift).Trim(),
 					DAL.Common.Reports.MLReport.SmallFont, L,K - H_Anschrift - TextHeight("U", DAL.Common.Reports.MLReport.SmallFont) - 5);
 			}
-			DrawTextBlock(Anschrift, DAL.Common.Reports.MLReport.StandardFontBig,L,K - H_Anschrift,90,0,out letzteZeile);
+			DrawTextBlock(Anschrift, DAL.Common.Reports.MLReport.StandardFontBig,L,K - H_Anschrift,90,0,ref letzteZeile);
 
 			float H = TextHeight(DAL.Common.Reports.MLReport.StandardFont)*Zusatzinfos.Length;
 			float TopII = (H < K)?K-H:0;
@@ -143,7 +143,7 @@ namespace DAL.Auftrag.Reports
 			}
 			Y = Math.Max(K,TopII);
 
-			Y += AbstandVorÜberschrift;
+			Y += (float) AbstandVorÜberschrift;
 			Y = DrawTextLine(Überschrift,DAL.Common.Reports.MLReport.StandardFont,Margins.Left,105);
 			string pageString = ((DAL.Stammdaten.FirmenStammdaten)fd).Konfigurationen.Formulartext(132, Sprache).Wert.Trim()
 				+ " 1 " + ((DAL.Stammdaten.FirmenStammdaten)fd).Konfigurationen.Formulartext(133, Sprache).Wert.Trim() + 
@@ -157,7 +157,7 @@ namespace DAL.Auftrag.Reports
 			Y += 5;
 			if(Einleitungstext.Trim() != "")
 			{
-				Y = DrawTextBlock(Einleitungstext.Trim(),DAL.Common.Reports.MLReport.StandardFont,Margins.Left,Y, out s1);
+				Y = DrawTextBlock(Einleitungstext.Trim(),DAL.Common.Reports.MLReport.StandardFont,Margins.Left,Y, ref s1);
 				Y += 5;
 			}
 			return Y;
@@ -229,7 +229,7 @@ namespace DAL.Auftrag.Reports
 
 			if(Werbetext != "") BottomOfItems += TextHeight(Werbetext, Margins.Width, DAL.Common.Reports.MLReport.StandardFont)+5;
 
-			string s2;
+			string s2 = null;
 
 			if(Y + BottomOfItems > Margins.Bottom) return true;
 			else
@@ -239,7 +239,7 @@ namespace DAL.Auftrag.Reports
 
 				if(Werbetext != "")
 				{
-					Y = DrawTextBlock(Werbetext,DAL.Common.Reports.MLReport.StandardFont,Y,out s2);
+					Y = DrawTextBlock(Werbetext,DAL.Common.Reports.MLReport.StandardFont,Y,ref s2);
 					Y += 5;
 				}
 				if(this.barverkauf)
@@ -252,9 +252,9 @@ namespace DAL.Auftrag.Reports
 					DrawAuftrassummen(Y);
 				}
 				Y = Margins.Bottom - H_Zusatztext-H_Lizenznehmer-LogoBottom;
-				Y = DrawTextBlock(Zusatztext,DAL.Common.Reports.MLReport.SmallFont,Y,out String zeile);
+				Y = DrawTextBlock(Zusatztext,DAL.Common.Reports.MLReport.SmallFont,Y,ref s2);
 				Y = Margins.Bottom - H_Lizenznehmer;
-				Y = DrawTextBlock(Lizenznehmer,DAL.Common.Reports.MLReport.StandardFont,Y,DAL.Common.Reports.MLReport.sfRight,out zeile);
+				Y = DrawTextBlock(Lizenznehmer,DAL.Common.Reports.MLReport.StandardFont,Y,DAL.Common.Reports.MLReport.sfRight,ref s2);
 				return false;
 			}
 		}

@@ -4,7 +4,6 @@ namespace DAL.Auftrag.Reports
     using System.Collections;
     using System.Data;
     using DAL.Common.Reports;
-    using PrireRen;
     using DAL.Stammdaten;
     using DAL.Firmendaten;
     using DAL.Konfiguration;
