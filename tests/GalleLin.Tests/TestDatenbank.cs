@@ -24,6 +24,8 @@ namespace GalleLin.Tests
 
 		public TestDatenbank(bool MitSchema)
 		{
+			// ApplicationBase (StartTests) trägt den Fehlerdialog ein; die Tests erwarten Serverfehler als Ausnahme
+			ServerErrorProcessingBase.ServerError=null;
 			Admin("CREATE DATABASE "+Name);
 			Connection.Info=Info;
 			Connection.Open();

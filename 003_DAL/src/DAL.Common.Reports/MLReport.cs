@@ -145,12 +145,19 @@ namespace DAL.Common.Reports
 
 		#region Schriften und Formate
 		/// <summary>
-		/// Schrift der Positionen; eine gesetzte Schrift wird in mm umgerechnet (Größe in Punkt bleibt)
+		/// Schrift der Positionen; eine gesetzte Schrift wird in mm umgerechnet (Größe in Punkt bleibt).
+		/// new Font(Familie, StandardFont.Size) wechselt nur die Familie: Size der Berichtsschriften ist in mm.
 		/// </summary>
 		public static Font StandardFont
 		{
 			get { return _StandardFont; }
-			set { _StandardFont=value.Unit==GraphicsUnit.World ? value : Schrift(value.FontFamily.Name,value.SizeInPoints,value.Style); }
+			set
+			{
+				if(value.Unit==GraphicsUnit.World)
+					_StandardFont=value;
+				else
+					_StandardFont=Schrift(value.FontFamily.Name,value.Size==_StandardFont.Size ? _StandardFont.Size*72f/25.4f : value.SizeInPoints,value.Style);
+			}
 		}
 
 		public static Font StandardFontBold
