@@ -27,6 +27,7 @@ namespace DAL.Common
 				"Konfiguration","Berechtigungen","Rechnungsanschriften","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
 				"Ansprechpartner","Kundeninfo","Postleitzahlen",
 				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen",
+				"SpeditionKopfDaten",
 				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}

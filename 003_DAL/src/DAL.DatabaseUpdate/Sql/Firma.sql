@@ -607,3 +607,31 @@ CREATE INDEX IF NOT EXISTS $POSITIONEN$_KopfzeileID ON $POSITIONEN$ (KopfzeileID
 
 CREATE TABLE IF NOT EXISTS $KOPFZEILENARCHIV$ (LIKE $KOPFZEILEN$ INCLUDING ALL);
 CREATE TABLE IF NOT EXISTS $POSITIONENARCHIV$ (LIKE $POSITIONEN$ INCLUDING ALL);
+
+-- Belegdruck (ABRELI): Speditionsdaten eines Auftrags (Auftragsnummer = Verwaltungsnummer) oder
+-- eines Lieferscheins, die der Beleg bei Projektschalter SPEDITION druckt
+CREATE TABLE IF NOT EXISTS $SPEDITIONKOPFDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Auftragsnummer integer,
+	Lieferscheinnummer integer,
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	Empfaenger varchar(500),
+	Von varchar(50),
+	Nach varchar(50),
+	Beilagen varchar(500),
+	TotalGewicht double precision,
+	Zeichen1 varchar(50), Anzahl1 varchar(20), Inhalt1 varchar(100), Gewicht1 double precision,
+	Zeichen2 varchar(50), Anzahl2 varchar(20), Inhalt2 varchar(100), Gewicht2 double precision,
+	Zeichen3 varchar(50), Anzahl3 varchar(20), Inhalt3 varchar(100), Gewicht3 double precision,
+	Zeichen4 varchar(50), Anzahl4 varchar(20), Inhalt4 varchar(100), Gewicht4 double precision,
+	Zeichen5 varchar(50), Anzahl5 varchar(20), Inhalt5 varchar(100), Gewicht5 double precision,
+	Zeichen6 varchar(50), Anzahl6 varchar(20), Inhalt6 varchar(100), Gewicht6 double precision
+);
