@@ -51,6 +51,7 @@ namespace DAL.Common.Reports
 		private static Font _StandardFont=Schrift("Arial",9f,FontStyle.Regular);
 		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
 		private static Font _SmallFont=Schrift("Arial",8f,FontStyle.Regular);
+		private static Font _SmallFontBold=Schrift("Arial",8f,FontStyle.Bold);
 		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
 
 		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
@@ -161,6 +162,11 @@ namespace DAL.Common.Reports
 		public static Font SmallFont
 		{
 			get { return _SmallFont; }
+		}
+
+		public static Font SmallFontBold
+		{
+			get { return _SmallFontBold; }
 		}
 
 		public static Font ÜberschriftFont
@@ -517,6 +523,22 @@ namespace DAL.Common.Reports
 				g.DrawString(Text,Font,StandardBrush,
 					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h),Format);
 			return Y+h;
+		}
+
+		/// <summary>
+		/// Text über die ganze Breite ab dem linken Rand, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float Y, StringFormat Format)
+		{
+			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,Format);
+		}
+
+		/// <summary>
+		/// Eine Zeile in eigenen Spalten (z.B. die Kriterien eines Kopfblatts)
+		/// </summary>
+		public float DrawTableLine(Spalte[] Spalten, object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,false);
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace DAL.Common
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
 				"Konfiguration","Berechtigungen","Rechnungsanschriften","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
-				"Ansprechpartner","Kundeninfo","Postleitzahlen"})
+				"Ansprechpartner","Kundeninfo","Postleitzahlen","Inventur","Stuecklaengen"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

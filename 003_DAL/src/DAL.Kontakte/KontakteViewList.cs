@@ -102,6 +102,14 @@ namespace DAL.Kontakte
 		}
 
 		/// <summary>
+		/// Position der Adresse mit der ID; -1 = keine
+		/// </summary>
+		public int IndexOf(Guid ID)
+		{
+			return _Views.FindIndex(delegate(DALItemView v) { return v.ID==ID; });
+		}
+
+		/// <summary>
 		/// Wie IndexOf(Column, int, Exakt); in der Nummernspalte wird der Text als Nummer gelesen.
 		/// </summary>
 		public int IndexOf(KontakteViewListSortColumns Column, string Text, bool Exakt)

@@ -174,6 +174,14 @@ namespace DAL.Stammdaten
 			get { return Lesen("LIEFGRP"); }
 		}
 
+		/// <summary>
+		/// Satzarten der Lagerbewegungen
+		/// </summary>
+		public KonstantenViewList Lagerbewegungsart
+		{
+			get { return Lesen("LAGERBEW"); }
+		}
+
 		public KonstantenViewList Lieferbedingung
 		{
 			get { return Lesen("LIEFBED"); }

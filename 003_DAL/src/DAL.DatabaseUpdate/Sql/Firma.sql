@@ -434,3 +434,36 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Numm
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
+-- Lagerbuchhaltung und Inventur (L1-L4, I1-I7): Satzarten der Lagerbewegungen (Wert + Zugang, - Abgang)
+-- und das Lager 0, das eine Bewegung ohne Lager des Artikels bekommt
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT s.Kennung, s.Nummer, s.Bezeichnung, s.Wert, true
+FROM (VALUES ('LAGERBEW', 1, 'Zugang', '+'), ('LAGERBEW', 2, 'Abgang', '-'), ('LAGERBEW', 3, 'Inventur', ''),
+	('LAGERBEW', 4, 'Lieferschein/Rechnung', '-'), ('LAGERNR', 0, 'Lager', '')) AS s (Kennung, Nummer, Bezeichnung, Wert)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = s.Kennung AND Nummer = s.Nummer);
+
+-- Abgespeicherter Artikelbestand je Inventurstichtag, Artikel, Lager, Lagerplatz und ProduktionsID mit der
+-- gezählten Menge (NULL = nicht gezählt), dem Inventurpreis und der Abwertung in Prozent
+CREATE TABLE IF NOT EXISTS $INVENTUR$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Stichtag timestamp NOT NULL,
+	ArtikelID uuid NOT NULL,
+	Lager uuid,
+	Lagerplatz varchar(20) NOT NULL DEFAULT '',
+	ProduktionsID varchar(50) NOT NULL DEFAULT '',
+	Bestand double precision NOT NULL DEFAULT 0,
+	Inventurbestand double precision,
+	InventurPreis double precision NOT NULL DEFAULT 0,
+	Abwertung double precision NOT NULL DEFAULT 0,
+	Bemerkung varchar(255) NOT NULL DEFAULT ''
+);
+
+-- Länge je Einzelstück (ProduktionsID) eines Artikels
+CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid NOT NULL,
+	ProduktionsID varchar(50) NOT NULL,
+	Länge double precision NOT NULL DEFAULT 0,
+	UNIQUE (ArtikelID, ProduktionsID)
+);

@@ -3,7 +3,6 @@ using DAL.Common.Reports;
 using DAL.Common;
 using System.Windows.Forms;
 using DAL.Common.DBAL;
-using DAL.Warenempfänger;
 
 namespace DAL.Lagerbuchhaltung.Reports
 {
