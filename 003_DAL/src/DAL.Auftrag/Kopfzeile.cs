@@ -9,6 +9,7 @@ using DAL.Common.DBAL;
 using DAL.Konfiguration;
 using DAL.Konstante;
 using DAL.Kontakte;
+using DAL.Lagerbuchhaltung;
 using DAL.Stammdaten;
 
 namespace DAL.Auftrag
@@ -255,6 +256,8 @@ namespace DAL.Auftrag
 			Geändert();
 			foreach(Position p in offen)
 				p.Liefern(_Lieferscheinnummer,_Lieferscheindatum);
+			if(LagerabbuchungBeiLieferschein)
+				Lagerbuchungen(_Lieferscheinnummer,_Lieferscheindatum);
 			Update();
 			return true;
 		}
@@ -273,8 +276,49 @@ namespace DAL.Auftrag
 				foreach(Position p in _Positionen)
 					if(p.Liefermenge==0)
 						p.Liefermenge=p.Bestellmenge;
+				if(!LagerabbuchungBeiLieferschein)
+					Lagerbuchungen(_Rechnungsnummer,_Rechnungsdatum);
 			}
 			Update();
+		}
+
+		/// <summary>
+		/// Ob der Lieferschein (K3 Lagerabbuchung bei Lieferscheindruck) oder die Rechnung vom Lager abbucht
+		/// </summary>
+		private bool LagerabbuchungBeiLieferschein
+		{
+			get { return _FirmenStammdaten.Konfigurationen.LagerabbuchungBeiLSDruck.Wert.StartsWith("J"); }
+		}
+
+		/// <summary>
+		/// Bucht von jeder Position eines Lagerartikels die gelieferte, noch nicht gebuchte Menge als
+		/// Abgang (Satzart 4 Lieferschein/Rechnung) mit der Belegnummer ab
+		/// </summary>
+		private void Lagerbuchungen(int Belegnummer, DateTime Datum)
+		{
+			foreach(Position p in _Positionen)
+			{
+				double menge=p.Liefermenge-p.Gebucht;
+				if(p.ArtikelID==Guid.Empty || menge==0)
+					continue;
+				Lagerbewegung lb=new Lagerbewegung(_FirmenStammdaten);
+				lb.New(p.ArtikelID,4);
+				if(!lb.Artikel.Lagerartikel)
+					continue;
+				lb.Menge=-menge;
+				lb.Datum=Datum;
+				lb.VK_Preis=p.Preis;
+				lb.ES_Preis=p.Einstandspreis;
+				lb.Konditionenrabatt=p.Konditionenrabatt;
+				lb.Sonderrabatt=p.Sonderrabatt;
+				lb.Auftragsnummer=_Verwaltungsnummer;
+				lb.Belegnummer=Belegnummer;
+				if(_Auftragsart!=null)
+					lb.Auftragsart=_Auftragsart;
+				lb.VerwaltungsID=_ID;
+				lb.Update();
+				p.Buchen(menge);
+			}
 		}
 
 		/// <summary>
