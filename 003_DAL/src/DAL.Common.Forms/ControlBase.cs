@@ -95,6 +95,14 @@ namespace DAL.Common.Forms
 		}
 
 		/// <summary>
+		/// Das Hauptfenster zeigt den Bildschirm; e ist das Ereignis, mit dem er gewählt wurde
+		/// (z.B. WiederholungsdruckEventArg mit der Belegart)
+		/// </summary>
+		public virtual void Aktivieren(EventArgs e)
+		{
+		}
+
+		/// <summary>
 		/// Füllt die Auswahllisten des Bildschirms
 		/// </summary>
 		public virtual void InitViewLists()

@@ -24,5 +24,13 @@ namespace DAL.Common.Reports
 			}
 			return new Point(20,90);
 		}
+
+		/// <summary>
+		/// Speichert die Lage des Fensterkuverts der Firma (LocalSettingsDialog)
+		/// </summary>
+		public static void SetFensterkuvertMargin(string Firmenbezeichnung, Point Margin)
+		{
+			ConfigurationSettings.UserAppSettings["Fensterkuvert."+(Firmenbezeichnung ?? "")]=Margin.X+";"+Margin.Y;
+		}
 	}
 }
