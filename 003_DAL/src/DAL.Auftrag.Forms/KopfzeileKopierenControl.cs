@@ -55,7 +55,7 @@ namespace DAL.Auftrag.Forms
 			TxtNummer=Belegfolge.Feld<DoubleTextBox>(Panel,Belegfolge.Name(_Quellart)+" Nr.",8);
 			TxtNummer.Decimal=0;
 			if(_Quellart==_Zielart)
-				TxtKunde=Belegfolge.Feld<TextBoxKontakt>(Panel,"für Kunde (leer: derselbe)",32);
+				TxtKunde=Belegfolge.Feld<TextBoxKontakt>(Panel,"für Kunde",32);
 			Controls.Add(Panel);
 			Name="KopfzeileKopierenControl";
 			Size=new Size(600,400);
