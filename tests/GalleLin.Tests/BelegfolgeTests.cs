@@ -1,10 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Auftrag.Forms;
+using DAL.Common.Reports;
 using DAL.Firmendaten;
+using DAL.Konfiguration;
 using DAL.Kontakte;
 using DAL.Kontakte.Forms;
 using DAL.Stammdaten;
@@ -15,7 +19,8 @@ using Xunit;
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Belege kopieren, archivieren, in Aufträge umwandeln, Materialpreise aktualisieren (A3, A4)
+	/// Belege kopieren, archivieren, in Aufträge umwandeln, Materialpreise aktualisieren (A3, A4),
+	/// Stapel- und Wiederholungsdruck (A5)
 	/// </summary>
 	public class BelegfolgeTests : IDisposable
 	{
@@ -179,6 +184,54 @@ namespace GalleLin.Tests
 			Assert.Equal(12.0,Convert.ToDouble(Wert("SELECT Auftragswert FROM $KOPFZEILEN$ WHERE Kopfzeilenart = 8")));
 			// das Angebot behält seinen Preis
 			Assert.Equal(2.5,Convert.ToDouble(Wert("SELECT p.Preis FROM $POSITIONEN$ p WHERE p.KopfzeileID = '"+angebot.ID+"' AND p.ArtikelID IS NOT NULL")));
+		}
+
+		/// <summary>
+		/// Druckt den Bericht in eine Seitenansicht und zählt seine Seiten
+		/// </summary>
+		private static int Seiten(MLReport Bericht)
+		{
+			PreviewPrintController vorschau=new PreviewPrintController();
+			Bericht.PrintController=vorschau;
+			Bericht.Print();
+			return vorschau.GetPreviewPageInfo().Length;
+		}
+
+		private static T Feld<T>(StapeldruckControl c, string Name)
+		{
+			return (T)typeof(StapeldruckControl).GetField(Name,BindingFlags.NonPublic|BindingFlags.Instance).GetValue(c);
+		}
+
+		[Fact]
+		public void StapeldruckDrucktDieAngeboteImNummernbereich()
+		{
+			for(int i=0;i<3;i++)
+				Beleg(Kopfzeilenart.Angebot);
+			StapeldruckControl c=new StapeldruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
+				TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); });
+			}
+			Assert.Equal("0,1,1",Wert("SELECT string_agg(Gedruckt::text, ',' ORDER BY Verwaltungsnummer) FROM $KOPFZEILEN$"));
+		}
+
+		[Fact]
+		public void WiederholungsdruckDerRechnungEinesAuftrags()
+		{
+			Beleg(Kopfzeilenart.Auftrag).Rechnung();
+			Beleg(Kopfzeilenart.Auftrag).Rechnung();
+			WiederholungsdruckControl c=new WiederholungsdruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				c.Aktivieren(new WiederholungsdruckEventArg(Belegart.Auftrag));
+				Feld<ComboBox>(c,"ComboBoxBelegart").SelectedItem="Rechnungen";
+				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
+				List<Kopfzeile> belege=c.Belege();
+				Assert.Equal(2,belege[0].Rechnungsnummer);
+				Assert.Single(belege);
+				Assert.Equal(1,Seiten(c.Bericht(belege[0])));
+			}
 		}
 	}
 }
