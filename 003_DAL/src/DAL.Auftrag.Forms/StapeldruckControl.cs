@@ -48,6 +48,7 @@ namespace DAL.Auftrag.Forms
 			Panel.Height=90;
 			ComboBoxBelegart=Belegfolge.Feld<ComboBox>(Panel,"Belegart",8);
 			ComboBoxBelegart.DropDownStyle=ComboBoxStyle.DropDownList;
+			ComboBoxBelegart.Width=160;
 			TxtVon=Belegfolge.Feld<DoubleTextBox>(Panel,Einzeln ? "Belegnummer" : "Belegnummer von",32);
 			TxtVon.Decimal=0;
 			if(!Einzeln)
