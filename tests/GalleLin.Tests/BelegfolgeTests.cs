@@ -1,12 +1,9 @@
 using System;
-using System.Collections.Generic;
-using System.Drawing.Printing;
 using System.Reflection;
 using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Auftrag.Forms;
-using DAL.Common.Reports;
 using DAL.Firmendaten;
 using DAL.Konfiguration;
 using DAL.Kontakte;
@@ -186,17 +183,6 @@ namespace GalleLin.Tests
 			Assert.Equal(2.5,Convert.ToDouble(Wert("SELECT p.Preis FROM $POSITIONEN$ p WHERE p.KopfzeileID = '"+angebot.ID+"' AND p.ArtikelID IS NOT NULL")));
 		}
 
-		/// <summary>
-		/// Druckt den Bericht in eine Seitenansicht und zählt seine Seiten
-		/// </summary>
-		private static int Seiten(MLReport Bericht)
-		{
-			PreviewPrintController vorschau=new PreviewPrintController();
-			Bericht.PrintController=vorschau;
-			Bericht.Print();
-			return vorschau.GetPreviewPageInfo().Length;
-		}
-
 		private static T Feld<T>(StapeldruckControl c, string Name)
 		{
 			return (T)typeof(StapeldruckControl).GetField(Name,BindingFlags.NonPublic|BindingFlags.Instance).GetValue(c);
@@ -211,7 +197,8 @@ namespace GalleLin.Tests
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
-				TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); });
+				// gedruckt ohne Fehlermeldung (kein Drucker, kein Beleg)
+				Assert.Equal("",TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); }));
 			}
 			Assert.Equal("0,1,1",Wert("SELECT string_agg(Gedruckt::text, ',' ORDER BY Verwaltungsnummer) FROM $KOPFZEILEN$"));
 		}
@@ -219,19 +206,20 @@ namespace GalleLin.Tests
 		[Fact]
 		public void WiederholungsdruckDerRechnungEinesAuftrags()
 		{
+			Kopfzeile erster=Beleg(Kopfzeilenart.Auftrag);
 			Beleg(Kopfzeilenart.Auftrag).Rechnung();
-			Beleg(Kopfzeilenart.Auftrag).Rechnung();
+			erster.Rechnung();
 			WiederholungsdruckControl c=new WiederholungsdruckControl(fd);
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				c.Aktivieren(new WiederholungsdruckEventArg(Belegart.Auftrag));
 				Feld<ComboBox>(c,"ComboBoxBelegart").SelectedItem="Rechnungen";
 				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
-				List<Kopfzeile> belege=c.Belege();
-				Assert.Equal(2,belege[0].Rechnungsnummer);
-				Assert.Single(belege);
-				Assert.Equal(1,Seiten(c.Bericht(belege[0])));
+				// gedruckt ohne Fehlermeldung (kein Drucker, kein Beleg)
+				Assert.Equal("",TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); }));
 			}
+			// Rechnung 2 ist die des ersten Auftrags
+			Assert.Equal("1,0",Wert("SELECT string_agg(Gedruckt::text, ',' ORDER BY Verwaltungsnummer) FROM $KOPFZEILEN$"));
 		}
 	}
 }

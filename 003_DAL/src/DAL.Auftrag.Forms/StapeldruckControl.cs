@@ -92,7 +92,7 @@ namespace DAL.Auftrag.Forms
 		/// <summary>
 		/// Die Belege der gewählten Belegart im Nummernbereich
 		/// </summary>
-		public List<Kopfzeile> Belege()
+		private List<Kopfzeile> Belege()
 		{
 			int von=(int)TxtVon.Value;
 			return Belegfolge.Belege((FirmenStammdaten)_FirmenDaten,Belegart,von,TxtBis!=null ? (int)TxtBis.Value : von);
@@ -101,7 +101,7 @@ namespace DAL.Auftrag.Forms
 		/// <summary>
 		/// Der Beleg als ABRELI-Bericht der gewählten Belegart (Variante nach dem Projektschalter der Firma)
 		/// </summary>
-		public MLReport Bericht(Kopfzeile Beleg)
+		private MLReport Bericht(Kopfzeile Beleg)
 		{
 			return DAL.Auftrag.Reports.ABRELI.Create(_FirmenDaten,Beleg.BelegDataSet(Belegart),Belegart,Drucker.Auftragsdruck,((FirmenStammdaten)_FirmenDaten).Projektschalter(ProjektschalterID.Kunde));
 		}
