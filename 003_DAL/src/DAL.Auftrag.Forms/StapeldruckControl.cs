@@ -90,12 +90,15 @@ namespace DAL.Auftrag.Forms
 		}
 
 		/// <summary>
-		/// Die Belege der gewählten Belegart im Nummernbereich
+		/// Die Belege der gewählten Belegart im Nummernbereich; ohne einen meldet er das
 		/// </summary>
 		private List<Kopfzeile> Belege()
 		{
 			int von=(int)TxtVon.Value;
-			return Belegfolge.Belege((FirmenStammdaten)_FirmenDaten,Belegart,von,TxtBis!=null ? (int)TxtBis.Value : von);
+			List<Kopfzeile> belege=Belegfolge.Belege((FirmenStammdaten)_FirmenDaten,Belegart,von,TxtBis!=null ? (int)TxtBis.Value : von);
+			if(belege.Count==0)
+				MessageBox.Show("Zu dieser Nummer gibt es keinen Beleg.",HeaderText,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
+			return belege;
 		}
 
 		/// <summary>
@@ -106,17 +109,9 @@ namespace DAL.Auftrag.Forms
 			return DAL.Auftrag.Reports.ABRELI.Create(_FirmenDaten,Beleg.BelegDataSet(Belegart),Belegart,Drucker.Auftragsdruck,((FirmenStammdaten)_FirmenDaten).Projektschalter(ProjektschalterID.Kunde));
 		}
 
-		private List<Kopfzeile> GewählteBelege()
-		{
-			List<Kopfzeile> belege=Belege();
-			if(belege.Count==0)
-				MessageBox.Show("Zu dieser Nummer gibt es keinen Beleg.",HeaderText,MessageBoxButtons.OK,MessageBoxIcon.Exclamation);
-			return belege;
-		}
-
 		private void Drucken_Click(object sender, EventArgs e)
 		{
-			foreach(Kopfzeile k in GewählteBelege())
+			foreach(Kopfzeile k in Belege())
 			{
 				Bericht(k).PrintToPrinter(1);
 				k.Gedruckt_erhöhen();
@@ -125,7 +120,7 @@ namespace DAL.Auftrag.Forms
 
 		private void Druckvorschau_Click(object sender, EventArgs e)
 		{
-			foreach(Kopfzeile k in GewählteBelege())
+			foreach(Kopfzeile k in Belege())
 				MLReportPreview.Show(Bericht(k));
 		}
 	}
