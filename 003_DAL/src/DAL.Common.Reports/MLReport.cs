@@ -51,6 +51,7 @@ namespace DAL.Common.Reports
 		private static Font _StandardFont=Schrift("Arial",9f,FontStyle.Regular);
 		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
 		private static Font _SmallFont=Schrift("Arial",8f,FontStyle.Regular);
+		private static Font _SmallFontBold=Schrift("Arial",8f,FontStyle.Bold);
 		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
 		private static Font _StandardFontBig=Schrift("Arial",11f,FontStyle.Regular);
 
@@ -171,6 +172,11 @@ namespace DAL.Common.Reports
 		public static Font SmallFont
 		{
 			get { return _SmallFont; }
+		}
+
+		public static Font SmallFontBold
+		{
+			get { return _SmallFontBold; }
 		}
 
 		public static Font ÜberschriftFont
@@ -642,6 +648,14 @@ namespace DAL.Common.Reports
 				g.DrawString(Text,Font,StandardBrush,
 					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h+TextHeight(Font)),Format);
 			return Y+h;
+		}
+
+		/// <summary>
+		/// Eine Zeile in eigenen Spalten (z.B. die Kriterien eines Kopfblatts)
+		/// </summary>
+		public float DrawTableLine(Spalte[] Spalten, object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,false);
 		}
 
 		/// <summary>
