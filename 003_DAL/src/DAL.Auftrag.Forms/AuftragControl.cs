@@ -140,7 +140,7 @@ namespace DAL.Auftrag.Forms
 			TxtBestellzeichen=Feld<TextBox>(PanelKopf,"Ihr Zeichen",320,104,250);
 			TxtAuftragsrabatt=Feld<DoubleTextBox>(PanelKopf,"Rabatt (-%/Betrag)",320,128,80);
 			LblBelege=new Label();
-			LblBelege.SetBounds(590,8,160,130);
+			LblBelege.SetBounds(590,8,240,130);
 			PanelKopf.Controls.Add(LblBelege);
 
 			PanelPosition=new Panel();

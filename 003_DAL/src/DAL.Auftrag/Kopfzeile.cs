@@ -6,6 +6,7 @@ using DBAL;
 using DBAL.SQL.Client;
 using DAL.Common;
 using DAL.Common.DBAL;
+using DAL.Common.Reports;
 using DAL.Konfiguration;
 using DAL.Konstante;
 using DAL.Kontakte;
@@ -347,6 +348,8 @@ namespace DAL.Auftrag
 			double gesamt=0;
 			foreach(Position p in Positionen)
 			{
+				if(p.PositionszeilenTyp==PositionszeilenTyp.Text && p.Nettowert==0)
+					continue;
 				double s;
 				summen.TryGetValue(p.Umsatzsteuer,out s);
 				summen[p.Umsatzsteuer]=s+p.Nettowert;
@@ -463,7 +466,7 @@ namespace DAL.Auftrag
 			Zusatzinfo(info,"Datum",Datum(Belegart).ToString("dd.MM.yyyy"));
 			if(Belegart!=Belegart.Angebot && Belegart!=Belegart.Bestellung && einstellungen[BelegKonfigId.AuftragsnummerAndrucken])
 				Zusatzinfo(info,"Auftragsnummer",_Verwaltungsnummer.ToString());
-			if(einstellungen[BelegKonfigId.AuftragsdatumAndrucken] && Belegart!=Belegart.Angebot && _Auftragsdatum!=DateTime.MinValue)
+			if(einstellungen[BelegKonfigId.AuftragsdatumAndrucken] && (Belegart==Belegart.Bestätigung || Belegart==Belegart.Lieferschein || Belegart==Belegart.Rechnung))
 				Zusatzinfo(info,"Auftragsdatum",_Auftragsdatum.ToString("dd.MM.yyyy"));
 			if(_Bestellzeichen.Length>0)
 				Zusatzinfo(info,"Ihr Zeichen",_Bestellzeichen);
@@ -495,6 +498,7 @@ namespace DAL.Auftrag
 				brutto+=s.Value+Umsatzsteuer(s.Key,s.Value);
 			}
 			string währung=_Währung!=null ? _Währung.Bezeichnung : "";
+			System.Drawing.Point fenster=StorablePageSettings.GetFensterkuvertMargin(MLReport.Firmenbezeichnung);
 
 			DataSet ds=new DataSet("dsBeleg");
 			DataTable kopf=ds.Tables.Add("Kopfzeile");
@@ -506,8 +510,8 @@ namespace DAL.Auftrag
 				"MitPreis",einstellungen[BelegKonfigId.Preis],
 				"MitSumme",true,
 				"Werbetext",Belegart==Belegart.Bestellung ? "" : konf.Werbetext((eSprache)sprache).Wert,
-				"FensterkuvertPosX",0.0,
-				"FensterkuvertPosY",0.0,
+				"FensterkuvertPosX",(double)fenster.X,
+				"FensterkuvertPosY",(double)fenster.Y,
 				"AbstandVorÜberschrift",0.0,
 				"LeerzeilenZwischenPositionen",einstellungen.LeerzeilenZwischenPositionen,
 				"Anschrift",SetupAnschrift(_FirmenStammdaten,"",_Anrede,_Zuname,_Vorname,_Name2,_Name3,_Strasse,_Land,_PLZ,_Ort,sprache),
