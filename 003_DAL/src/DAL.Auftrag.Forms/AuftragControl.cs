@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DAL.Artikel;
 using DAL.Artikel.Forms;
-using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Common.Forms;
 using DAL.Common.Reports;
@@ -615,7 +613,7 @@ namespace DAL.Auftrag.Forms
 			else
 			{
 				bericht.PrintToPrinter(Beleganzahl(Belegart));
-				_Kopfzeile.Gedruckt_erhöhen();
+				_Kopfzeile.GedrucktZählen();
 			}
 		}
 

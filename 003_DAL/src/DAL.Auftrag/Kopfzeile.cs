@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using DBAL;
 using DBAL.SQL.Client;
 using DAL.Common;
 using DAL.Common.DBAL;
@@ -35,11 +34,6 @@ namespace DAL.Auftrag
 		{
 			_FirmenStammdaten=FirmenStammdaten;
 			_Kopfzeilenart=Kopfzeilenart;
-		}
-
-		public FirmenStammdaten FirmenStammdaten
-		{
-			get { return _FirmenStammdaten; }
 		}
 
 		/// <summary>
@@ -325,7 +319,7 @@ namespace DAL.Auftrag
 		/// <summary>
 		/// Zählt einen Druck des Belegs
 		/// </summary>
-		public void Gedruckt_erhöhen()
+		public void GedrucktZählen()
 		{
 			_Gedruckt++;
 			Geändert();
