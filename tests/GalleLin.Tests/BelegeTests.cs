@@ -182,7 +182,7 @@ namespace GalleLin.Tests
 			Assert.Equal(0L,Anzahl("SELECT count(*) FROM F1_Kopfzeilen"));
 		}
 
-		private static Position Position(Kopfzeile k, double Menge, double Preis, double Konditionenrabatt, double Sonderrabatt, double Biersteuer, double Umsatzsteuer)
+		internal static Position Position(Kopfzeile k, double Menge, double Preis, double Konditionenrabatt, double Sonderrabatt, double Biersteuer, double Umsatzsteuer)
 		{
 			Position p=k.NeuePosition();
 			p.ArtikelID=Guid.NewGuid();

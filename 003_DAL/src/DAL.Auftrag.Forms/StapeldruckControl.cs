@@ -114,7 +114,7 @@ namespace DAL.Auftrag.Forms
 			foreach(Kopfzeile k in Belege())
 			{
 				Bericht(k).PrintToPrinter(1);
-				k.Gedruckt_erhöhen();
+				k.GedrucktZählen();
 			}
 		}
 

@@ -36,6 +36,11 @@ namespace DAL.Auftrag
 			_Kopfzeilenart=Kopfzeilenart;
 		}
 
+		public FirmenStammdaten FirmenStammdaten
+		{
+			get { return _FirmenStammdaten; }
+		}
+
 		/// <summary>
 		/// Die Positionen in ihrer Reihenfolge
 		/// </summary>
@@ -336,7 +341,7 @@ namespace DAL.Auftrag
 			get { return Netto(_Positionen); }
 		}
 
-		private SortedDictionary<double,double> Netto(List<Position> Positionen)
+		private SortedDictionary<double,double> Netto(List<Position> Positionen, bool MitAuftragsrabatt=true)
 		{
 			SortedDictionary<double,double> summen=new SortedDictionary<double,double>();
 			double gesamt=0;
@@ -353,9 +358,9 @@ namespace DAL.Auftrag
 			foreach(KeyValuePair<double,double> s in summen)
 			{
 				double wert=s.Value;
-				if(_Auftragsrabatt<0)
+				if(MitAuftragsrabatt && _Auftragsrabatt<0)
 					wert-=Betrag.Round(wert*-_Auftragsrabatt/100);
-				else if(_Auftragsrabatt>0 && gesamt!=0)
+				else if(MitAuftragsrabatt && _Auftragsrabatt>0 && gesamt!=0)
 					wert-=Betrag.Round(_Auftragsrabatt*s.Value/gesamt);
 				if(_BN_Preis)
 					wert=Betrag.Round(wert*100/(100+s.Key));
@@ -491,6 +496,9 @@ namespace DAL.Auftrag
 				ustbetrag+=Umsatzsteuer(s.Key,s.Value);
 				brutto+=s.Value+Umsatzsteuer(s.Key,s.Value);
 			}
+			// der Bericht zieht vom Bruttowert den Auftragsrabatt (netto) ab
+			foreach(KeyValuePair<double,double> s in Netto(positionen,false))
+				brutto+=s.Value-netto[s.Key];
 			string währung=_Währung!=null ? _Währung.Bezeichnung : "";
 			System.Drawing.Point fenster=StorablePageSettings.GetFensterkuvertMargin(MLReport.Firmenbezeichnung);
 
