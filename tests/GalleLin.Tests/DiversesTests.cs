@@ -8,7 +8,6 @@ using DAL.Diverses.Forms;
 using DAL.Firmendaten;
 using DAL.ImportExport.Forms;
 using DAL.Konstante.Forms;
-using GalleLin.Stubs;
 using Xunit;
 
 namespace GalleLin.Tests
@@ -235,9 +234,9 @@ namespace GalleLin.Tests
 				"WHERE NOT EXISTS (SELECT 1 FROM F1_Konstanten WHERE Kennung = 'LAGERBEW' AND Nummer = 2)");
 			Artikel("100","Apfelsaft");
 			db.Scalar("INSERT INTO F1_Artikelbatchnummer (ArtikelID, Artikelnummer, Batchnummer) SELECT ID, Artikelnummer, 7 FROM F1_Artikel");
-			CS1504Ersatz scanner=new CS1504Ersatz("0001000007","0001000007","0001000008");
+			string scanner=System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory,"CS1504-COM1.txt");
+			System.IO.File.WriteAllLines(scanner,new string[] {"0001000007","0001000007","0001000008"});
 			BarcodeCS1504Einlesen c=new BarcodeCS1504Einlesen(fd);
-			c.Scanner=scanner;
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxSatzart").SelectedKonstanteNummer=2;
@@ -246,7 +245,7 @@ namespace GalleLin.Tests
 				Assert.Equal(new object[] {"0001000008     1  nicht gefunden"},TestDatenbank.Feld<ListBox>(c,"ListBoxScans").Items.Cast<object>().ToArray());
 			}
 			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
-			Assert.Empty(scanner.Auslesen());
+			Assert.Equal("",System.IO.File.ReadAllText(scanner));
 		}
 
 		/// <summary>

@@ -28,7 +28,6 @@ namespace DAL.Diverses.Forms
 			public int Menge;
 		}
 
-		private ICS1504Scanner _Scanner;
 		private List<Scan> _Scans=new List<Scan>();
 		private Label LabelComPort;
 		private NumericUpDown NumericComPort;
@@ -45,12 +44,11 @@ namespace DAL.Diverses.Forms
 		}
 
 		/// <summary>
-		/// Der Scanner, aus dem gelesen wird; ohne Angabe der CS1504 an der gewählten Schnittstelle
+		/// Der CS1504 an der gewählten Schnittstelle
 		/// </summary>
-		public ICS1504Scanner Scanner
+		private CS1504Scanner Scanner
 		{
-			get { return _Scanner!=null ? _Scanner : new CS1504Scanner((int)NumericComPort.Value); }
-			set { _Scanner=value; }
+			get { return new CS1504Scanner((int)NumericComPort.Value); }
 		}
 
 		private void InitializeComponent()
