@@ -219,6 +219,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Eine Menge mit Tausenderpunkten und den Nachkommastellen
+		/// </summary>
+		public static string MengenString(double Menge, int Nachkommastellen)
+		{
+			return Menge.ToString("N"+Nachkommastellen);
+		}
+
+		/// <summary>
 		/// Ein Betrag mit Tausenderpunkten und zwei Nachkommastellen
 		/// </summary>
 		public static string BetragString(double Betrag)
@@ -559,6 +567,22 @@ namespace DAL.Common.Reports
 		public float DrawItemsLine(object[] Items, Font Font, float Y)
 		{
 			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Eine Positionszeile, die Reserve mm über Margins.Bottom freilässt
+		/// </summary>
+		public float DrawItemsLine(object[] Items, Font Font, float Y, float Reserve)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
+		}
+
+		/// <summary>
+		/// "Seite n/m" rechts
+		/// </summary>
+		public float DrawPageNumber(float Y)
+		{
+			return DrawTextLine("Seite "+PageNumber+"/"+PageCount,StandardFont,Margins.Left,Y,Margins.Width,sfRight);
 		}
 
 		/// <summary>

@@ -5,6 +5,7 @@ using DBAL;
 using DBAL.SQL.Client;
 using DAL.Aktivitäten;
 using DAL.Common;
+using DAL.Inventur;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
@@ -88,6 +89,16 @@ namespace DAL.Firmendaten
 		public RechnungsanschriftenViewList RechnungsanschriftenViewList(KontakteItemView Kunde)
 		{
 			return new RechnungsanschriftenViewList(Database.ServerConnection,Tabellennamen,Kunde);
+		}
+
+		/// <summary>
+		/// Die Inventur des Stichtags in den Bereichen (Artikelnummern wie in der Datenbank)
+		/// </summary>
+		public InventurViewList InventurViewList(KonstantenItemView LagerVon, KonstantenItemView LagerBis, KonstantenItemView WarengruppeVon, KonstantenItemView WarengruppeBis,
+			string LagerplatzVon, string LagerplatzBis, string ArtikelnummerVon, string ArtikelnummerBis, DateTime Stichtag)
+		{
+			return new InventurViewList(this,LagerVon.Nummer,LagerBis.Nummer,WarengruppeVon.Nummer,WarengruppeBis.Nummer,
+				LagerplatzVon,LagerplatzBis,ArtikelnummerVon,ArtikelnummerBis,Stichtag);
 		}
 
 		public Lizenz Lizenz

@@ -25,6 +25,7 @@ namespace DAL.Konstante
 		Kunde=Branche,
 		Beschriftung_AbwMwStProzentsatz=Branche,
 		AN_VALERIE_VELNOLOR=Branche,
-		ABSATZDETAILS_MIT_VERKAUFSPREISGRUPPE=Branche
+		ABSATZDETAILS_MIT_VERKAUFSPREISGRUPPE=Branche,
+		Ware_Treuhand=Branche
 	}
 }

@@ -78,7 +78,7 @@ namespace DAL.Inventur.Reports
 			{
 				reader.Close();
 			}
-			if (SortColumn==InventurViewListSortColumns.Warengruppe || SortColumn==InventurViewListSortColumns.WarengruppeLagerplatz) Absummieren = true;
+			if (SortColumn==InventurViewListSortColumns.ArtikelnummerProWarengruppeNachLagerplatz || SortColumn==InventurViewListSortColumns.MatchcodeProWarengruppeNachLagerplatz) Absummieren = true;
 			Inventureinträge = (InventurItemView[])Inventureintr.ToArray(typeof(InventurItemView));
 		}
 		protected override void InitReport()
