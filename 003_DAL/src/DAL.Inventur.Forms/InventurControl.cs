@@ -31,7 +31,7 @@ namespace DAL.Inventur.Forms
 			ListViewInventur.MultiSelect=false;
 			ListViewInventur.HideSelection=false;
 			foreach(string spalte in new string[] {"Lagerplatz", "Artikel", "Bezeichnung", "Prod-ID", "Bestand", "Gezählt", "Bemerkung"})
-				ListViewInventur.Columns.Add(spalte,90,HorizontalAlignment.Left);
+				ListViewInventur.Columns.Add(spalte,spalte=="Bezeichnung" ? 200 : 80,HorizontalAlignment.Left);
 			ListViewInventur.SetBounds(8,86,700,400);
 			ListViewInventur.Anchor=AnchorStyles.Top|AnchorStyles.Left|AnchorStyles.Right|AnchorStyles.Bottom;
 			ListViewInventur.SelectedIndexChanged+=new EventHandler(Zeile_Selected);

@@ -29,7 +29,7 @@ namespace DAL.Inventur
 			_ID=(Guid)r["ID"];
 			_ArtikelnummerDB=(string)r["Artikelnummer"];
 			_Bezeichnung=(string)r["Bezeichnung"];
-			_Matchcode=r["Matchcode"] is string ? (string)r["Matchcode"] : "";
+			_Matchcode=(string)r["Matchcode"];
 			_Warengruppe=Convert.ToInt32(r["Warengruppe"]);
 			_Lagerplatz=(string)r["Lagerplatz"];
 			_ProduktionsID=(string)r["ProduktionsID"];
