@@ -758,6 +758,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// "Seite n/m" rechts
+		/// </summary>
+		public float DrawPageNumber(float Y)
+		{
+			return DrawTextLine("Seite "+PageNumber+"/"+PageCount,StandardFont,Margins.Left,Y,Margins.Width,sfRight);
+		}
+
+		/// <summary>
 		/// Druckt den Rest der auf der Vorseite abgeschnittenen Zeile; gibt Y zurück, wenn es keinen gibt.
 		/// </summary>
 		public float DrawCutItems(Font Font, float Y)

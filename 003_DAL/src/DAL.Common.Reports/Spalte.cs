@@ -39,6 +39,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Die Überschrift: Berichte drucken die Spalten selbst als Zeile der Überschriften
+		/// </summary>
+		public override string ToString()
+		{
+			return _Bezeichnung;
+		}
+
+		/// <summary>
 		/// Breite in mm (nach MLReport.Scale die gedruckte Breite)
 		/// </summary>
 		public float Width
@@ -69,14 +77,6 @@ namespace DAL.Common.Reports
 		internal virtual bool AmEnde
 		{
 			get { return false; }
-		}
-
-		/// <summary>
-		/// Die Überschrift: so druckt eine Zeile, deren Werte die Spalten selbst sind, die Überschriften
-		/// </summary>
-		public override string ToString()
-		{
-			return Bezeichnung;
 		}
 	}
 
