@@ -100,7 +100,10 @@ namespace GalleLin.Tests
 			{
 				TestDatenbank.Feld<ComboBox>(c,"ComboBoxSortierung").SelectedIndex=(int)InventurViewListSortColumns.ArtikelnummerProWarengruppeNachLagerplatz;
 				InventurItemView[] zeilen=TestDatenbank.Feld<InventurItemView[]>(LagerTests.Bericht<Artikelbestand>(c),"Inventureinträge");
-				Assert.Equal(new string[] {"4", "3"},new string[] {zeilen[0].Artikelnummer, zeilen[1].Artikelnummer});
+				// Fliesen (1) vor Kleber (2); Artikel der Warengruppe "keine" (0) stehen davor
+				string[] nummern=Array.ConvertAll(zeilen,z => z.Artikelnummer);
+				Assert.True(Array.IndexOf(nummern,"4")<Array.IndexOf(nummern,"3"));
+				Assert.Equal(nummern.Length-2,Array.IndexOf(nummern,"4"));
 			}
 		}
 
