@@ -1,0 +1,66 @@
+using System;
+using System.Reflection;
+using System.Resources;
+using System.Windows.Forms;
+using ApplicationBase;
+using DAL.Kontakte.Forms;
+using Teslab.Outlookbar;
+using Xunit;
+
+namespace GalleLin.Tests
+{
+	/// <summary>
+	/// Das Hauptfenster (MainWindow) nach der Anmeldung
+	/// </summary>
+	public class MainWindowTests
+	{
+		[Fact]
+		public void HauptfensterZeigtEinBandJeFirmaDieAdressenUndDieLizenzinformation()
+		{
+			using(TestDatenbank db=new TestDatenbank(true))
+			{
+				db.Connection.ExecuteSQLQuery("INSERT INTO Firmen (Bezeichnung, TabellenPräfix, Adresstabelle, Artikeltabelle, Konstantentabelle, Textbausteintabelle) "+
+					"VALUES ('Firma 2', 'F2_', 'F2_Adressen', 'F2_Artikel', 'F2_Konstanten', 'F2_Textbausteine')");
+				new DAL.DatabaseUpdate.DatabaseUpdate(db.Connection.CurrentDatabase,db.MasterDaten,TestDatenbank.Programm).PerformUpdate(false);
+
+				global::GalleLin.MainWindow mw=new global::GalleLin.MainWindow(db.Connection.CurrentDatabase,db.MasterDaten,db.MasterDaten.Benutzer[1]);
+				// die Symbole liegen in GalleLin.exe, beim Test ist der Testläufer das Programm
+				typeof(MainWindowFrame).GetField("IconResourceManager",BindingFlags.NonPublic|BindingFlags.Instance)
+					.SetValue(mw,new ResourceManager("ML_Soft.MenuIcons",typeof(global::GalleLin.MainWindow).Assembly));
+				int bänder=0;
+				object angezeigt=null;
+				string titel=null;
+				string meldungen="";
+				mw.Shown+=delegate
+				{
+					bänder=TestDatenbank.Feld<OutlookBar>(mw,"OutlookBar").Bands.Count;
+					angezeigt=TestDatenbank.Feld<ApplicationControls>(mw,"_AktuelleControls").CurrentActiveControl;
+					titel=mw.Text;
+					mw.BeginInvoke(new MethodInvoker(mw.Close));
+				};
+				// schließt die Lizenzinformation, die beim Laden aufgeht
+				Timer timer=new Timer();
+				timer.Interval=200;
+				timer.Tick+=delegate
+				{
+					foreach(Form f in Application.OpenForms)
+						if(f!=mw && f.Visible)
+						{
+							meldungen+=f.Text+"\n";
+							f.Close();
+							break;
+						}
+				};
+				timer.Start();
+				mw.ShowDialog();
+				timer.Stop();
+				mw.Dispose();
+
+				Assert.Equal(2,bänder);
+				Assert.IsType<KontakteControl>(angezeigt);
+				Assert.Contains("Keine gültige Lizenz",titel);
+				Assert.Equal("Lizenzinformation\n",meldungen);
+			}
+		}
+	}
+}
