@@ -4,7 +4,9 @@ using System.Resources;
 using System.Windows.Forms;
 using ApplicationBase;
 using DAL.Kontakte.Forms;
+using System.Xml;
 using Teslab.Outlookbar;
+using Teslab.VSNetToolBar;
 using Xunit;
 
 namespace GalleLin.Tests
@@ -15,7 +17,7 @@ namespace GalleLin.Tests
 	public class MainWindowTests
 	{
 		[Fact]
-		public void HauptfensterZeigtEinBandJeFirmaDieAdressenUndDieLizenzinformation()
+		public void HauptfensterZeigtEinBandJeFirmaDieAdressenDieLizenzinformationUndJedenBildschirmSeinesMenüs()
 		{
 			using(TestDatenbank db=new TestDatenbank(true))
 			{
@@ -31,11 +33,33 @@ namespace GalleLin.Tests
 				object angezeigt=null;
 				string titel=null;
 				string meldungen="";
+				string meldungenBeimStart=null;
+				string fehler="";
 				mw.Shown+=delegate
 				{
 					bänder=TestDatenbank.Feld<OutlookBar>(mw,"OutlookBar").Bands.Count;
 					angezeigt=TestDatenbank.Feld<ApplicationControls>(mw,"_AktuelleControls").CurrentActiveControl;
 					titel=mw.Text;
+					meldungenBeimStart=meldungen;
+					// jeder Menüpunkt außer Datei und Ansicht zeigt einen Bildschirm
+					VSNetToolBar menü=TestDatenbank.Feld<VSNetToolBar>(mw,"MainMenuToolBar");
+					foreach(XmlElement e in TestDatenbank.Feld<XmlDocument>(mw,"MenuXML").SelectNodes("//Item[@ID]"))
+					{
+						string id=e.GetAttribute("ID");
+						if(id.StartsWith("Datei.") || id.StartsWith("Ansicht."))
+							continue;
+						try
+						{
+							menü.FindItem(id).PerformClick();
+							Application.DoEvents();
+							if(!TestDatenbank.Feld<ApplicationControls>(mw,"_AktuelleControls").CurrentActiveControl.Visible)
+								fehler+=id+": nicht angezeigt\n";
+						}
+						catch(Exception ex)
+						{
+							fehler+=id+": "+ex+"\n";
+						}
+					}
 					mw.BeginInvoke(new MethodInvoker(mw.Close));
 				};
 				// schließt die Lizenzinformation, die beim Laden aufgeht
@@ -59,7 +83,8 @@ namespace GalleLin.Tests
 				Assert.Equal(2,bänder);
 				Assert.IsType<KontakteControl>(angezeigt);
 				Assert.Contains("Keine gültige Lizenz",titel);
-				Assert.Equal("Lizenzinformation\n",meldungen);
+				Assert.Equal("Lizenzinformation\n",meldungenBeimStart);
+				Assert.Equal("",fehler);
 			}
 		}
 	}
