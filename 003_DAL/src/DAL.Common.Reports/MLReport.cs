@@ -51,7 +51,9 @@ namespace DAL.Common.Reports
 		private static Font _StandardFont=Schrift("Arial",9f,FontStyle.Regular);
 		private static Font _StandardFontBold=Schrift("Arial",9f,FontStyle.Bold);
 		private static Font _SmallFont=Schrift("Arial",8f,FontStyle.Regular);
+		private static Font _SmallFontBold=Schrift("Arial",8f,FontStyle.Bold);
 		private static Font _ÜberschriftFont=Schrift("Arial",14f,FontStyle.Bold);
+		private static Font _StandardFontBig=Schrift("Arial",11f,FontStyle.Regular);
 
 		private static StringFormat _sfLeft=NewStringFormat(StringAlignment.Near,StringTrimming.Word);
 		private static StringFormat _sfLeftTrim=NewStringFormat(StringAlignment.Near,StringTrimming.EllipsisCharacter);
@@ -70,6 +72,8 @@ namespace DAL.Common.Reports
 		private string _Überschrift="";
 		private string _Listenbeschreibung="";
 		private string _ListenbeschreibungText="";
+		private string _Werbetext="";
+		private bool _Kopie=false;
 		private Spalte[] _Spalten;
 		private int _iIndex=0;
 
@@ -142,12 +146,19 @@ namespace DAL.Common.Reports
 
 		#region Schriften und Formate
 		/// <summary>
-		/// Schrift der Positionen; eine gesetzte Schrift wird in mm umgerechnet (Größe in Punkt bleibt)
+		/// Schrift der Positionen; eine gesetzte Schrift wird in mm umgerechnet (Größe in Punkt bleibt).
+		/// new Font(Familie, StandardFont.Size) wechselt nur die Familie: Size der Berichtsschriften ist in mm.
 		/// </summary>
 		public static Font StandardFont
 		{
 			get { return _StandardFont; }
-			set { _StandardFont=value.Unit==GraphicsUnit.World ? value : Schrift(value.FontFamily.Name,value.SizeInPoints,value.Style); }
+			set
+			{
+				if(value.Unit==GraphicsUnit.World)
+					_StandardFont=value;
+				else
+					_StandardFont=Schrift(value.FontFamily.Name,value.Size==_StandardFont.Size ? _StandardFont.Size*72f/25.4f : value.SizeInPoints,value.Style);
+			}
 		}
 
 		public static Font StandardFontBold
@@ -163,9 +174,22 @@ namespace DAL.Common.Reports
 			get { return _SmallFont; }
 		}
 
+		public static Font SmallFontBold
+		{
+			get { return _SmallFontBold; }
+		}
+
 		public static Font ÜberschriftFont
 		{
 			get { return _ÜberschriftFont; }
+		}
+
+		/// <summary>
+		/// größere Schrift für die Anschrift im Fenster des Kuverts
+		/// </summary>
+		public static Font StandardFontBig
+		{
+			get { return _StandardFontBig; }
 		}
 
 		public static Brush StandardBrush
@@ -184,6 +208,19 @@ namespace DAL.Common.Reports
 		public static StringFormat sfRight
 		{
 			get { return _sfRight; }
+		}
+
+		/// <summary>
+		/// linksbündig, zu langer Text wird am Wort abgeschnitten
+		/// </summary>
+		public static StringFormat sfLeft
+		{
+			get { return _sfLeft; }
+		}
+
+		public static StringFormat sfCenter
+		{
+			get { return _sfCenter; }
 		}
 
 		/// <summary>
@@ -210,6 +247,32 @@ namespace DAL.Common.Reports
 		public static string BetragString(double Betrag)
 		{
 			return Betrag.ToString("#,##0.00");
+		}
+
+		/// <summary>
+		/// Ein Betrag, ohne Vorzeichen (Vorzeichen false) als Betrag des Werts
+		/// </summary>
+		public static string BetragString(double Betrag, bool Vorzeichen)
+		{
+			return BetragString(Vorzeichen ? Betrag : Math.Abs(Betrag));
+		}
+
+		/// <summary>
+		/// Eine Menge mit Tausenderpunkten und Nachkommastellen Stellen
+		/// </summary>
+		public static string MengenString(double Menge, int Nachkommastellen)
+		{
+			return Menge.ToString(Nachkommastellen>0 ? "#,##0."+new string('0',Nachkommastellen) : "#,##0");
+		}
+
+		/// <summary>
+		/// Ein Preis je Verrechnungsmenge: "12,50", bei einer Verrechnungsmenge außer 1 "12,50/100"
+		/// </summary>
+		public static string PreisString(double Preis, double Verrechnungsmenge)
+		{
+			if(Verrechnungsmenge==1 || Verrechnungsmenge==0)
+				return BetragString(Preis);
+			return BetragString(Preis)+"/"+Verrechnungsmenge.ToString("#,##0.###");
 		}
 		#endregion
 
@@ -290,6 +353,23 @@ namespace DAL.Common.Reports
 		{
 			get { return _ListenbeschreibungText; }
 			set { _ListenbeschreibungText=value ?? ""; }
+		}
+
+		/// <summary>
+		/// Werbetext, den ein Beleg über seinen Summen druckt
+		/// </summary>
+		public string Werbetext
+		{
+			get { return _Werbetext; }
+			set { _Werbetext=value ?? ""; }
+		}
+
+		/// <summary>
+		/// true beim Druck der zweiten und weiteren Exemplare (PrintToPrinter)
+		/// </summary>
+		public bool Kopie
+		{
+			get { return _Kopie; }
 		}
 
 		/// <summary>
@@ -376,6 +456,33 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Kopf der Seite eines Belegs: ab Seite 2 "Seite n von m" (in den Formulartexten der Sprache) und die Spaltenüberschriften
+		/// </summary>
+		protected float DrawPageHeader(float Y, string Seite, string von)
+		{
+			Y=DrawPageNumber(Y,Seite,von);
+			return DrawPageHeader(Y,StandardFontBold,false);
+		}
+
+		/// <summary>
+		/// "Seite n von m" rechts, ab Seite 2 (auf Seite 1 druckt der Beleg sie neben der Überschrift)
+		/// </summary>
+		public float DrawPageNumber(float Y, string Seite, string von)
+		{
+			if(PageNumber<2)
+				return Y;
+			return DrawTextLine((Seite+" "+PageNumber+" "+von+" "+PageCount).Trim(),StandardFont,Y,_sfRight);
+		}
+
+		/// <summary>
+		/// Überschrift des Belegs links oben auf den Folgeseiten (neben der Seitennummer)
+		/// </summary>
+		public void DrawPageInfo(float Y, string Überschrift)
+		{
+			DrawTextLine(Überschrift,StandardFontBold,Y);
+		}
+
+		/// <summary>
 		/// Ende des Berichts nach der letzten Position: eine Linie; false, es folgt keine Seite mehr
 		/// </summary>
 		protected virtual bool DrawReportFooter(float Y)
@@ -392,11 +499,18 @@ namespace DAL.Common.Reports
 			try
 			{
 				for(int i=0;i<Anzahl;i++)
+				{
+					_Kopie=i>0;
 					Print();
+				}
 			}
 			catch(InvalidPrinterException ex)
 			{
 				System.Windows.Forms.MessageBox.Show(ex.Message,"Drucken",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Error);
+			}
+			finally
+			{
+				_Kopie=false;
 			}
 		}
 
@@ -465,7 +579,7 @@ namespace DAL.Common.Reports
 		/// <summary>
 		/// Breite des Textes in mm
 		/// </summary>
-		private float TextWidth(string Text, Font Font)
+		public float TextWidth(string Text, Font Font)
 		{
 			if(Text==null || Text=="")
 				return 0f;
@@ -473,14 +587,31 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// Höhe des in Breite umbrochenen Textes in mm (mindestens eine Zeile)
+		/// Höhe des in Breite umbrochenen Textes in mm: ganze Zeilen, mindestens eine
+		/// (libgdiplus misst in ganzen mm, Umlaute machen eine Zeile höher; gezeichnet wird mit einer Zeile Luft)
 		/// </summary>
 		private float TextHeight(string Text, float Breite, Font Font, StringFormat Format)
 		{
 			if(Text==null || Text=="")
 				return TextHeight(Font);
 			float h=g.MeasureString(Text,Font,new SizeF(Math.Max(Breite,0.1f),100000f),Format).Height;
-			return Math.Max(h,TextHeight(Font));
+			return Math.Max(1f,(float)Math.Round(h/TextHeight(Font)))*TextHeight(Font);
+		}
+
+		/// <summary>
+		/// Höhe des Textes (Zeilen mit "\n") ohne Umbruch
+		/// </summary>
+		public float TextHeight(string Text, Font Font)
+		{
+			return TextHeight(Text,100000f,Font,_sfLeft);
+		}
+
+		/// <summary>
+		/// Höhe des in Breite umbrochenen Textes
+		/// </summary>
+		public float TextHeight(string Text, float Breite, Font Font)
+		{
+			return TextHeight(Text,Breite,Font,_sfLeft);
 		}
 
 		/// <summary>
@@ -489,6 +620,14 @@ namespace DAL.Common.Reports
 		public float DrawTextLine(string Text, Font Font, float Y)
 		{
 			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,_sfLeft);
+		}
+
+		/// <summary>
+		/// Text über die ganze Breite, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextLine(string Text, Font Font, float Y, StringFormat Format)
+		{
+			return DrawTextLine(Text,Font,Margins.Left,Y,Margins.Width,Format);
 		}
 
 		/// <summary>
@@ -507,8 +646,16 @@ namespace DAL.Common.Reports
 			float h=TextHeight(Text,Breite,Font,Format);
 			if(Draw && Text!=null && Text!="")
 				g.DrawString(Text,Font,StandardBrush,
-					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h),Format);
+					new RectangleF(X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,Breite,h+TextHeight(Font)),Format);
 			return Y+h;
+		}
+
+		/// <summary>
+		/// Eine Zeile in eigenen Spalten (z.B. die Kriterien eines Kopfblatts)
+		/// </summary>
+		public float DrawTableLine(Spalte[] Spalten, object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,false);
 		}
 
 		/// <summary>
@@ -524,11 +671,90 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Linie von X in der Breite, bei Y
+		/// </summary>
+		public void DrawHorizontalLine(float X, float Y, float Breite)
+		{
+			if(Draw)
+				using(Pen pen=new Pen(Color.Black,0.2f))
+					g.DrawLine(pen,X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,X+Breite-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin);
+		}
+
+		/// <summary>
+		/// Ein Textblock ab X, Y in der Breite, umbrochen, bis Y + Höhe (Höhe 0: bis Margins.Bottom).
+		/// Was nicht mehr passt, steht danach in Rest ("" wenn alles gedruckt ist).
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float X, float Y, float Breite, float Höhe, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,X,Y,Breite,Höhe,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock ab X bis zum rechten Rand
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float X, float Y, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,X,Y,Margins.Right-X,0f,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock über die ganze Breite
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float Y, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,Margins.Left,Y,Margins.Width,0f,_sfLeft,ref Rest);
+		}
+
+		/// <summary>
+		/// Ein Textblock über die ganze Breite, ausgerichtet nach Format
+		/// </summary>
+		public float DrawTextBlock(string Text, Font Font, float Y, StringFormat Format, ref string Rest)
+		{
+			return ZeichneBlock(Text,Font,Margins.Left,Y,Margins.Width,0f,Format,ref Rest);
+		}
+
+		private float ZeichneBlock(string Text, Font Font, float X, float Y, float Breite, float Höhe, StringFormat Format, ref string Rest)
+		{
+			Rest="";
+			if(Text==null || Text=="")
+				return Y;
+			float platz=(Höhe>0f ? Y+Höhe : Margins.Bottom)-Y;
+			if(TextHeight(Text,Breite,Font,Format)>platz)
+			{
+				int zeichen=PassendeZeichen(Text,Font,Breite,Format,platz);
+				Rest=Text.Substring(zeichen).TrimStart(' ','\r','\n');
+				Text=Text.Substring(0,zeichen).TrimEnd();
+			}
+			return DrawTextLine(Text,Font,X,Y,Breite,Format);
+		}
+
+		/// <summary>
 		/// Eine Positionszeile in den Spalten; umbrochener Text, der nicht mehr auf die Seite passt, kommt mit DrawCutItems auf die nächste.
 		/// </summary>
 		public float DrawItemsLine(object[] Items, Font Font, float Y)
 		{
 			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Eine Positionszeile, die über Margins.Bottom - Reserve nicht hinausgeht
+		/// </summary>
+		public float DrawItemsLine(object[] Items, Font Font, float Y, float Reserve)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
+		}
+
+		/// <summary>
+		/// Eine Zeile in eigenen Spalten (z. B. Summen); die Werte dürfen die Spalten selbst sein (ihre Überschriften)
+		/// </summary>
+		public float DrawItemsLine(Spalte[] Spalten, object[] Items, Font Font, float Y)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,0f,true);
+		}
+
+		public float DrawItemsLine(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve)
+		{
+			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
 		}
 
 		/// <summary>
@@ -543,6 +769,51 @@ namespace DAL.Common.Reports
 			CutSpalten=null;
 			CutTexte=null;
 			return ZeichneZeile(spalten,texte,Font,Y,0f,true);
+		}
+
+		/// <summary>
+		/// Firmenlogo oben am Rand der ersten Seite
+		/// </summary>
+		public void DrawLogo(Image Logo)
+		{
+			DrawLogo(Logo,Margins.Top);
+		}
+
+		/// <summary>
+		/// Firmenlogo bei Y in seiner Größe (höchstens Seitenbreite und Logohöhe); gibt das Y darunter zurück
+		/// </summary>
+		public float DrawLogo(Image Logo, float Y)
+		{
+			SizeF größe=Logogröße(Logo);
+			if(Draw)
+				g.DrawImage(Logo,Margins.Left-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,größe.Width,größe.Height);
+			return Y+größe.Height;
+		}
+
+		/// <summary>
+		/// Zweites Firmenlogo unten über Margins.Bottom; gibt seine Höhe zurück
+		/// </summary>
+		public float DrawFooterLogo(Image Logo)
+		{
+			SizeF größe=Logogröße(Logo);
+			if(Draw)
+				g.DrawImage(Logo,Margins.Left-DeviceMargins.leftMargin,Margins.Bottom-größe.Height-DeviceMargins.topMargin,größe.Width,größe.Height);
+			return größe.Height;
+		}
+
+		/// <summary>
+		/// Höhe, die ein Logo höchstens einnimmt, in mm
+		/// </summary>
+		private const float Logohöhe=35f;
+
+		/// <summary>
+		/// Größe des Bildes in mm nach seiner Auflösung, verkleinert auf Seitenbreite und Logohöhe
+		/// </summary>
+		private SizeF Logogröße(Image Logo)
+		{
+			float breite=Logo.Width*25.4f/Logo.HorizontalResolution, höhe=Logo.Height*25.4f/Logo.VerticalResolution;
+			float faktor=Math.Min(1f,Math.Min(Margins.Width/breite,Logohöhe/höhe));
+			return new SizeF(breite*faktor,höhe*faktor);
 		}
 
 		/// <summary>
@@ -563,11 +834,11 @@ namespace DAL.Common.Reports
 
 		/// <summary>
 		/// Zeichnet eine Zeile; Platz bis Margins.Bottom-Reserve. Abschneiden: Umbruchspalten, die nicht passen, werden
-		/// geteilt und der Rest (mit den Werten der PreisSpalten) für DrawCutItems gemerkt.
+		/// geteilt und der Rest (mit den Werten der PreisSpalten) für DrawCutItems gemerkt. Eine Zeile ohne Text nimmt keinen Platz ein.
 		/// </summary>
 		private float ZeichneZeile(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve, bool Abschneiden)
 		{
-			if(Spalten==null || Items==null)
+			if(Spalten==null || Items==null || Array.TrueForAll(Items,delegate(object o) { return o==null || o.ToString()==""; }))
 				return Y;
 			Scale(Spalten);
 			int n=Math.Min(Spalten.Length,Items.Length);
@@ -635,7 +906,7 @@ namespace DAL.Common.Reports
 				{
 					float y=Spalten[i].AmEnde ? Y+höhe-höhen[i] : Y;
 					g.DrawString(texte[i],Font,StandardBrush,
-						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]),formate[i]);
+						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]+zeile),formate[i]);
 				}
 				X+=Spalten[i].Width;
 			}

@@ -434,3 +434,237 @@ WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'WAEHRUNG' AND Numm
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('BRANCHE'), ('KUNDENGRP'), ('PREISLISTE'), ('VERKGEB')) AS k (Kennung)
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
+-- Einkaufs-, Verkaufskonditionen und Vertreterprovisionen (M4, M5, M6): je Lieferant, Kunde oder
+-- Vertreter (und Kunde), Preisliste, Warengruppe und Artikel (Konstanten, Adressen und Artikel als ID;
+-- NULL = alle) gültig von/bis, bis zu fünf Mengenstaffeln mit ihrem Rabatt, Preis oder ihrer Provision
+CREATE TABLE IF NOT EXISTS $EINKAUFSKONDITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Lieferant uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Rabatt_1 double precision NOT NULL DEFAULT 0,
+	Rabatt_2 double precision NOT NULL DEFAULT 0,
+	Rabatt_3 double precision NOT NULL DEFAULT 0,
+	Rabatt_4 double precision NOT NULL DEFAULT 0,
+	Rabatt_5 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_1 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_2 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_3 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_4 double precision NOT NULL DEFAULT 0,
+	Einkaufspreis_5 double precision NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS $VERKAUFSKONDITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kunde uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Rabatt_1 double precision NOT NULL DEFAULT 0,
+	Rabatt_2 double precision NOT NULL DEFAULT 0,
+	Rabatt_3 double precision NOT NULL DEFAULT 0,
+	Rabatt_4 double precision NOT NULL DEFAULT 0,
+	Rabatt_5 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_1 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_2 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_3 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_4 double precision NOT NULL DEFAULT 0,
+	Verkaufspreis_5 double precision NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Vertreter uuid,
+	Kunde uuid,
+	Preisliste uuid,
+	Warengruppe uuid,
+	Artikel uuid,
+	GültigVon timestamp NOT NULL,
+	GültigBis timestamp NOT NULL,
+	Bis_Menge_1 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_2 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_3 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_4 double precision NOT NULL DEFAULT 0,
+	Bis_Menge_5 double precision NOT NULL DEFAULT 0,
+	Provision_1 double precision NOT NULL DEFAULT 0,
+	Provision_2 double precision NOT NULL DEFAULT 0,
+	Provision_3 double precision NOT NULL DEFAULT 0,
+	Provision_4 double precision NOT NULL DEFAULT 0,
+	Provision_5 double precision NOT NULL DEFAULT 0
+);
+
+-- Artikellisten und Etiketten (M8-M11, M18): Etiketten ohne Fremdsprache ("keine", Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'SPRACHE', 0, 'keine', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
+
+-- Artikel-Verkaufspreisliste (M11): Artikelliste, Preisänderung, Verkaufspreisliste und Etiketten wählen
+-- beim Öffnen den ersten Eintrag der Warengruppen und Etikettenformulare vor: je "keine" (Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('WARENGRP'), ('ETIKETTFORM')) AS k (Kennung)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
+-- Belege (A1, A2): Kopfzeilen und Positionen der Angebote, Aufträge, Materialscheine und Bestellungen.
+-- Kopfzeilenart = DAL.Auftrag.Kopfzeilenart (1 Bestellung, 2 Angebot, 3 Auftrag, 8 Materialerfassung);
+-- Verwaltungsnummer aus den Belegnummern der Art, Auftragsbestätigungs-, Lieferschein- und Rechnungsnummer
+-- aus denen der Belege (0 = noch keine). KundenID = Kunde bzw. Lieferant, Rechnungsempfänger = ID der
+-- Rechnungsanschrift (00000000-… = an den Kunden); Anrede bis Ort: die Anschrift beim Erfassen.
+-- Auftragsart = Konstante AUFTRAGART (Bestellung: BESTART). Auftragswert = Summe netto nach Auftragsrabatt
+-- (< 0: Prozent, > 0: Betrag). Die Archive halten dieselben Spalten.
+CREATE TABLE IF NOT EXISTS $KOPFZEILEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Kopfzeilenart integer NOT NULL,
+	Verwaltungsnummer integer NOT NULL,
+	KundenID uuid,
+	Rechnungsempfänger uuid NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	UID_NR varchar(20),
+	Auftragsart uuid,
+	Bezeichnung varchar(100) NOT NULL DEFAULT '',
+	Bestellzeichen varchar(50) NOT NULL DEFAULT '',
+	Angebotsdatum timestamp,
+	Auftragsdatum timestamp,
+	Lieferdatum timestamp,
+	Angebotsnummer integer NOT NULL DEFAULT 0,
+	Auftragsbestätigungsnummer integer NOT NULL DEFAULT 0,
+	Auftragsbestätigungsdatum timestamp,
+	Lieferscheinnummer integer NOT NULL DEFAULT 0,
+	Lieferscheindatum timestamp,
+	Rechnungsnummer integer NOT NULL DEFAULT 0,
+	Rechnungsdatum timestamp,
+	Preisliste uuid,
+	Währung uuid,
+	Zahlungsbedingung uuid,
+	Lieferbedingung uuid,
+	Versandart uuid,
+	Sprache uuid,
+	Rechnungsart uuid,
+	Umsatzsteuerbefreiungstext uuid,
+	Vertreter1 uuid,
+	BN_Preis boolean NOT NULL DEFAULT false,
+	Auftragsrabatt double precision NOT NULL DEFAULT 0,
+	Auftragswert double precision NOT NULL DEFAULT 0,
+	Einleitungstext varchar(4000) NOT NULL DEFAULT '',
+	Zusatztext varchar(4000) NOT NULL DEFAULT '',
+	Gedruckt integer NOT NULL DEFAULT 0,
+	UNIQUE (Kopfzeilenart, Verwaltungsnummer)
+);
+
+-- Positionen einer Kopfzeile (KopfzeileID) in der Reihenfolge Positionsnummer; ArtikelID NULL = Textzeile.
+-- Bezeichnung = Text der Position, Bestellmenge = bestellte, Liefermenge = gelieferte bzw. verrechnete Menge;
+-- Preis je Verrechnungsmenge, Rabatte in Prozent, Biersteuer je Mengeneinheit, Umsatzsteuer = Satz in Prozent.
+-- Lieferscheinnummer/-datum: der Lieferschein, mit dem die Position geliefert wurde; Gebucht = die Menge,
+-- die schon als Lagerbewegung abgebucht ist.
+CREATE TABLE IF NOT EXISTS $POSITIONEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KopfzeileID uuid NOT NULL,
+	Positionsnummer integer NOT NULL,
+	ArtikelID uuid,
+	Artikelnummer varchar(20) NOT NULL DEFAULT '',
+	Artikelcode varchar(20) NOT NULL DEFAULT '',
+	Bezeichnung varchar(16000) NOT NULL DEFAULT '',
+	Zusatztext varchar(4000) NOT NULL DEFAULT '',
+	Datum timestamp,
+	Bestellmenge double precision NOT NULL DEFAULT 0,
+	Liefermenge double precision NOT NULL DEFAULT 0,
+	Nachkommastellen integer NOT NULL DEFAULT 0,
+	Mengeneinheit uuid,
+	Preis double precision NOT NULL DEFAULT 0,
+	Verrechnungsmenge double precision NOT NULL DEFAULT 1,
+	Konditionenrabatt double precision NOT NULL DEFAULT 0,
+	Sonderrabatt double precision NOT NULL DEFAULT 0,
+	Biersteuer double precision NOT NULL DEFAULT 0,
+	Einstandspreis double precision NOT NULL DEFAULT 0,
+	Umsatzsteuer double precision NOT NULL DEFAULT 0,
+	Warengruppe uuid,
+	Lieferscheinnummer integer NOT NULL DEFAULT 0,
+	Lieferscheindatum timestamp,
+	Gebucht double precision NOT NULL DEFAULT 0
+);
+CREATE INDEX IF NOT EXISTS $POSITIONEN$_KopfzeileID ON $POSITIONEN$ (KopfzeileID);
+
+CREATE TABLE IF NOT EXISTS $KOPFZEILENARCHIV$ (LIKE $KOPFZEILEN$ INCLUDING ALL);
+CREATE TABLE IF NOT EXISTS $POSITIONENARCHIV$ (LIKE $POSITIONEN$ INCLUDING ALL);
+
+-- Belegdruck (ABRELI): Speditionsdaten eines Auftrags (Auftragsnummer = Verwaltungsnummer) oder
+-- eines Lieferscheins, die der Beleg bei Projektschalter SPEDITION druckt
+CREATE TABLE IF NOT EXISTS $SPEDITIONKOPFDATEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Auftragsnummer integer,
+	Lieferscheinnummer integer,
+	Anrede varchar(50),
+	Zuname varchar(50),
+	Vorname varchar(50),
+	Name2 varchar(50),
+	Name3 varchar(50),
+	Strasse varchar(50),
+	Land varchar(10),
+	PLZ varchar(10),
+	Ort varchar(50),
+	Empfaenger varchar(500),
+	Von varchar(50),
+	Nach varchar(50),
+	Beilagen varchar(500),
+	TotalGewicht double precision,
+	Zeichen1 varchar(50), Anzahl1 varchar(20), Inhalt1 varchar(100), Gewicht1 double precision,
+	Zeichen2 varchar(50), Anzahl2 varchar(20), Inhalt2 varchar(100), Gewicht2 double precision,
+	Zeichen3 varchar(50), Anzahl3 varchar(20), Inhalt3 varchar(100), Gewicht3 double precision,
+	Zeichen4 varchar(50), Anzahl4 varchar(20), Inhalt4 varchar(100), Gewicht4 double precision,
+	Zeichen5 varchar(50), Anzahl5 varchar(20), Inhalt5 varchar(100), Gewicht5 double precision,
+	Zeichen6 varchar(50), Anzahl6 varchar(20), Inhalt6 varchar(100), Gewicht6 double precision
+);
+
+-- Lagerbuchhaltung und Inventur (L1-L4, I1-I7): Satzarten der Lagerbewegungen (Wert + Zugang, - Abgang)
+-- und das Lager 0, das eine Bewegung ohne Lager des Artikels bekommt
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT s.Kennung, s.Nummer, s.Bezeichnung, s.Wert, true
+FROM (VALUES ('LAGERBEW', 1, 'Zugang', '+'), ('LAGERBEW', 2, 'Abgang', '-'), ('LAGERBEW', 3, 'Inventur', ''),
+	('LAGERBEW', 4, 'Lieferschein/Rechnung', '-'), ('LAGERNR', 0, 'Lager', '')) AS s (Kennung, Nummer, Bezeichnung, Wert)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = s.Kennung AND Nummer = s.Nummer);
+
+-- Abgespeicherter Artikelbestand je Inventurstichtag, Artikel, Lager, Lagerplatz und ProduktionsID mit der
+-- gezählten Menge (NULL = nicht gezählt), dem Inventurpreis und der Abwertung in Prozent
+CREATE TABLE IF NOT EXISTS $INVENTUR$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	Stichtag timestamp NOT NULL,
+	ArtikelID uuid NOT NULL,
+	Lager uuid,
+	Lagerplatz varchar(20) NOT NULL DEFAULT '',
+	ProduktionsID varchar(50) NOT NULL DEFAULT '',
+	Bestand double precision NOT NULL DEFAULT 0,
+	Inventurbestand double precision,
+	InventurPreis double precision NOT NULL DEFAULT 0,
+	Abwertung double precision NOT NULL DEFAULT 0,
+	Bemerkung varchar(255) NOT NULL DEFAULT ''
+);
+
+-- Länge je Einzelstück (ProduktionsID) eines Artikels
+CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	ArtikelID uuid NOT NULL,
+	ProduktionsID varchar(50) NOT NULL,
+	Länge double precision NOT NULL DEFAULT 0,
+	UNIQUE (ArtikelID, ProduktionsID)
+);
