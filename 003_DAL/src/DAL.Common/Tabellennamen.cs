@@ -25,8 +25,14 @@ namespace DAL.Common
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
 				"Konfiguration","Berechtigungen","Rechnungsanschriften","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
+<<<<<<< HEAD
 				"Ansprechpartner","Kundeninfo","Postleitzahlen",
 				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen"})
+=======
+				"Ansprechpartner","Kundeninfo","Postleitzahlen","Inventur","Stuecklaengen",
+				"SpeditionKopfDaten",
+				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv"})
+>>>>>>> h-beleg
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

@@ -12,6 +12,11 @@ namespace DAL.Konstante
 		Ladeliste=4,
 		AuftragsDispo=5,
 		/// <summary>
+		/// Namen, unter denen der Belegdruck den Schalter SPEDITION liest
+		/// </summary>
+		ALLGEMEIN=AuftragsDispo,
+		Projekte=AuftragsDispo,
+		/// <summary>
 		/// Namen, unter denen Bildschirme den Branchenschalter lesen
 		/// </summary>
 		projVelnolorFlieger=Branche,
@@ -23,6 +28,9 @@ namespace DAL.Konstante
 		Ausgehende_Lieferscheine=Branche,
 		Format=Branche,
 		FeldeinträgeBenennen=Branche,
-		Kunde=Branche
+		Kunde=Branche,
+		Beschriftung_AbwMwStProzentsatz=Branche,
+		AN_VALERIE_VELNOLOR=Branche,
+		ABSATZDETAILS_MIT_VERKAUFSPREISGRUPPE=Branche
 	}
 }
