@@ -657,3 +657,8 @@ CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
 	Länge double precision NOT NULL DEFAULT 0,
 	UNIQUE (ArtikelID, ProduktionsID)
 );
+
+-- Artikellisten und Etiketten (M8-M11, M18): Etiketten ohne Fremdsprache ("keine", Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'SPRACHE', 0, 'keine', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
