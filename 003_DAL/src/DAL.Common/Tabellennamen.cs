@@ -25,14 +25,10 @@ namespace DAL.Common
 			foreach(string name in new string[] {"Artikelzusatzdaten","Artikelstaffelpreis","Preislisten","Artikelfremdsprache",
 				"Artikelbatchnummer","ArtikelbatchnummerNeu","Einkaufspreise","Lagerbewegungen","Aktivitaeten",
 				"Konfiguration","Berechtigungen","Rechnungsanschriften","Kundenzusatzdaten","Lieferantenzusatzdaten","Mitarbeiterzusatzdaten",
-<<<<<<< HEAD
 				"Ansprechpartner","Kundeninfo","Postleitzahlen",
-				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen"})
-=======
-				"Ansprechpartner","Kundeninfo","Postleitzahlen","Inventur","Stuecklaengen",
+				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen","Inventur","Stuecklaengen",
 				"SpeditionKopfDaten",
 				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv"})
->>>>>>> h-beleg
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 
