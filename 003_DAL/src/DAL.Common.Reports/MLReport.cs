@@ -433,6 +433,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Spaltenüberschriften in StandardFontBold, die Seitennummer nur auf Wunsch
+		/// </summary>
+		protected float DrawPageHeader(float Y, bool Seitennummer)
+		{
+			return DrawPageHeader(Y,StandardFontBold,Seitennummer);
+		}
+
+		/// <summary>
 		/// Spaltenüberschriften der Spalten in ItemsFont mit Linie darunter; Seitennummer: vorher "Seite n/m" rechts (bei mehr als einer Seite)
 		/// </summary>
 		protected float DrawPageHeader(float Y, Font ItemsFont, bool Seitennummer)

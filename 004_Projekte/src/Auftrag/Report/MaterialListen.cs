@@ -1,13 +1,9 @@
 using System.Drawing.Printing;
-using SqlClient;
 using DAL.Common;
 using DAL.Common.Reports;
 using DAL.Common.DBAL;
 using DAL.Stammdaten;
 using DAL.Konstante;
-using DAL.Warenempfänger;
-using DAL.Auftrag.DBAL;
-using Chart;
 
 namespace DAL.Auftrag.Reports
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Common.Reports;
-using DAL.DB;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 

@@ -2,7 +2,6 @@ using System;
 
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Common.Reports;
-using DAL.DB;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 

@@ -3,7 +3,6 @@ using System.Collections;
 
 using DAL.Common;
 using DAL.Stammdaten;
-using DAL.Firmendaten.SQL;
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Common.Reports;
 using DAL.Firmendaten;

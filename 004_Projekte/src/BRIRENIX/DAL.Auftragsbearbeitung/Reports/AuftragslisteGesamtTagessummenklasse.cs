@@ -2,7 +2,6 @@ using System;
 
 using DAL.Common;
 using DAL.Stammdaten;
-using DAL.Firmendaten.SQL;
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Auftrag.Reports;
 using DAL.Common.Reports;

@@ -2,7 +2,6 @@ using System;
 
 using DAL.Stammdaten;
 using DAL.Firmendaten;
-using DAL.Firmendaten.SQL;
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Common.Reports;
 
