@@ -2,14 +2,19 @@ using System;
 using System.Collections;
 using System.Reflection;
 using System.Windows.Forms;
+using System.IO;
 using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Auftrag.Forms;
 using DAL.Auftrag.Reports;
+using DAL.Auftragsbearbeitung;
+using DAL.Auftragsbearbeitung.Forms;
+using DAL.Auftragsbearbeitung.Reports;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
 using DAL.Konstante;
 using DAL.Kontakte;
+using DAL.Rechnungsjournal.Forms;
 using DAL.Statistik.Forms;
 using DAL.Statistik.Reports;
 using Xunit;
@@ -17,7 +22,8 @@ using Xunit;
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Angebots- und Auftragslisten (A6), Provisionsabrechnung (M15) über Belege der Beleg-Klassen
+	/// Angebots- und Auftragslisten (A6), Fakturierungsfreigabe, Tagesabschluss, Offene Posten, Mahnung,
+	/// Fibu, Rechnungsjournal, Zusammenfassende Rechnung (A7), Provisionsabrechnung (M15) über Belege der Beleg-Klassen
 	/// </summary>
 	public class AuftragslistenTests : IDisposable
 	{
@@ -160,6 +166,132 @@ namespace GalleLin.Tests
 				Assert.Equal(2,TestDatenbank.Feld<ArrayList>(p,"Prosvisionszeilen").Count);
 				// 2 × 10,00 zu 10 % und 10 × 10,00 über der Staffel von 5 zu 4 %
 				Assert.Equal(6.0,(double)TestDatenbank.Feld<SortedList>(p,"Prosvisionssummen")["EUR"],2);
+			}
+		}
+
+		private static void Menü(DAL.Common.Forms.ControlBase Bildschirm, string Eintrag)
+		{
+			Bildschirm.PerformMenuItemClick(Eintrag);
+		}
+
+		/// <summary>
+		/// Rechnungen mit Menge × 10,00 zu 20 %, dann der Tagesabschluss über seinen Bildschirm
+		/// </summary>
+		private void Tagesabschluss(params double[] Mengen)
+		{
+			foreach(double menge in Mengen)
+				Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,menge).Rechnung();
+			DAL.Auftrag.Forms.TagesabschlussControl c=new DAL.Auftrag.Forms.TagesabschlussControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+				Menü(c,"Tagesabschluss");
+		}
+
+		[Fact]
+		public void FakturierungsfreigabeRechnetDenLieferscheinAb()
+		{
+			Kopfzeile a=Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,2);
+			a.Lieferschein();
+			Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,3);
+			FakturierungsfreigabeControl c=new FakturierungsfreigabeControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+				Menü(c,"Freigeben");
+			a.Refresh(a.ID);
+			Assert.Equal(1,a.Rechnungsnummer);
+			Assert.Equal(1L,Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM F1_Kopfzeilen WHERE Rechnungsnummer <> 0")));
+		}
+
+		[Fact]
+		public void TagesabschlussÜbernimmtJedeRechnungEinmal()
+		{
+			Tagesabschluss(1,2);
+			Tagesabschluss();
+			Assert.Equal(2L,Convert.ToInt64(db.Scalar("SELECT COUNT(*) FROM F1_OffenePosten")));
+			Assert.Equal(36.0,Convert.ToDouble(db.Scalar("SELECT SUM(Auftragswert) FROM F1_OffenePosten")));
+		}
+
+		[Fact]
+		public void OffenerPostenMitZahlungUndMahnstufen()
+		{
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) VALUES "+
+				"('MAHNUEBER', 1, 'Stufe 1', 'Zahlungserinnerung'), ('MAHNUEBER', 2, 'Stufe 2', '2. Mahnung'), ('MAHNSPESEN', 2, 'Spesen', '500')");
+			Tagesabschluss(1);
+			OffenePostenControl op=new OffenePostenControl(fd);
+			using(Form f=TestDatenbank.Zeigen(op))
+			{
+				Menü(op,"Anzeigen");
+				ListView posten=TestDatenbank.Feld<ListView>(op,"ListViewPosten");
+				posten.Items[0].Selected=true;
+				TestDatenbank.Feld<TextBox>(op,"TextBoxZahlung").Text="5";
+				Menü(op,"Zahlung buchen");
+				Assert.Equal("7.00",posten.Items[0].SubItems[5].Text.Replace(',','.'));
+			}
+			MahnungDruckControl c=new MahnungDruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				MethodInfo mahnungen=c.GetType().GetMethod("Mahnungen",BindingFlags.NonPublic|BindingFlags.Instance);
+				// am Fälligkeitstag noch keine Mahnung
+				Assert.Empty((IList)mahnungen.Invoke(c,new object[] {true}));
+				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerMahndatum").Value=DateTime.Today.AddDays(1);
+				Assert.Equal("Zahlungserinnerung",TestDatenbank.Feld<string>(((IList)mahnungen.Invoke(c,new object[] {true}))[0],"Mahnueberschrift"));
+				Mahnung zweite=(Mahnung)((IList)mahnungen.Invoke(c,new object[] {true}))[0];
+				Assert.Equal("2. Mahnung",TestDatenbank.Feld<string>(zweite,"Mahnueberschrift"));
+				Assert.Equal(5.0,TestDatenbank.Feld<double>(zweite,"Mahnspesen"));
+				Assert.Equal(7.0,TestDatenbank.Feld<double>(zweite,"GesamtSaldo"));
+			}
+		}
+
+		[Fact]
+		public void FibuDateiHältDieRechnungenDesTages()
+		{
+			Tagesabschluss(1,2);
+			string datei=Path.GetTempFileName();
+			FibuControl c=new FibuControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<TextBox>(c,"TextBoxDatei").Text=datei;
+				Menü(c,"Übergeben");
+				string[] zeilen=File.ReadAllLines(datei);
+				Assert.Equal(2,zeilen.Length);
+				Assert.StartsWith("2;"+DateTime.Today.ToShortDateString()+";5;Huber;20.00;4.00;24.00;EUR;",zeilen[1].Replace(',','.'));
+				// übergebene Rechnungen kein zweites Mal
+				Menü(c,"Übergeben");
+				Assert.Empty(File.ReadAllLines(datei));
+			}
+			File.Delete(datei);
+		}
+
+		[Fact]
+		public void RechnungsjournalSummiertJeRechnungsart()
+		{
+			Tagesabschluss(1,2);
+			RechnungsjournalControl c=new RechnungsjournalControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerDatumVon").Value=DateTime.Today;
+				MLReport journal=Report(c);
+				SortedList summen=(SortedList)TestDatenbank.Feld<SortedList>(journal,"ReSummen")["EUR"];
+				Assert.Equal(36.0,(double)summen["RE"],2);
+				Assert.Equal(6.0,(double)((SortedList)TestDatenbank.Feld<SortedList>(journal,"USTSummen")["EUR"])["RE"],2);
+				TestDatenbank.Feld<TextBox>(c,"TextBoxRechnungsnummerVon").Text="2";
+				Assert.Single(TestDatenbank.Feld<ArrayList>(Report(c),"Journaleinträge"));
+			}
+		}
+
+		[Fact]
+		public void ZusammenfassendeRechnungÜberZweiLieferscheine()
+		{
+			foreach(double menge in new double[] {1,2})
+				Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,menge).Lieferschein();
+			Beleg(Kopfzeilenart.Auftrag,6,DateTime.Today,4).Lieferschein();
+			ZusammenfassendeRechnungDruckControl c=new ZusammenfassendeRechnungDruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<TextBox>(c,"TextBoxKundennummer").Text="5";
+				MLReport r=Report(c);
+				Array lieferscheine=TestDatenbank.Feld<Array>(r,"oplist");
+				Assert.Equal(2,lieferscheine.Length);
+				Assert.Equal(24.0,((ZMRPosition)lieferscheine.GetValue(1)).Auftragswert,2);
+				Assert.Equal(30.0,((DAL.Auftrag.USTPosition)TestDatenbank.Feld<SortedList>(r,"TotalUST")[20.0]).Netto,2);
 			}
 		}
 	}

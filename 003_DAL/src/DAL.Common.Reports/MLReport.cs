@@ -671,13 +671,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// Linie von X in der Breite, bei Y
+		/// Linie von X in der Breite, bei Y; gibt Y darunter zurück
 		/// </summary>
-		public void DrawHorizontalLine(float X, float Y, float Breite)
+		public float DrawHorizontalLine(float X, float Y, float Breite)
 		{
 			if(Draw)
 				using(Pen pen=new Pen(Color.Black,0.2f))
 					g.DrawLine(pen,X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,X+Breite-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin);
+			return Y+1f;
 		}
 
 		/// <summary>

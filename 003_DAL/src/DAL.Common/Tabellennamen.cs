@@ -28,7 +28,7 @@ namespace DAL.Common
 				"Ansprechpartner","Kundeninfo","Postleitzahlen","Inventur","Stuecklaengen",
 				"Einkaufskonditionen","Verkaufskonditionen","Vertreterprovisionen",
 				"SpeditionKopfDaten",
-				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv"})
+				"Kopfzeilen","Positionen","KopfzeilenArchiv","PositionenArchiv","OffenePosten"})
 				Präfixtabellen.Add(name.ToUpper(),name);
 		}
 

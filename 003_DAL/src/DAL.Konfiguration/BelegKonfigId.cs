@@ -29,6 +29,7 @@ namespace DAL.Konfiguration
 		Kundennummer=KundennummerAndrucken,
 		KopieText=KopieAufZweiterRechnungDrucken,
 		LieferdatumAlsDatum=LieferterminAnzeigeAlsDatum,
-		Gewicht=TotalGewichtAndrucken
+		Gewicht=TotalGewichtAndrucken,
+		DruckFirmenLogo=FirmenlogoAndrucken
 	}
 }

@@ -43,6 +43,11 @@ namespace DAL.Konfiguration
 		AngezeigteFelderRech=BelegkonfigRechnung,
 		AngezeigteFelderLief=BelegkonfigLieferschein,
 		AngezeigteFelderLMRech=BelegkonfigRechnung,
-		AngezeigteFelderKons=BelegkonfigRechnung
+		AngezeigteFelderKons=BelegkonfigRechnung,
+		/// <summary>
+		/// Mahnung und Zusammenfassende Rechnung drucken das Logo wie die Rechnung
+		/// </summary>
+		BelegKonfiguration=BelegkonfigRechnung,
+		Rechnungsparameter=BelegkonfigRechnung
 	}
 }

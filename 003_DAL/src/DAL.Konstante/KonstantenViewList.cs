@@ -29,6 +29,20 @@ namespace DAL.Konstante
 			get { return (KonstantenItemView)_Views[Index]; }
 		}
 
+		/// <summary>
+		/// Die Konstante mit der ID; null, wenn sie nicht in der Liste ist
+		/// </summary>
+		public KonstantenItemView this[Guid ID]
+		{
+			get
+			{
+				foreach(KonstantenItemView k in _Views)
+					if(k.ID==ID)
+						return k;
+				return null;
+			}
+		}
+
 		public void Add(KonstantenItemView View)
 		{
 			_Views.Add(View);

@@ -233,6 +233,24 @@ namespace DAL.Stammdaten
 			get { return Lesen("ZAHLBED"); }
 		}
 
+		/// <summary>
+		/// Mahnungen: Kopf, Spesen (Wert in Cent) und Überschrift je Mahnstufe ab Nummer
+		/// </summary>
+		public KonstantenViewList Mahnkopf
+		{
+			get { return Lesen("MAHNKOPF"); }
+		}
+
+		public KonstantenViewList Mahnspesen
+		{
+			get { return Lesen("MAHNSPESEN"); }
+		}
+
+		public KonstantenViewList Mahnüberschrift
+		{
+			get { return Lesen("MAHNUEBER"); }
+		}
+
 		private KonstantenViewList Lesen(string Kennung)
 		{
 			DALItemViewDataAdapter da=new DALItemViewDataAdapter(_Connection,_Tabellennamen.ReplaceTablenames("$KONSTANTEN$"),null);

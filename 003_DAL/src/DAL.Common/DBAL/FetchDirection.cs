@@ -23,6 +23,7 @@ namespace DAL.Common.DBAL
 		FetchNext=Forward,
 		FetchPrevious=Backward,
 		FetchCurrent=Exact,
-		First=ExactPlusForward
+		First=ExactPlusForward,
+		Initial=Exact
 	}
 }

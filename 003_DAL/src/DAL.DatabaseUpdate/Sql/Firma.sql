@@ -662,3 +662,24 @@ CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
 INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
 SELECT 'SPRACHE', 0, 'keine', '', true
 WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
+
+-- Auftragslisten und Folgearbeiten (A6-A8): Offene Posten je Rechnung (Beleg_Nummer = Rechnungsnummer), die der
+-- Tagesabschluss übernimmt: Kunde, Auftragsart (Rechnungsart im Journal), Währung, Bruttobetrag (Auftragswert) und
+-- Umsatzsteuer, Fälligkeit nach der Zahlungsbedingung; Zahlung = bezahlter Betrag (zuletzt am BezahltAm),
+-- Mahnzahl = Mahnstufe der letzten Mahnung, Fibu = an die Buchhaltung übergeben
+CREATE TABLE IF NOT EXISTS $OFFENEPOSTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KopfzeileID uuid NOT NULL UNIQUE,
+	KundenID uuid,
+	Beleg_Nummer integer NOT NULL,
+	Beleg_Datum timestamp NOT NULL,
+	Auftragsart uuid,
+	Währung uuid,
+	Auftragswert double precision NOT NULL DEFAULT 0,
+	USTBetrag double precision NOT NULL DEFAULT 0,
+	Zahlung double precision NOT NULL DEFAULT 0,
+	BezahltAm timestamp,
+	Fällig timestamp NOT NULL,
+	Mahnzahl integer NOT NULL DEFAULT 0,
+	Fibu boolean NOT NULL DEFAULT false
+);

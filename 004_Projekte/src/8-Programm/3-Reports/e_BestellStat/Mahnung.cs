@@ -51,7 +51,7 @@ namespace DAL.Auftragsbearbeitung.Reports
 			Listenbeschreibung="";
 			
 			//Logo Drucken?
-			Konfiguration c=new Konfiguration(fd.Database.ServerConnection,fd.Tabellennamen);
+			Konfiguration.Konfiguration c=new Konfiguration.Konfiguration(fd.Database.ServerConnection,fd.Tabellennamen);
 			c.Refresh(KonfigurationKennung.BelegKonfiguration,0);
 			BelegKonfigurationItem bcl=new BelegKonfigurationItem(c);
 			PrintFirmenLogo=bcl[BelegKonfigId.DruckFirmenLogo];
