@@ -10,6 +10,8 @@ using DAL.Auftrag.Reports;
 using DAL.Auftragsbearbeitung;
 using DAL.Auftragsbearbeitung.Forms;
 using DAL.Auftragsbearbeitung.Reports;
+using DAL.Bestellwesen;
+using DAL.Bestellwesen.Forms;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
 using DAL.Konstante;
@@ -23,7 +25,8 @@ namespace GalleLin.Tests
 {
 	/// <summary>
 	/// Angebots- und Auftragslisten (A6), Fakturierungsfreigabe, Tagesabschluss, Offene Posten, Mahnung,
-	/// Fibu, Rechnungsjournal, Zusammenfassende Rechnung (A7), Provisionsabrechnung (M15) über Belege der Beleg-Klassen
+	/// Fibu, Rechnungsjournal, Zusammenfassende Rechnung (A7),
+	/// Bestellvorschlag und offene Bestellungen (A8), Provisionsabrechnung (M15) über Belege der Beleg-Klassen
 	/// </summary>
 	public class AuftragslistenTests : IDisposable
 	{
@@ -292,6 +295,37 @@ namespace GalleLin.Tests
 				Assert.Equal(2,lieferscheine.Length);
 				Assert.Equal(24.0,((ZMRPosition)lieferscheine.GetValue(1)).Auftragswert,2);
 				Assert.Equal(30.0,((DAL.Auftrag.USTPosition)TestDatenbank.Feld<SortedList>(r,"TotalUST")[20.0]).Netto,2);
+			}
+		}
+
+		[Fact]
+		public void BestellvorschlagErzeugtDieBestellungBisZumHöchstbestand()
+		{
+			Adresse(10,"Lieferant","L","");
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Artikel SET Lagerartikel = true, Einkaufspreis = 3; "+
+				"UPDATE F1_Artikelzusatzdaten SET Mindestbestand = 10, Höchstbestand = 50; "+
+				"INSERT INTO F1_Einkaufspreise (ArtikelID, Lieferant, Einkaufspreis, Datum) SELECT a.ID, l.ID, 2.5, now() FROM F1_Artikel a, F1_Adressen l WHERE l.Nummer = 10; "+
+				"INSERT INTO F1_Lagerbewegungen (ArtikelID, Menge, Datum) SELECT ID, 4, now() FROM F1_Artikel");
+			// Bestand 4, davon 2 in einem offenen Auftrag: verfügbar 2 unter 10, bis 50 fehlen 48
+			Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,2);
+			BestellvorschlagControl c=new BestellvorschlagControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				MethodInfo erzeugen=c.GetType().GetMethod("BestellungenErzeugen",BindingFlags.NonPublic|BindingFlags.Instance);
+				BestellKopfzeile b=((BestellKopfzeile[])erzeugen.Invoke(c,null))[0];
+				Assert.Equal("Lieferant",b.Zuname);
+				Assert.Equal(48.0,b.Positionen[0].Bestellmenge);
+				Assert.Equal(2.5,b.Positionen[0].Preis);
+				// bestellt ist verfügbar: kein Vorschlag mehr
+				Assert.Empty((BestellKopfzeile[])erzeugen.Invoke(c,null));
+			}
+			BestellListenControl l=new BestellListenControl(fd);
+			using(Form f=TestDatenbank.Zeigen(l))
+			{
+				OffeneLieferungItemView offen=(OffeneLieferungItemView)Assert.Single(TestDatenbank.Feld<OffeneLieferungItemView[]>(Report(l),"OffeneLieferungen"));
+				Assert.Equal(48.0,offen.OffeneMenge);
+				Assert.Equal(4.0,offen.Bestand);
+				Assert.Equal(48.0,offen.InBeMenge);
 			}
 		}
 	}

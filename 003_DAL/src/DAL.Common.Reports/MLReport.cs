@@ -476,6 +476,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// "Seite n von m" rechts, ab Seite 2
+		/// </summary>
+		public float DrawPageNumber(float Y)
+		{
+			return DrawPageNumber(Y,"Seite","von");
+		}
+
+		/// <summary>
 		/// Überschrift des Belegs links oben auf den Folgeseiten (neben der Seitennummer)
 		/// </summary>
 		public void DrawPageInfo(float Y, string Überschrift)
