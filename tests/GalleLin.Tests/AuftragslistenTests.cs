@@ -24,7 +24,7 @@ using Xunit;
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Angebots- und Auftragslisten (A6), Fakturierungsfreigabe, Tagesabschluss, Offene Posten, Mahnung,
+	/// Angebots-, Auftrags- und Materiallisten (A6), Fakturierungsfreigabe, Tagesabschluss, Offene Posten, Mahnung,
 	/// Fibu, Rechnungsjournal, Zusammenfassende Rechnung (A7),
 	/// Bestellvorschlag und offene Bestellungen (A8), Provisionsabrechnung (M15) über Belege der Beleg-Klassen
 	/// </summary>
@@ -326,6 +326,32 @@ namespace GalleLin.Tests
 				Assert.Equal(48.0,offen.OffeneMenge);
 				Assert.Equal(4.0,offen.Bestand);
 				Assert.Equal(48.0,offen.InBeMenge);
+			}
+		}
+
+		[Fact]
+		public void MateriallisteNurMitDenNochNichtGedrucktenPositionen()
+		{
+			Beleg(Kopfzeilenart.Materialerfassung,5,DateTime.Today,2);
+			Kopfzeile b=Beleg(Kopfzeilenart.Materialerfassung,5,DateTime.Today,3);
+			MaterialListenControl c=new MaterialListenControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				PropertyInfo reports=c.GetType().GetProperty("Reports",BindingFlags.NonPublic|BindingFlags.Instance);
+				TestDatenbank.Feld<TextBox>(c,"TextBoxNummerVon").Text="2";
+				Materialliste liste=(Materialliste)Assert.Single((IList)reports.GetValue(c,null));
+				Assert.Equal(3.0,((MateriallistenPositionsZeile)Assert.Single(liste.Positionen)).Bestellmenge);
+				// gedruckt, dann eine Position dazu: nur sie ist eine Änderung
+				db.Connection.ExecuteSQLQuery("UPDATE F1_Positionen SET LKZ = 21");
+				Position p=b.NeuePosition();
+				p.ArtikelID=artikel.ID;
+				p.Bezeichnung="Mutter";
+				p.Bestellmenge=7;
+				b.Update();
+				TestDatenbank.Feld<TextBox>(c,"TextBoxNummerVon").Text="0";
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxNurÄnderungen").Checked=true;
+				liste=(Materialliste)Assert.Single((IList)reports.GetValue(c,null));
+				Assert.Equal(7.0,((MateriallistenPositionsZeile)Assert.Single(liste.Positionen)).Bestellmenge);
 			}
 		}
 	}

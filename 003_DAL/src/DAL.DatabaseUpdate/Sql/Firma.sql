@@ -683,3 +683,6 @@ CREATE TABLE IF NOT EXISTS $OFFENEPOSTEN$ (
 	Mahnzahl integer NOT NULL DEFAULT 0,
 	Fibu boolean NOT NULL DEFAULT false
 );
+-- Materiallisten: LKZ einer Position = 21, sobald sie auf einer gedruckten Materialliste stand (0 = neu, "nur Änderungen")
+ALTER TABLE $POSITIONEN$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;
+ALTER TABLE $POSITIONENARCHIV$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;
