@@ -226,7 +226,7 @@ namespace GalleLin.Tests
 				posten.Items[0].Selected=true;
 				TestDatenbank.Feld<TextBox>(op,"TextBoxZahlung").Text="5";
 				Menü(op,"Zahlung buchen");
-				Assert.Equal("7.00",posten.Items[0].SubItems[5].Text.Replace(',','.'));
+				Assert.Equal("7.00",posten.Items[0].SubItems[6].Text.Replace(',','.'));
 			}
 			MahnungDruckControl c=new MahnungDruckControl(fd);
 			using(Form f=TestDatenbank.Zeigen(c))

@@ -5,6 +5,7 @@ using DBAL.SQL.Client;
 using DAL.Auftrag.Forms;
 using DAL.Common.Forms;
 using DAL.Firmendaten;
+using DAL.Kontakte;
 
 namespace DAL.Auftragsbearbeitung.Forms
 {
@@ -32,8 +33,8 @@ namespace DAL.Auftragsbearbeitung.Forms
 			ListViewPosten.FullRowSelect=true;
 			ListViewPosten.MultiSelect=false;
 			ListViewPosten.Size=new System.Drawing.Size(640,300);
-			foreach(string spalte in new string[] {"Rechnung","Datum","Fällig","Betrag","Zahlung","offen","Mahnstufe"})
-				ListViewPosten.Columns.Add(spalte,85,HorizontalAlignment.Right);
+			foreach(string spalte in new string[] {"Kunde","Rechnung","Datum","Fällig","Betrag","Zahlung","offen","Mahnstufe"})
+				ListViewPosten.Columns.Add(spalte,spalte=="Kunde" ? 120 : 70,HorizontalAlignment.Right);
 			HeaderText="Offene Posten";
 			ProgID="A250:";
 			AddMenuItem("Anzeigen",new EventHandler(Anzeigen_Click),Shortcut.F5);
@@ -47,9 +48,13 @@ namespace DAL.Auftragsbearbeitung.Forms
 				new SqlParameter("@Von",ListenKriterien.Zahl(TextBoxKundennummerVon,0)),
 				new SqlParameter("@Bis",ListenKriterien.Zahl(TextBoxKundennummerBis,int.MaxValue)));
 			ListViewPosten.Items.Clear();
+			KontakteViewList kunden=_FirmenDaten.KundenViewList;
 			foreach(OffenePostenItem op in Posten)
-				ListViewPosten.Items.Add(new ListViewItem(new string[] {op.Beleg_Nummer.ToString(),op.Beleg_Datum.ToShortDateString(),
+			{
+				int k=kunden.IndexOf(op.KundenID);
+				ListViewPosten.Items.Add(new ListViewItem(new string[] {k<0 ? "" : kunden[k].Nummer+" "+kunden[k].Zuname,op.Beleg_Nummer.ToString(),op.Beleg_Datum.ToShortDateString(),
 					op.Fällig.ToShortDateString(),op.Auftragswert.ToString("N2"),op.Zahlung.ToString("N2"),op.Offen.ToString("N2"),op.Mahnzahl.ToString()}));
+			}
 		}
 
 		/// <summary>

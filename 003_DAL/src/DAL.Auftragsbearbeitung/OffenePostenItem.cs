@@ -39,12 +39,12 @@ namespace DAL.Auftragsbearbeitung
 		}
 
 		/// <summary>
-		/// Die offenen Posten, die die Bedingung (SQL über die Spalten der Tabelle) erfüllen, nach Kunde und Belegnummer
+		/// Die offenen Posten, die die Bedingung (SQL über die Spalten der Tabelle) erfüllen, nach Kundennummer und Belegnummer
 		/// </summary>
 		public static List<OffenePostenItem> Lesen(FirmenStammdaten Firma, string Bedingung, params SqlParameter[] Parameter)
 		{
 			SqlCommand cmd=Firma.Tabellennamen.Command(Firma.Database.ServerConnection,
-				"SELECT "+Spalten+" FROM $OFFENEPOSTEN$ WHERE "+Bedingung+" ORDER BY KundenID, Beleg_Nummer");
+				"SELECT "+Spalten+" FROM $OFFENEPOSTEN$ op WHERE "+Bedingung+" ORDER BY (SELECT Nummer FROM $ADRESSEN$ WHERE ID = op.KundenID), Beleg_Nummer");
 			foreach(SqlParameter p in Parameter)
 				cmd.Parameters.Add(p);
 			List<OffenePostenItem> liste=new List<OffenePostenItem>();
