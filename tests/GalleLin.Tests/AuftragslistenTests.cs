@@ -129,16 +129,21 @@ namespace GalleLin.Tests
 			Kopfzeile b=Beleg(Kopfzeilenart.Auftrag,6,heute.AddDays(-1),1);
 			b.Lieferdatum=heute.AddDays(5);
 			b.Update();
+			Beleg(Kopfzeilenart.Auftrag,6,heute,1);
 			a.Rechnung();
 			AuftragsListenControl c=new AuftragsListenControl(fd);
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerDatumVon").Value=heute.AddDays(-1);
 				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerDatumBis").Value=heute.AddDays(5);
-				Assert.Equal(new int[] {2,1},Nummern(Report(c),"Aufträge"));
+				Assert.Equal(new int[] {2,1,3},Nummern(Report(c),"Aufträge"));
+				// am selben Tag nach der PLZ: 1010 vor 8010
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxNachPLZ").Checked=true;
+				Assert.Equal(new int[] {2,3,1},Nummern(Report(c),"Aufträge"));
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxNachPLZ").Checked=false;
 				TestDatenbank.Feld<ComboBox>(c,"ComboBoxSortierung").SelectedIndex=1;
 				MLReport liste=Report(c);
-				Assert.Equal(new int[] {1,2},Nummern(liste,"Aufträge"));
+				Assert.Equal(new int[] {1,3,2},Nummern(liste,"Aufträge"));
 				Assert.Equal("Rechnung",((AuftraglistenZeile)TestDatenbank.Feld<IList>(liste,"Aufträge")[0]).Status);
 				TestDatenbank.Feld<TextBox>(c,"TextBoxPLZVon").Text="8000";
 				TestDatenbank.Feld<CheckBox>(c,"CheckBoxArchiv").Checked=false;

@@ -33,7 +33,7 @@ namespace DAL.Bestellwesen
 		{
 			_ID=r.GetGuid(0);
 			_Nummer=Nummer;
-			_Artikelnummer=r.GetString(1);
+			_Artikelnummer=DAL.Statistik.Reports.ArtikelnummerConverter.ToView(r.GetString(1));
 			_Bezeichnung=r.GetString(2);
 			_Mengeneinheit=r.GetString(3);
 			_Höchstbestand=r.GetDouble(5);

@@ -34,7 +34,7 @@ namespace DAL.Bestellwesen
 			_Lieferantennummer=r.GetInt32(2);
 			_Zuname=r.GetString(3);
 			_Vorname=r.GetString(4);
-			_Artikelnummer=r.GetString(5);
+			_Artikelnummer=DAL.Statistik.Reports.ArtikelnummerConverter.ToView(r.GetString(5));
 			_Bezeichnung=r.GetString(6);
 			_Mengeneinheit=r.GetString(7);
 			_OffeneMenge=r.GetDouble(8);

@@ -30,7 +30,7 @@ namespace DAL.Auftrag.Reports
             AuftragslisteSQLCommand cmd = new AuftragslisteSQLCommand(fd.Database.ServerConnection, fd.Tabellennamen,
                                             VerwaltungsnummerVon, VerwaltungsnummerBis,
                                             KontaktnummerVon, KontaktnummerBis, PLZVon, PLZBis,
-                                            DatumVon, DatumBis, bSortiertNachLieferdatum, false);
+                                            DatumVon, DatumBis, bSortiertNachLieferdatum, true);
             ReadKopfzeilen(cmd.ExecuteReader());
             Listenbeschreibung = "PLZ/" + Listenbeschreibung;
             bTagessummen = Tagessummen;

@@ -34,7 +34,7 @@ namespace DAL.Auftrag.Reports
             AuftragslisteOhneArchivSQLCommand cmd = new AuftragslisteOhneArchivSQLCommand(fd.Database.ServerConnection, fd.Tabellennamen,
                                             VerwaltungsnummerVon, VerwaltungsnummerBis,
                                             KontaktnummerVon, KontaktnummerBis, PLZVon, PLZBis,
-                                            DatumVon, DatumBis, bSortiertNachLieferdatum, false);
+                                            DatumVon, DatumBis, bSortiertNachLieferdatum, true);
             ReadKopfzeilen(cmd.ExecuteReader());
             Listenbeschreibung = "PLZ/" + Listenbeschreibung;
             bTagessummen = Tagessummen;
