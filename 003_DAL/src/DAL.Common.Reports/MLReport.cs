@@ -440,6 +440,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Spaltenüberschriften in StandardFontBold, die Seitennummer nur auf Wunsch
+		/// </summary>
+		protected float DrawPageHeader(float Y, bool Seitennummer)
+		{
+			return DrawPageHeader(Y,StandardFontBold,Seitennummer);
+		}
+
+		/// <summary>
 		/// Spaltenüberschriften der Spalten in ItemsFont mit Linie darunter; Seitennummer: vorher "Seite n/m" rechts (bei mehr als einer Seite)
 		/// </summary>
 		protected float DrawPageHeader(float Y, Font ItemsFont, bool Seitennummer)
@@ -472,6 +480,14 @@ namespace DAL.Common.Reports
 			if(PageNumber<2)
 				return Y;
 			return DrawTextLine((Seite+" "+PageNumber+" "+von+" "+PageCount).Trim(),StandardFont,Y,_sfRight);
+		}
+
+		/// <summary>
+		/// "Seite n von m" rechts, ab Seite 2
+		/// </summary>
+		public float DrawPageNumber(float Y)
+		{
+			return DrawPageNumber(Y,"Seite","von");
 		}
 
 		/// <summary>
@@ -671,13 +687,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
-		/// Linie von X in der Breite, bei Y
+		/// Linie von X in der Breite, bei Y; gibt Y darunter zurück
 		/// </summary>
-		public void DrawHorizontalLine(float X, float Y, float Breite)
+		public float DrawHorizontalLine(float X, float Y, float Breite)
 		{
 			if(Draw)
 				using(Pen pen=new Pen(Color.Black,0.2f))
 					g.DrawLine(pen,X-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin,X+Breite-DeviceMargins.leftMargin,Y-DeviceMargins.topMargin);
+			return Y+1f;
 		}
 
 		/// <summary>
@@ -755,14 +772,6 @@ namespace DAL.Common.Reports
 		public float DrawItemsLine(Spalte[] Spalten, object[] Items, Font Font, float Y, float Reserve)
 		{
 			return ZeichneZeile(Spalten,Items,Font,Y,Reserve,true);
-		}
-
-		/// <summary>
-		/// "Seite n/m" rechts
-		/// </summary>
-		public float DrawPageNumber(float Y)
-		{
-			return DrawTextLine("Seite "+PageNumber+"/"+PageCount,StandardFont,Margins.Left,Y,Margins.Width,sfRight);
 		}
 
 		/// <summary>

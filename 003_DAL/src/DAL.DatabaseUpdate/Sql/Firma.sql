@@ -668,3 +668,27 @@ CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
 	Länge double precision NOT NULL DEFAULT 0,
 	UNIQUE (ArtikelID, ProduktionsID)
 );
+
+-- Auftragslisten und Folgearbeiten (A6-A8): Offene Posten je Rechnung (Beleg_Nummer = Rechnungsnummer), die der
+-- Tagesabschluss übernimmt: Kunde, Auftragsart (Rechnungsart im Journal), Währung, Bruttobetrag (Auftragswert) und
+-- Umsatzsteuer, Fälligkeit nach der Zahlungsbedingung; Zahlung = bezahlter Betrag (zuletzt am BezahltAm),
+-- Mahnzahl = Mahnstufe der letzten Mahnung, Fibu = an die Buchhaltung übergeben
+CREATE TABLE IF NOT EXISTS $OFFENEPOSTEN$ (
+	ID uuid PRIMARY KEY DEFAULT newid(),
+	KopfzeileID uuid NOT NULL UNIQUE,
+	KundenID uuid,
+	Beleg_Nummer integer NOT NULL,
+	Beleg_Datum timestamp NOT NULL,
+	Auftragsart uuid,
+	Währung uuid,
+	Auftragswert double precision NOT NULL DEFAULT 0,
+	USTBetrag double precision NOT NULL DEFAULT 0,
+	Zahlung double precision NOT NULL DEFAULT 0,
+	BezahltAm timestamp,
+	Fällig timestamp NOT NULL,
+	Mahnzahl integer NOT NULL DEFAULT 0,
+	Fibu boolean NOT NULL DEFAULT false
+);
+-- Materiallisten: LKZ einer Position = 21, sobald sie auf einer gedruckten Materialliste stand (0 = neu, "nur Änderungen")
+ALTER TABLE $POSITIONEN$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;
+ALTER TABLE $POSITIONENARCHIV$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;

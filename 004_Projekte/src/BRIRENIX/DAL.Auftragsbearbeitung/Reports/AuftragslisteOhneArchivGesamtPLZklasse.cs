@@ -3,7 +3,6 @@ using System.Collections;
 
 using DAL.Common;
 using DAL.Stammdaten;
-using DAL.Firmendaten.SQL;
 using DAL.Auftrag.Reports.DBAL;
 using DAL.Common.Reports;
 using DAL.Firmendaten;
@@ -35,7 +34,7 @@ namespace DAL.Auftrag.Reports
             AuftragslisteOhneArchivSQLCommand cmd = new AuftragslisteOhneArchivSQLCommand(fd.Database.ServerConnection, fd.Tabellennamen,
                                             VerwaltungsnummerVon, VerwaltungsnummerBis,
                                             KontaktnummerVon, KontaktnummerBis, PLZVon, PLZBis,
-                                            DatumVon, DatumBis, bSortiertNachLieferdatum, false);
+                                            DatumVon, DatumBis, bSortiertNachLieferdatum, true);
             ReadKopfzeilen(cmd.ExecuteReader());
             Listenbeschreibung = "PLZ/" + Listenbeschreibung;
             bTagessummen = Tagessummen;
