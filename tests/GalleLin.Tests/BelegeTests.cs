@@ -13,6 +13,7 @@ using DAL.Kontakte.Forms;
 using DAL.Statistik.Reports;
 using Teslab.DoubleTextBox;
 using Xunit;
+using DAL.Auftragsbearbeitung;
 
 namespace GalleLin.Tests
 {

@@ -12,6 +12,7 @@ using DAL.Stammdaten;
 using DAL.Statistik.Reports;
 using Teslab.DoubleTextBox;
 using Xunit;
+using DAL.Auftragsbearbeitung;
 
 namespace GalleLin.Tests
 {

@@ -9,6 +9,7 @@ using DAL.Firmendaten;
 using DAL.ImportExport.Forms;
 using DAL.Konstante.Forms;
 using Xunit;
+using DAL.Auftragsbearbeitung;
 
 namespace GalleLin.Tests
 {

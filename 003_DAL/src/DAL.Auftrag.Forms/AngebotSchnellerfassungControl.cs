@@ -1,6 +1,7 @@
 using System;
 using DAL.Firmendaten;
 using DAL.Konfiguration;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

@@ -15,6 +15,7 @@ using DAL.Stammdaten;
 using DAL.Statistik.Reports;
 using DAL.Textbaustein.Forms;
 using Teslab.DoubleTextBox;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

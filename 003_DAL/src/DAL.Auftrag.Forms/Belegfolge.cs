@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using DBAL.SQL.Client;
 using DAL.Konfiguration;
 using DAL.Stammdaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {
@@ -50,10 +51,10 @@ namespace DAL.Auftrag.Forms
 		{
 			switch(Belegart)
 			{
-				case Belegart.Angebot: return DAL.Auftrag.Kopfzeilenart.Angebot;
-				case Belegart.Bestellung: return DAL.Auftrag.Kopfzeilenart.Bestellung;
-				case Belegart.Material: return DAL.Auftrag.Kopfzeilenart.Materialerfassung;
-				default: return DAL.Auftrag.Kopfzeilenart.Auftrag;
+				case Belegart.Angebot: return DAL.Auftragsbearbeitung.Kopfzeilenart.Angebot;
+				case Belegart.Bestellung: return DAL.Auftragsbearbeitung.Kopfzeilenart.Bestellung;
+				case Belegart.Material: return DAL.Auftragsbearbeitung.Kopfzeilenart.Materialerfassung;
+				default: return DAL.Auftragsbearbeitung.Kopfzeilenart.Auftrag;
 			}
 		}
 

@@ -6,6 +6,7 @@ using DAL.Common.Forms;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
 using Teslab.DoubleTextBox;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

@@ -8,6 +8,7 @@ using DAL.Kontakte;
 using DAL.Kontakte.Forms;
 using DAL.Stammdaten;
 using Teslab.DoubleTextBox;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

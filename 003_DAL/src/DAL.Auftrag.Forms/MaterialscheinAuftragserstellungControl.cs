@@ -1,4 +1,5 @@
 using DAL.Firmendaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

@@ -1,5 +1,6 @@
 using System;
 using DAL.Firmendaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag.Forms
 {

@@ -11,6 +11,7 @@ using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Lagerbuchhaltung;
 using DAL.Stammdaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag
 {

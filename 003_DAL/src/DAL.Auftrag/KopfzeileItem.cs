@@ -2,6 +2,7 @@ using System;
 using DAL.Common;
 using DAL.Konstante;
 using DAL.Kontakte;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag
 {

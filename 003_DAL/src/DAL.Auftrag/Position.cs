@@ -6,6 +6,7 @@ using System.Globalization;
 using DAL.Artikel;
 using DAL.Common;
 using DAL.Konstante;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Auftrag
 {

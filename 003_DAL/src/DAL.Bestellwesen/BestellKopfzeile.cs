@@ -1,6 +1,7 @@
 using System;
 using DAL.Auftrag;
 using DAL.Stammdaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Bestellwesen
 {

@@ -8,6 +8,7 @@ using DBAL.SQL.Client;
 using DAL.Auftrag;
 using DAL.Firmendaten;
 using DAL.Stammdaten;
+using DAL.Auftragsbearbeitung;
 
 namespace DAL.Diverses.Forms
 {

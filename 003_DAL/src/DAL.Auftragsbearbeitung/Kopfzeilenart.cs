@@ -1,4 +1,4 @@
-namespace DAL.Auftrag
+namespace DAL.Auftragsbearbeitung
 {
 	/// <summary>
 	/// Art einer Kopfzeile; die Zahl ist die Belegart (DAL.Konfiguration.Belegart), aus deren
