@@ -174,6 +174,14 @@ namespace DAL.Stammdaten
 			get { return Lesen("LIEFGRP"); }
 		}
 
+		/// <summary>
+		/// Satzarten der Lagerbewegungen
+		/// </summary>
+		public KonstantenViewList Lagerbewegungsart
+		{
+			get { return Lesen("LAGERBEW"); }
+		}
+
 		public KonstantenViewList Lieferbedingung
 		{
 			get { return Lesen("LIEFBED"); }
@@ -223,6 +231,24 @@ namespace DAL.Stammdaten
 		public KonstantenViewList Zahlungsbedingung
 		{
 			get { return Lesen("ZAHLBED"); }
+		}
+
+		/// <summary>
+		/// Mahnungen: Kopf, Spesen (Wert in Cent) und Überschrift je Mahnstufe ab Nummer
+		/// </summary>
+		public KonstantenViewList Mahnkopf
+		{
+			get { return Lesen("MAHNKOPF"); }
+		}
+
+		public KonstantenViewList Mahnspesen
+		{
+			get { return Lesen("MAHNSPESEN"); }
+		}
+
+		public KonstantenViewList Mahnüberschrift
+		{
+			get { return Lesen("MAHNUEBER"); }
 		}
 
 		private KonstantenViewList Lesen(string Kennung)
