@@ -7,6 +7,7 @@ using DAL.Aktivitäten;
 using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Einkaufskonditionen;
+using DAL.Inventur;
 using DAL.Konstante;
 using DAL.Kontakte;
 using DAL.Masterdaten;
@@ -116,6 +117,16 @@ namespace DAL.Firmendaten
 		public VertreterprovisionenViewList VertreterprovisionenViewList(int Vertreternummer, FetchDirection Richtung)
 		{
 			return new VertreterprovisionenViewList(this,Vertreternummer,Richtung);
+		}
+
+		/// <summary>
+		/// Die Inventur des Stichtags in den Bereichen (Artikelnummern wie in der Datenbank)
+		/// </summary>
+		public InventurViewList InventurViewList(KonstantenItemView LagerVon, KonstantenItemView LagerBis, KonstantenItemView WarengruppeVon, KonstantenItemView WarengruppeBis,
+			string LagerplatzVon, string LagerplatzBis, string ArtikelnummerVon, string ArtikelnummerBis, DateTime Stichtag)
+		{
+			return new InventurViewList(this,LagerVon.Nummer,LagerBis.Nummer,WarengruppeVon.Nummer,WarengruppeBis.Nummer,
+				LagerplatzVon,LagerplatzBis,ArtikelnummerVon,ArtikelnummerBis,Stichtag);
 		}
 
 		public Lizenz Lizenz
