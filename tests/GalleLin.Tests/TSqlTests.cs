@@ -54,6 +54,13 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void OrderByNachUnionSortiertNachDenAusdrückenDerAbfragen()
+		{
+			db.Connection.ExecuteSQLQuery("INSERT INTO T (ID, Nummer) VALUES (NEWID(), 1), (NEWID(), 3), (NEWID(), 2)");
+			Assert.Equal(3,db.Scalar("SELECT t.Nummer FROM T t WHERE t.Nummer < 3 -- aus (FROM) T\nUNION ALL SELECT t.Nummer FROM T t WHERE t.Nummer = 3 ORDER BY t.Gelöscht, t.Nummer DESC"));
+		}
+
+		[Fact]
 		public void SetVariableFuelltAusgabeparameterUndZeichenkettenNehmenDenTypDerSpalte()
 		{
 			Guid id=Guid.NewGuid();

@@ -7,7 +7,8 @@ namespace DBAL
 {
 	/// <summary>
 	/// Schreibt die T-SQL-Formen, die das Programm sendet, in PostgreSQL um:
-	/// [Name], nvarchar, IF … BEGIN … END, EXEC SP_RENAME, ALTER COLUMN … Typ NOT NULL, SELECT TOP n.
+	/// [Name], nvarchar, IF … BEGIN … END, EXEC SP_RENAME, ALTER COLUMN … Typ NOT NULL, SELECT TOP n,
+	/// ORDER BY nach UNION mit Spalten der Abfragen.
 	/// SET @Variable = (…) erledigt SqlCommand mit Hilfe von Statements und Assignment.
 	/// Funktionen wie NEWID(), sp_rename und sysobjects/syscolumns legt das Schema an.
 	/// </summary>
@@ -55,7 +56,67 @@ namespace DBAL
 			if(m.Success)
 				return m.Groups["select"].Value+m.Groups["rest"].Value+" LIMIT "+m.Groups["n"].Value;
 
-			return sql;
+			return UnionOrderBy(sql);
+		}
+
+		private static readonly Regex Schlüsselwort=new Regex(@"\G(?<=^|\W)(UNION|FROM|ORDER\s+BY)\b",RegexOptions.IgnoreCase);
+
+		/// <summary>
+		/// ORDER BY nach UNION: T-SQL sortiert nach Ausdrücken der Abfragen (kd.Nummer), PostgreSQL nur nach
+		/// Spalten des Ergebnisses. Jede Abfrage (mit denselben Tabellennamen) bekommt die Ausdrücke als Spalten
+		/// Sortierung1 … hinten angefügt, das ORDER BY sortiert nach ihnen.
+		/// </summary>
+		private static string UnionOrderBy(string sql)
+		{
+			List<int> from=new List<int>();
+			int unions=0, orderBy=-1, tiefe=0;
+			for(int i=0;i<sql.Length;i++)
+			{
+				char c=sql[i];
+				if(c=='\'')
+					i=sql.IndexOf('\'',i+1);
+				else if(c=='-' && i+1<sql.Length && sql[i+1]=='-')
+					i=sql.IndexOf('\n',i) < 0 ? sql.Length : sql.IndexOf('\n',i);
+				else if(c=='(')
+					tiefe++;
+				else if(c==')')
+					tiefe--;
+				else if(tiefe==0)
+				{
+					Match m=Schlüsselwort.Match(sql,i);
+					if(!m.Success)
+						continue;
+					string wort=m.Value.ToUpper();
+					if(wort=="UNION")
+					{
+						unions++;
+						orderBy=-1;
+					}
+					else if(wort=="FROM" && from.Count==unions)
+						from.Add(i);
+					else if(wort.StartsWith("ORDER"))
+						orderBy=i;
+				}
+				if(i<0)
+					return sql;
+			}
+			if(unions==0 || orderBy<0 || from.Count!=unions+1)
+				return sql;
+
+			Match ob=Regex.Match(sql.Substring(orderBy),@"^ORDER\s+BY\s+(?<items>.*?)\s*;?\s*$",Options);
+			string spalten="", sortierung="";
+			int n=0;
+			foreach(string item in ob.Groups["items"].Value.Split(','))
+			{
+				Match r=Regex.Match(item.Trim(),@"^(?<expr>.*?)(\s+(?<dir>ASC|DESC))?$",Options);
+				n++;
+				spalten+=", "+r.Groups["expr"].Value+" AS Sortierung"+n;
+				sortierung+=(n>1 ? ", " : "")+"Sortierung"+n+(r.Groups["dir"].Success ? " "+r.Groups["dir"].Value : "");
+			}
+			StringBuilder result=new StringBuilder(sql.Substring(0,orderBy)+"ORDER BY "+sortierung);
+			for(int f=from.Count-1;f>=0;f--)
+				result.Insert(from[f],spalten+" ");
+			return result.ToString();
 		}
 
 		/// <summary>

@@ -1,0 +1,143 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+using DAL.Artikel;
+using DAL.Auftrag;
+using DAL.Firmendaten;
+using DAL.Konstante;
+using DAL.Kontakte;
+using DAL.Statistik.Forms;
+using DAL.Statistik.Reports;
+using Xunit;
+
+namespace GalleLin.Tests
+{
+	/// <summary>
+	/// Artikel- und Kundenstatistik (T1, T2) über die Rechnungen zweier Kunden
+	/// </summary>
+	public class StatistikTests : IDisposable
+	{
+		private TestDatenbank db=new TestDatenbank(true);
+		private FirmenDaten fd;
+		private Artikel artikel;
+
+		public StatistikTests()
+		{
+			fd=db.Firma("Benutzer");
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Adressen (Nummer, Zuname, Adressart, PLZ) VALUES (5, 'Huber', 'K', '8010'), (6, 'Maier', 'K', '1010')");
+			artikel=LagerTests.NeuerArtikel(fd,"4711",LagerTests.Konstante(fd,"WARENGRP",3,"Schrauben"));
+			artikel.Bezeichnung="Schraube M6";
+			artikel.Einstandspreis=6;
+			artikel.Update();
+		}
+
+		public void Dispose()
+		{
+			db.Dispose();
+		}
+
+		/// <summary>
+		/// Eine Rechnung an den Kunden über Menge × 10,00 vom Datum
+		/// </summary>
+		private Kopfzeile Rechnung(int Kunde, double Menge, DateTime Datum)
+		{
+			KontakteViewList kunden=fd.KundenViewList;
+			Kopfzeile k=new Kopfzeile(fd,Kopfzeilenart.Auftrag);
+			k.New();
+			k.Kunde=kunden[kunden.IndexOf(KontakteViewListSortColumns.Nummer,Kunde,true)];
+			k.Auftragsdatum=Datum;
+			Position p=k.NeuePosition();
+			p.ArtikelÜbernehmen(artikel);
+			p.Bestellmenge=Menge;
+			p.Preis=10;
+			k.Rechnung();
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Kopfzeilen SET Rechnungsdatum = '"+Datum.ToString("yyyy-MM-dd")+"' WHERE Rechnungsnummer = "+k.Rechnungsnummer);
+			return k;
+		}
+
+		[Fact]
+		public void ArtikelstatistikJeKundeMitVorjahr()
+		{
+			DateTime heute=DateTime.Today;
+			Rechnung(5,2,heute);
+			Rechnung(6,3,heute);
+			Rechnung(5,1,heute.AddYears(-1));
+			Artikelstatistik c=new Artikelstatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxSortierung").Text="Kunde";
+				ArtikelStatistik s=LagerTests.Bericht<ArtikelStatistik>(c);
+				IList zeilen=TestDatenbank.Feld<IList>(s,"data");
+				Assert.Equal(2,zeilen.Count);
+				ArtikelStatistikreportData huber=(ArtikelStatistikreportData)zeilen[0], maier=(ArtikelStatistikreportData)zeilen[1];
+				Assert.Equal(new object[] {5, "00000000000000004711", 2.0, 20.0, 20.0, 8.0, 1.0, 10.0},
+					new object[] {huber.Kundennummer, huber.Artikelnummer, huber.laufenderMonatMenge, huber.laufenderMonatWert, huber.laufendesJahrWert, huber.laufendesJahrRohaufschlag, huber.VorjahresvergleichMenge, huber.VorjahresvergleichWert});
+				Assert.Equal(new object[] {6, 3.0, 30.0, 0.0},new object[] {maier.Kundennummer, maier.laufendesJahrMenge, maier.laufendesJahrWert, maier.VorjahresvergleichWert});
+				Assert.NotEmpty(BelegdruckTests.Seitenansicht(s));
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxVerdichtung").Text="Warengruppe";
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxSortierung").Text="Artikelnummer";
+				zeilen=TestDatenbank.Feld<IList>(LagerTests.Bericht<ArtikelStatistik>(c),"data");
+				Assert.Single(zeilen);
+				Assert.Equal(new object[] {3, 50.0},new object[] {((ArtikelStatistikreportData)zeilen[0]).Warengruppenummer, ((ArtikelStatistikreportData)zeilen[0]).laufendesJahrWert});
+				TestDatenbank.Feld<TextBox>(c,"TextBoxArtikelnummern").Text="4712, 4713";
+				Assert.Empty(TestDatenbank.Feld<IList>(LagerTests.Bericht<ArtikelStatistik>(c),"data"));
+			}
+		}
+
+		/// <summary>
+		/// Die Zeilen der Kundenstatistik in ihrer Reihenfolge: Kundennummer, laufendes Jahr, Vorjahr
+		/// </summary>
+		private static string Zeilen(Kundenstatistik c)
+		{
+			string text="";
+			foreach(StatistikreportData d in TestDatenbank.Feld<SortedList>(LagerTests.Bericht<KundenStatistik>(c),"data").Values)
+				text+=d.Kundennummer+":"+d.Warengruppenummer+":"+d.laufendesJahr+":"+d.Vorjahresumsatz+" ";
+			return text.Trim();
+		}
+
+		[Fact]
+		public void KundenstatistikNachUmsatzUndJeRechnung()
+		{
+			DateTime heute=DateTime.Today;
+			Rechnung(5,1,heute);
+			Kopfzeile maier=Rechnung(6,3,heute);
+			Rechnung(5,1,heute);
+			Rechnung(5,4,heute.AddYears(-1));
+			Kundenstatistik c=new Kundenstatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxSortierung").Text="Wert/Umsatz";
+				Assert.Equal("6:3:30:0 5:3:20:40",Zeilen(c));
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxVerdichtung").Text="Rechnung";
+				Assert.Equal("6:"+maier.Rechnungsnummer+":30:0 5:1:10:0 5:3:10:0 5:4:0:40",Zeilen(c));
+				Assert.NotEmpty(BelegdruckTests.Seitenansicht(LagerTests.Bericht<KundenStatistik>(c)));
+			}
+		}
+
+		[Fact]
+		public void OhneAktuelleAufträgeNurDasArchivNachRechnungsOderWarenempfänger()
+		{
+			DateTime heute=DateTime.Today;
+			Kopfzeile huber=Rechnung(5,2,heute);
+			Rechnung(6,3,heute);
+			Guid anschrift=Guid.NewGuid();
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Rechnungsanschriften (ID, KundenID, AnschriftID) VALUES ('"+anschrift+"', "+
+				"(SELECT ID FROM F1_Adressen WHERE Nummer = 5), (SELECT ID FROM F1_Adressen WHERE Nummer = 6))");
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Kopfzeilen SET Rechnungsempfänger = '"+anschrift+"' WHERE ID = '"+huber.ID+"'");
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_PositionenArchiv SELECT * FROM F1_Positionen WHERE KopfzeileID = '"+huber.ID+"'; "+
+				"DELETE FROM F1_Positionen WHERE KopfzeileID = '"+huber.ID+"'; "+
+				"INSERT INTO F1_KopfzeilenArchiv SELECT * FROM F1_Kopfzeilen WHERE ID = '"+huber.ID+"'; DELETE FROM F1_Kopfzeilen WHERE ID = '"+huber.ID+"'");
+			Kundenstatistik c=new Kundenstatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				Assert.Equal("6:3:50:0",Zeilen(c));
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxAktuelleAufträge").Checked=false;
+				Assert.Equal("6:3:20:0",Zeilen(c));
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxWarenempfänger").Checked=true;
+				Assert.Equal("5:3:20:0",Zeilen(c));
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxAktuelleAufträge").Checked=true;
+				Assert.Equal("5:3:20:0 6:3:30:0",Zeilen(c));
+			}
+		}
+	}
+}
