@@ -1,8 +1,13 @@
 using System;
 using System.Collections;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Auftrag;
+using DAL.Auftrag.Forms;
+using DAL.Firmendaten.Forms;
+using DAL.Inventur.Forms;
 using DAL.Firmendaten;
 using DAL.Konstante;
 using DAL.Kontakte;
@@ -13,7 +18,8 @@ using Xunit;
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Artikel- und Kundenstatistik (T1, T2) über die Rechnungen zweier Kunden
+	/// Artikel- und Kundenstatistik (T1, T2) über die Rechnungen zweier Kunden, Statistikdaten exportieren (T3),
+	/// die Übersichten (U1-U6)
 	/// </summary>
 	public class StatistikTests : IDisposable
 	{
@@ -50,6 +56,7 @@ namespace GalleLin.Tests
 			p.ArtikelÜbernehmen(artikel);
 			p.Bestellmenge=Menge;
 			p.Preis=10;
+			p.Umsatzsteuer=20;
 			k.Rechnung();
 			db.Connection.ExecuteSQLQuery("UPDATE F1_Kopfzeilen SET Rechnungsdatum = '"+Datum.ToString("yyyy-MM-dd")+"' WHERE Rechnungsnummer = "+k.Rechnungsnummer);
 			return k;
@@ -138,6 +145,91 @@ namespace GalleLin.Tests
 				TestDatenbank.Feld<CheckBox>(c,"CheckBoxAktuelleAufträge").Checked=true;
 				Assert.Equal("5:3:20:0 6:3:30:0",Zeilen(c));
 			}
+		}
+
+		[Fact]
+		public void StatistikdatenExportierenSchreibtJePositionEineZeile()
+		{
+			DateTime heute=DateTime.Today;
+			Kopfzeile huber=Rechnung(5,2,heute);
+			Kopfzeile maier=Rechnung(6,3,heute);
+			Rechnung(5,1,heute.AddYears(-1));
+			string datei=Path.Combine(Path.GetTempPath(),db.Name+".csv");
+			CSVExportControl c=new CSVExportControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<TextBox>(c,"TextBoxDatei").Text=datei;
+				TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Exportieren"); });
+			}
+			string[] zeilen=File.ReadAllLines(datei);
+			File.Delete(datei);
+			Assert.Equal(new string[] {
+				"Rechnungsnummer;Rechnungsdatum;Kundennummer;Name;PLZ;Ort;Vertreter;Artikelnummer;Bezeichnung;Warengruppe;Menge;Wert;Einstandswert",
+				huber.Rechnungsnummer+";"+heute.ToShortDateString()+";5;Huber;8010;;0;4711;Schraube M6;3;2;"+20.0.ToString("0.00")+";"+12.0.ToString("0.00"),
+				maier.Rechnungsnummer+";"+heute.ToShortDateString()+";6;Maier;1010;;0;4711;Schraube M6;3;3;"+30.0.ToString("0.00")+";"+18.0.ToString("0.00")},zeilen);
+		}
+
+		/// <summary>
+		/// Die Zeilen der gezeigten Übersicht, je Zeile die Spalten mit ; getrennt
+		/// </summary>
+		private static string[] Übersicht(ÜbersichtControl c)
+		{
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				ListView liste=(ListView)typeof(ÜbersichtControl).GetField("ListViewZahlen",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(c);
+				string[] zeilen=new string[liste.Items.Count];
+				for(int i=0;i<zeilen.Length;i++)
+				{
+					string[] spalten=new string[liste.Items[i].SubItems.Count];
+					for(int j=0;j<spalten.Length;j++)
+						spalten[j]=liste.Items[i].SubItems[j].Text;
+					zeilen[i]=string.Join(";",spalten);
+				}
+				return zeilen;
+			}
+		}
+
+		[Fact]
+		public void ÜbersichtenDerRechnungenMitSummen()
+		{
+			DateTime heute=DateTime.Today;
+			Rechnung(5,2,heute);
+			Rechnung(6,3,heute);
+			Rechnung(5,1,heute);
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Adressen (Nummer, Zuname, Adressart) VALUES (20, 'Vertreter', 'V'); "+
+				"UPDATE F1_Kopfzeilen SET Vertreter1 = (SELECT ID FROM F1_Adressen WHERE Nummer = 20) WHERE KundenID = (SELECT ID FROM F1_Adressen WHERE Nummer = 5); "+
+				"INSERT INTO F1_Vertreterprovisionen (Vertreter, GültigVon, GültigBis, Provision_1) VALUES ((SELECT ID FROM F1_Adressen WHERE Nummer = 20), '2000-01-01', '2999-12-31', 10)");
+			TagesabschlussControl abschluss=new TagesabschlussControl(fd);
+			using(Form f=TestDatenbank.Zeigen(abschluss))
+				abschluss.PerformMenuItemClick("Tagesabschluss");
+			db.Connection.ExecuteSQLQuery("UPDATE F1_OffenePosten SET Zahlung = Auftragswert WHERE Beleg_Nummer = 1");
+			string monat=heute.ToString("MM/yyyy"), summe=";"+60.0.ToString("#,##0.00")+";"+12.0.ToString("#,##0.00")+";"+72.0.ToString("#,##0.00");
+			Assert.Equal(new string[] {monat+";3"+summe, "Summe;"+summe},Übersicht(new RechnungsjournalÜbersichtControl(fd)));
+			Assert.Equal(new string[] {"5;Huber;2;"+B(36)+";"+B(24)+";"+B(12), "6;Maier;1;"+B(36)+";"+B(0)+";"+B(36), "Summe;;;"+B(72)+";"+B(24)+";"+B(48)},
+				Übersicht(new KundenkontenÜbersichtControl(fd)));
+			Assert.Equal(new string[] {"2;"+heute.ToShortDateString()+";"+heute.ToShortDateString()+";6;"+B(36)+";"+B(0)+";"+B(36),
+				"3;"+heute.ToShortDateString()+";"+heute.ToShortDateString()+";5;"+B(12)+";"+B(0)+";"+B(12), "Summe;;;;"+B(48)+";"+B(0)+";"+B(48)},
+				Übersicht(new OffenePostenÜbersichtControl(fd)));
+			Assert.Equal(new string[] {"20;Vertreter;2;"+B(30)+";"+B(3), "Summe;;;"+B(30)+";"+B(3)},Übersicht(new ProvisionenÜbersichtControl(fd)));
+		}
+
+		[Fact]
+		public void ÜbersichtenDerLagerbewegungenUndInventur()
+		{
+			LagerTests.NeuerArtikel(fd,"7",null,5,-2);
+			Assert.Equal(new string[] {"7;Artikel 7;2;"+B(5)+";"+B(-2)+";"+B(3), "Summe;;;"+B(5)+";"+B(-2)+";"+B(3)},
+				Übersicht(new LagerbewegungenÜbersichtControl(fd)));
+			ArtikelbestandControl bestand=new ArtikelbestandControl(fd);
+			using(Form f=TestDatenbank.Zeigen(bestand))
+				TestDatenbank.Meldungen(delegate { bestand.PerformMenuItemClick("Abspeichern"); });
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Inventur SET Inventurbestand = 4, Abwertung = 25");
+			Assert.Equal(new string[] {DateTime.Today.ToShortDateString()+";1;1;"+B(6)+";"+B(8)+";"+B(2), "Summe;;;"+B(6)+";"+B(8)+";"+B(2)},
+				Übersicht(new InventurÜbersichtControl(fd)));
+		}
+
+		private static string B(double Betrag)
+		{
+			return Betrag.ToString("#,##0.00");
 		}
 	}
 }
