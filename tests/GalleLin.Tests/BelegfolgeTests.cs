@@ -5,6 +5,7 @@ using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Auftrag.Forms;
 using DAL.Firmendaten;
+using DAL.Konfiguration;
 using DAL.Kontakte;
 using DAL.Kontakte.Forms;
 using DAL.Stammdaten;
@@ -15,7 +16,8 @@ using Xunit;
 namespace GalleLin.Tests
 {
 	/// <summary>
-	/// Belege kopieren, archivieren, in Aufträge umwandeln, Materialpreise aktualisieren (A3, A4)
+	/// Belege kopieren, archivieren, in Aufträge umwandeln, Materialpreise aktualisieren (A3, A4),
+	/// Stapel- und Wiederholungsdruck (A5)
 	/// </summary>
 	public class BelegfolgeTests : IDisposable
 	{
@@ -179,6 +181,45 @@ namespace GalleLin.Tests
 			Assert.Equal(12.0,Convert.ToDouble(Wert("SELECT Auftragswert FROM $KOPFZEILEN$ WHERE Kopfzeilenart = 8")));
 			// das Angebot behält seinen Preis
 			Assert.Equal(2.5,Convert.ToDouble(Wert("SELECT p.Preis FROM $POSITIONEN$ p WHERE p.KopfzeileID = '"+angebot.ID+"' AND p.ArtikelID IS NOT NULL")));
+		}
+
+		private static T Feld<T>(StapeldruckControl c, string Name)
+		{
+			return (T)typeof(StapeldruckControl).GetField(Name,BindingFlags.NonPublic|BindingFlags.Instance).GetValue(c);
+		}
+
+		[Fact]
+		public void StapeldruckDrucktDieAngeboteImNummernbereich()
+		{
+			for(int i=0;i<3;i++)
+				Beleg(Kopfzeilenart.Angebot);
+			StapeldruckControl c=new StapeldruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
+				// gedruckt ohne Fehlermeldung (kein Drucker, kein Beleg)
+				Assert.Equal("",TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); }));
+			}
+			Assert.Equal("0,1,1",Wert("SELECT string_agg(Gedruckt::text, ',' ORDER BY Verwaltungsnummer) FROM $KOPFZEILEN$"));
+		}
+
+		[Fact]
+		public void WiederholungsdruckDerRechnungEinesAuftrags()
+		{
+			Kopfzeile erster=Beleg(Kopfzeilenart.Auftrag);
+			Beleg(Kopfzeilenart.Auftrag).Rechnung();
+			erster.Rechnung();
+			WiederholungsdruckControl c=new WiederholungsdruckControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				c.Aktivieren(new WiederholungsdruckEventArg(Belegart.Auftrag));
+				Feld<ComboBox>(c,"ComboBoxBelegart").SelectedItem="Rechnungen";
+				Feld<DoubleTextBox>(c,"TxtVon").Value=2;
+				// gedruckt ohne Fehlermeldung (kein Drucker, kein Beleg)
+				Assert.Equal("",TestDatenbank.Meldungen(delegate { c.PerformMenuItemClick("Drucken"); }));
+			}
+			// Rechnung 2 ist die des ersten Auftrags
+			Assert.Equal("1,0",Wert("SELECT string_agg(Gedruckt::text, ',' ORDER BY Verwaltungsnummer) FROM $KOPFZEILEN$"));
 		}
 	}
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DAL.Artikel;
 using DAL.Artikel.Forms;
-using DAL.Common;
 using DAL.Common.DBAL;
 using DAL.Common.Forms;
 using DAL.Common.Reports;
@@ -140,7 +138,7 @@ namespace DAL.Auftrag.Forms
 			TxtBestellzeichen=Feld<TextBox>(PanelKopf,"Ihr Zeichen",320,104,250);
 			TxtAuftragsrabatt=Feld<DoubleTextBox>(PanelKopf,"Rabatt (-%/Betrag)",320,128,80);
 			LblBelege=new Label();
-			LblBelege.SetBounds(590,8,160,130);
+			LblBelege.SetBounds(590,8,240,130);
 			PanelKopf.Controls.Add(LblBelege);
 
 			PanelPosition=new Panel();
@@ -615,7 +613,7 @@ namespace DAL.Auftrag.Forms
 			else
 			{
 				bericht.PrintToPrinter(Beleganzahl(Belegart));
-				_Kopfzeile.Gedruckt_erhöhen();
+				_Kopfzeile.GedrucktZählen();
 			}
 		}
 

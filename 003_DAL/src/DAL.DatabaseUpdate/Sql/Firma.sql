@@ -507,6 +507,17 @@ CREATE TABLE IF NOT EXISTS $VERTRETERPROVISIONEN$ (
 	Provision_5 double precision NOT NULL DEFAULT 0
 );
 
+-- Artikellisten und Etiketten (M8-M11, M18): Etiketten ohne Fremdsprache ("keine", Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT 'SPRACHE', 0, 'keine', '', true
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
+
+-- Artikel-Verkaufspreisliste (M11): Artikelliste, Preisänderung, Verkaufspreisliste und Etiketten wählen
+-- beim Öffnen den ersten Eintrag der Warengruppen und Etikettenformulare vor: je "keine" (Nummer 0)
+INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
+SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('WARENGRP'), ('ETIKETTFORM')) AS k (Kennung)
+WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
+
 -- Belege (A1, A2): Kopfzeilen und Positionen der Angebote, Aufträge, Materialscheine und Bestellungen.
 -- Kopfzeilenart = DAL.Auftrag.Kopfzeilenart (1 Bestellung, 2 Angebot, 3 Auftrag, 8 Materialerfassung);
 -- Verwaltungsnummer aus den Belegnummern der Art, Auftragsbestätigungs-, Lieferschein- und Rechnungsnummer
@@ -658,11 +669,6 @@ CREATE TABLE IF NOT EXISTS $STUECKLAENGEN$ (
 	UNIQUE (ArtikelID, ProduktionsID)
 );
 
--- Artikellisten und Etiketten (M8-M11, M18): Etiketten ohne Fremdsprache ("keine", Nummer 0)
-INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
-SELECT 'SPRACHE', 0, 'keine', '', true
-WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = 'SPRACHE' AND Nummer = 0);
-
 -- Auftragslisten und Folgearbeiten (A6-A8): Offene Posten je Rechnung (Beleg_Nummer = Rechnungsnummer), die der
 -- Tagesabschluss übernimmt: Kunde, Auftragsart (Rechnungsart im Journal), Währung, Bruttobetrag (Auftragswert) und
 -- Umsatzsteuer, Fälligkeit nach der Zahlungsbedingung; Zahlung = bezahlter Betrag (zuletzt am BezahltAm),
@@ -686,8 +692,3 @@ CREATE TABLE IF NOT EXISTS $OFFENEPOSTEN$ (
 -- Materiallisten: LKZ einer Position = 21, sobald sie auf einer gedruckten Materialliste stand (0 = neu, "nur Änderungen")
 ALTER TABLE $POSITIONEN$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;
 ALTER TABLE $POSITIONENARCHIV$ ADD COLUMN IF NOT EXISTS LKZ integer NOT NULL DEFAULT 0;
--- Artikel-Verkaufspreisliste (M11): Artikelliste, Preisänderung, Verkaufspreisliste und Etiketten wählen
--- beim Öffnen den ersten Eintrag der Warengruppen und Etikettenformulare vor: je "keine" (Nummer 0)
-INSERT INTO $KONSTANTEN$ (Kennung, Nummer, Bezeichnung, Wert, Steuerkonstante)
-SELECT k.Kennung, 0, 'keine', '', true FROM (VALUES ('WARENGRP'), ('ETIKETTFORM')) AS k (Kennung)
-WHERE NOT EXISTS (SELECT 1 FROM $KONSTANTEN$ WHERE Kennung = k.Kennung AND Nummer = 0);
