@@ -24,7 +24,7 @@ namespace DAL.Firmendaten.Forms
 			ListViewZahlen.GridLines=true;
 			ListViewZahlen.Dock=DockStyle.Fill;
 			for(int i=0;i<Spalten.Length;i++)
-				ListViewZahlen.Columns.Add(Spalten[i],i==0 ? 120 : 100,i==0 ? HorizontalAlignment.Left : HorizontalAlignment.Right);
+				ListViewZahlen.Columns.Add(Spalten[i],120,i==0 ? HorizontalAlignment.Left : HorizontalAlignment.Right);
 			Controls.Add(ListViewZahlen);
 			this.HeaderText=HeaderText;
 			this.ProgID=ProgID;
