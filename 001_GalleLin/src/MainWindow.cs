@@ -20,7 +20,6 @@ using DAL.Statistik.Forms;
 using DAL.Rechnungsjournal.Forms;
 using DAL.Diverses.Forms;
 using DAL.ImportExport.Forms;
-using DAL.Masterdaten.Forms;
 using DAL.Berechtigungen.Forms;
 using DAL.Konstante.Forms;
 using DAL.Artikel.Forms;

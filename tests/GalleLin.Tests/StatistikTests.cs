@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using DAL.Artikel;
 using DAL.Auftrag;
 using DAL.Auftrag.Forms;
+using DAL.Auftragsbearbeitung;
 using DAL.Firmendaten.Forms;
 using DAL.Inventur.Forms;
 using DAL.Firmendaten;
