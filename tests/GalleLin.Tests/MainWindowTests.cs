@@ -35,6 +35,7 @@ namespace GalleLin.Tests
 				string meldungen="";
 				string meldungenBeimStart=null;
 				string fehler="";
+				bool schaltflächeFolgt=false;
 				mw.Shown+=delegate
 				{
 					bänder=TestDatenbank.Feld<OutlookBar>(mw,"OutlookBar").Bands.Count;
@@ -60,6 +61,12 @@ namespace GalleLin.Tests
 							fehler+=id+": "+ex+"\n";
 						}
 					}
+					// die Schaltflächen der Statusleiste folgen ihren Menüpunkten, die der Bildschirm schaltet
+					menü.FindItem("Angebote.Bearbeitung").PerformClick();
+					ToolBar leiste=(ToolBar)typeof(MainWindowFrame).GetField("_StatusToolBar",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(mw);
+					((MenuItem)leiste.Buttons[0].Tag).Enabled=false;
+					Application.RaiseIdle(EventArgs.Empty);
+					schaltflächeFolgt=!leiste.Buttons[0].Enabled;
 					mw.BeginInvoke(new MethodInvoker(mw.Close));
 				};
 				// schließt die Lizenzinformation, die beim Laden aufgeht
@@ -85,6 +92,7 @@ namespace GalleLin.Tests
 				Assert.Contains("Keine gültige Lizenz",titel);
 				Assert.Equal("Lizenzinformation\n",meldungenBeimStart);
 				Assert.Equal("",fehler);
+				Assert.True(schaltflächeFolgt);
 			}
 		}
 	}

@@ -60,6 +60,22 @@ namespace ApplicationBase
 			_StatusToolBar.TextAlign=ToolBarTextAlign.Right;
 			_StatusToolBar.ButtonClick+=new ToolBarButtonClickEventHandler(StatusToolBar_ButtonClick);
 			Controls.AddRange(new Control[] { _Arbeitsbereich, splitter, OutlookBar, _StatusToolBar, MainMenuToolBar });
+			Application.Idle+=new EventHandler(SchaltflächenPrüfen);
+		}
+
+		/// <summary>
+		/// Die Schaltflächen der Statusleiste folgen ihren Menüpunkten, die der Bildschirm je nach Datensatz schaltet
+		/// </summary>
+		private void SchaltflächenPrüfen(object sender, EventArgs e)
+		{
+			foreach(ToolBarButton button in _StatusToolBar.Buttons)
+				button.Enabled=((MenuItem)button.Tag).Enabled;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			Application.Idle-=new EventHandler(SchaltflächenPrüfen);
+			base.Dispose(disposing);
 		}
 
 		protected MainWindowFrame(Database Database, MasterDaten MasterDaten, BenutzerItemView BenutzerItemView) : this()

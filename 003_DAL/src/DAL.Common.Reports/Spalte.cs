@@ -39,6 +39,14 @@ namespace DAL.Common.Reports
 		}
 
 		/// <summary>
+		/// Die Überschrift: Berichte drucken die Spalten selbst als Zeile der Überschriften
+		/// </summary>
+		public override string ToString()
+		{
+			return _Bezeichnung;
+		}
+
+		/// <summary>
 		/// Breite in mm (nach MLReport.Scale die gedruckte Breite)
 		/// </summary>
 		public float Width
