@@ -154,8 +154,9 @@ namespace GalleLin.Tests
 		[Fact]
 		public void ProvisionsabrechnungDesVertreters()
 		{
-			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Vertreterprovisionen (Vertreter, GültigVon, GültigBis, Bis_Menge_1, Provision_1, Provision_2) "+
-				"SELECT ID, '2000-01-01', '2999-12-31', 5, 10, 4 FROM F1_Adressen WHERE Nummer = 20");
+			// Preisliste "keine", wie der Bildschirm Vertreterprovisionen sie vorgibt, gilt für alle Belege
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Vertreterprovisionen (Vertreter, Preisliste, GültigVon, GültigBis, Bis_Menge_1, Provision_1, Provision_2) "+
+				"SELECT ID, (SELECT ID FROM F1_Konstanten WHERE Kennung = 'PREISLISTE' AND Nummer = 0), '2000-01-01', '2999-12-31', 5, 10, 4 FROM F1_Adressen WHERE Nummer = 20");
 			KontakteItemView vertreter=Kontakt(fd.VertreterViewList,20);
 			foreach(double menge in new double[] {2,10})
 			{

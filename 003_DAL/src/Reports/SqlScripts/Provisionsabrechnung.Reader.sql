@@ -1,7 +1,7 @@
 -- Provisionsabrechnung: je Position der Rechnungen (auch im Archiv) des Vertreters (Vertreter1 der Kopfzeile)
 -- mit Rechnungsdatum im Zeitraum die Provisionsbasis (Netto der Position nach Konditionen- und Sonderrabatt)
 -- und der Provisionssatz der Vertreterprovisionen: die am Rechnungsdatum gueltige Zeile des Vertreters, die
--- Kunde, Preisliste, Warengruppe und Artikel am genauesten trifft (NULL = alle), darin die erste Staffel,
+-- Kunde, Preisliste, Warengruppe und Artikel am genauesten trifft (NULL, Preisliste "keine" = alle), darin die erste Staffel,
 -- deren Bis-Menge die Liefermenge erreicht (Bis-Menge 0 = ohne Grenze); ohne Zeile 0 %.
 -- Nur ASCII (die Datei wird mit Encoding.Default gelesen).
 SELECT k.Rechnungsnummer, k.Rechnungsdatum, COALESCE(kd.Nummer, 0) AS Kundennummer,
@@ -18,7 +18,7 @@ SELECT k.Rechnungsnummer, k.Rechnungsdatum, COALESCE(kd.Nummer, 0) AS Kundennumm
 		WHERE vp.Vertreter = k.Vertreter1
 			AND k.Rechnungsdatum >= vp.U&"g\00fcltigvon" AND k.Rechnungsdatum < vp.U&"g\00fcltigbis" + interval '1 day'
 			AND (vp.Kunde IS NULL OR vp.Kunde = k.KundenID)
-			AND (vp.Preisliste IS NULL OR vp.Preisliste = k.Preisliste)
+			AND (vp.Preisliste IS NULL OR vp.Preisliste = k.Preisliste OR vp.Preisliste IN (SELECT ID FROM $KONSTANTEN$ WHERE Kennung = 'PREISLISTE' AND Nummer = 0))
 			AND (vp.Warengruppe IS NULL OR vp.Warengruppe = p.Warengruppe)
 			AND (vp.Artikel IS NULL OR vp.Artikel = p.ArtikelID)
 		ORDER BY (vp.Artikel IS NOT NULL) DESC, (vp.Warengruppe IS NOT NULL) DESC, (vp.Kunde IS NOT NULL) DESC, (vp.Preisliste IS NOT NULL) DESC
