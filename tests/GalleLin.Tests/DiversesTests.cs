@@ -8,6 +8,7 @@ using DAL.Diverses.Forms;
 using DAL.Firmendaten;
 using DAL.ImportExport.Forms;
 using DAL.Konstante.Forms;
+using DAL.Statistik.Reports;
 using Xunit;
 using DAL.Auftragsbearbeitung;
 
@@ -216,8 +217,8 @@ namespace GalleLin.Tests
 		[Fact]
 		public void ExcelZeilenSetzenDenVerkaufspreisDerGefundenenArtikel()
 		{
-			Artikel("100","Apfelsaft");
-			Artikel("101","Birnensaft");
+			Artikel(ArtikelnummerConverter.ToDBValue("100"),"Apfelsaft");
+			Artikel(ArtikelnummerConverter.ToDBValue("101"),"Birnensaft");
 			Excel(datei+".xlsx",new object[] {"Artikelnummer","Preis"},new object[] {100,1.25},new object[] {"101",2.5},new object[] {"999",3.0});
 			ValdarelExcelVerarbeitung c=new ValdarelExcelVerarbeitung(fd);
 			using(Form f=TestDatenbank.Zeigen(c))
@@ -225,7 +226,7 @@ namespace GalleLin.Tests
 				Dialoge(datei+".xlsx",() => c.PerformMenuItemClick("Excel-Datei verarbeiten"));
 				Assert.Equal("Zeile 4: 999  Artikel nicht gefunden",TestDatenbank.Feld<ListBox>(c,"ListBoxZeilen").Items[2]);
 			}
-			Assert.Equal("100 1.25, 101 2.5",db.Scalar("SELECT string_agg(Artikelnummer || ' ' || Verkaufspreis, ', ' ORDER BY Artikelnummer) FROM F1_Artikel WHERE Verkaufspreisdatum = CURRENT_DATE"));
+			Assert.Equal("100 1.25, 101 2.5",db.Scalar("SELECT string_agg(ltrim(Artikelnummer, '0') || ' ' || Verkaufspreis, ', ' ORDER BY Artikelnummer) FROM F1_Artikel WHERE Verkaufspreisdatum = CURRENT_DATE"));
 		}
 
 		[Fact]

@@ -107,7 +107,8 @@ namespace GalleLin.Tests
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				TestDatenbank.Feld<TextBox>(c,"TextBoxArtikelnummer").Text="12";
-				TestDatenbank.Feld<DoubleTextBox>(c,"TextBoxMenge").Value=-3;
+				TestDatenbank.Feld<DAL.Konstante.Forms.ComboBoxKonstante>(c,"ComboBoxSatzart").SelectedKonstanteNummer=2;
+				TestDatenbank.Feld<DoubleTextBox>(c,"TextBoxMenge").Value=3;
 				c.PerformMenuItemClick("Buchen");
 			}
 			Assert.Equal(-3,Bestand(a));
@@ -119,8 +120,9 @@ namespace GalleLin.Tests
 				Assert.Equal(1,bewegungen.Count);
 				Lagerbewegung lb=new Lagerbewegung(fd);
 				lb.Refresh((LagerbewegungItemView)bewegungen[0]);
-				Assert.Equal("Zugang",lb.Satzart.Bezeichnung);
+				Assert.Equal("Abgang",lb.Satzart.Bezeichnung);
 				Assert.Equal("12",lb.Artikel.ArtikelnummerView);
+				Assert.Equal("Menge",report.Spalten[0].ToString());
 			}
 		}
 

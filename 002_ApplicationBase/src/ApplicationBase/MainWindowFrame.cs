@@ -190,7 +190,9 @@ namespace ApplicationBase
 			Control x=sender as Control;
 			while(x!=null && !(x is ControlBase))
 				x=x.Parent;
-			_StatusToolBar.Buttons.Clear();
+			// Mono: nach Buttons.Clear bleiben die alten Knöpfe angelegt und klickbar; RemoveAt legt die Leiste neu an
+			while(_StatusToolBar.Buttons.Count>0)
+				_StatusToolBar.Buttons.RemoveAt(0);
 			if(x==null)
 				return;
 			foreach(MenuItem item in ((ControlBase)x).MenuItems)

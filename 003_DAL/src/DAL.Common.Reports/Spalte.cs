@@ -70,6 +70,14 @@ namespace DAL.Common.Reports
 		{
 			get { return false; }
 		}
+
+		/// <summary>
+		/// Die Überschrift: so druckt eine Zeile, deren Werte die Spalten selbst sind, die Überschriften
+		/// </summary>
+		public override string ToString()
+		{
+			return Bezeichnung;
+		}
 	}
 
 	/// <summary>

@@ -151,7 +151,7 @@ namespace DAL.Diverses.Forms
 				if(r.Read())
 				{
 					scan.ArtikelID=r.GetGuid(0);
-					scan.Text=r.GetString(1)+"  "+r.GetString(2);
+					scan.Text=DAL.Statistik.Reports.ArtikelnummerConverter.ToView(r.GetString(1))+"  "+r.GetString(2);
 				}
 			return scan;
 		}

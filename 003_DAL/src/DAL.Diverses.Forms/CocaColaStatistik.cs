@@ -120,7 +120,7 @@ namespace DAL.Diverses.Forms
 			using(IDataReader r=cmd.ExecuteReader())
 				while(r.Read())
 				{
-					string zeile=r.GetInt32(0)+";"+(Text(r,1)+" "+Text(r,2)).Trim()+";"+Text(r,3)+";"+Text(r,4)+";"+Text(r,5)+";"+Text(r,6)+";"+Text(r,7);
+					string zeile=r.GetInt32(0)+";"+(Text(r,1)+" "+Text(r,2)).Trim()+";"+Text(r,3)+";"+Text(r,4)+";"+Text(r,5)+";"+DAL.Statistik.Reports.ArtikelnummerConverter.ToView(Text(r,6))+";"+Text(r,7);
 					if(!summen.ContainsKey(zeile))
 					{
 						zeilen.Add(zeile);

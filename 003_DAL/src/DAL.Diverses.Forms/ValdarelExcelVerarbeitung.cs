@@ -80,7 +80,7 @@ namespace DAL.Diverses.Forms
 						"UPDATE $ARTIKEL$ SET Verkaufspreis = @Verkaufspreis, Verkaufspreisdatum = @Datum WHERE Artikelnummer = @Artikelnummer AND Gelöscht = 0");
 					cmd.Parameters.Add(new SqlParameter("@Verkaufspreis",preis));
 					cmd.Parameters.Add(new SqlParameter("@Datum",DateTime.Today));
-					cmd.Parameters.Add(new SqlParameter("@Artikelnummer",artikelnummer));
+					cmd.Parameters.Add(new SqlParameter("@Artikelnummer",DAL.Statistik.Reports.ArtikelnummerConverter.ToDBValue(artikelnummer)));
 					if(cmd.ExecuteNonQuery()>0)
 					{
 						ListBoxZeilen.Items.Add("Zeile "+zeile+": "+artikelnummer+"  "+preis.ToString("0.00")+"  geändert");

@@ -9,8 +9,8 @@ using Teslab.DoubleTextBox;
 namespace DAL.Lagerbuchhaltung.Forms
 {
 	/// <summary>
-	/// Lagerbewegungen erfassen (L1): Zu- und Abgänge eines Artikels von Hand buchen; Abgänge mit
-	/// negativer Menge
+	/// Lagerbewegungen erfassen (L1): Zu- und Abgänge eines Artikels von Hand buchen; eine Satzart
+	/// mit dem Wert "-" (Abgang) bucht die Menge negativ
 	/// </summary>
 	public class LagerbewegungsControl : KriterienControl
 	{
@@ -93,7 +93,7 @@ namespace DAL.Lagerbuchhaltung.Forms
 			lb.Lager=ComboBoxLager.SelectedKonstante;
 			lb.Lagerplatz=TextBoxLagerplatz.Text.Trim();
 			lb.ProduktionsID=TextBoxProduktionsID.Text.Trim();
-			lb.Menge=TextBoxMenge.Value;
+			lb.Menge=ComboBoxSatzart.SelectedKonstante.Wert=="-" ? -Math.Abs(TextBoxMenge.Value) : TextBoxMenge.Value;
 			lb.Datum=DatumBuchung.Value.Date;
 			lb.Update();
 			TextBoxMenge.Value=0;
