@@ -246,7 +246,7 @@ namespace GalleLin.Tests
 				c.PerformMenuItemClick("Buchen");
 				Assert.Equal(new object[] {"0001000008     1  nicht gefunden"},TestDatenbank.Feld<ListBox>(c,"ListBoxScans").Items.Cast<object>().ToArray());
 			}
-			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
+			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung || l.ProduktionsID FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
 			Assert.Equal("",System.IO.File.ReadAllText(scanner));
 		}
 

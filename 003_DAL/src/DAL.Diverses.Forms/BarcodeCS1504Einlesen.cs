@@ -180,9 +180,9 @@ namespace DAL.Diverses.Forms
 				if(s.ArtikelID==Guid.Empty)
 					continue;
 				SqlCommand cmd=fs.Tabellennamen.Command(fs.Database.ServerConnection,
-					"INSERT INTO $LAGERBEWEGUNGEN$ (ArtikelID, Artikelbezeichnung, Menge, Verrechnungsmenge, EK_Preis, Datum, Satzart, Lager, Lagerplatz, Auftragsart) "+
+					"INSERT INTO $LAGERBEWEGUNGEN$ (ArtikelID, Artikelbezeichnung, Menge, Verrechnungsmenge, EK_Preis, Datum, Satzart, Lager, Lagerplatz, ProduktionsID, Auftragsart) "+
 					"SELECT a.ID, a.Bezeichnung, @Menge, a.Verrechnungsmenge, a.Einkaufspreis, @Datum, @Satzart, "+
-					"COALESCE(a.Lager, (SELECT ID FROM $KONSTANTEN$ WHERE Kennung = 'LAGERNR' AND Nummer = 0)), COALESCE(a.Lagerplatz, ''), "+
+					"COALESCE(a.Lager, (SELECT ID FROM $KONSTANTEN$ WHERE Kennung = 'LAGERNR' AND Nummer = 0)), COALESCE(a.Lagerplatz, ''), '', "+
 					"(SELECT ID FROM $KONSTANTEN$ WHERE Kennung = 'AUFTRAGART' AND Nummer = 0) FROM $ARTIKEL$ a WHERE a.ID = @ArtikelID");
 				cmd.Parameters.Add(new SqlParameter("@Menge",(double)(satzart.Wert.Trim()=="-" ? -s.Menge : s.Menge)));
 				cmd.Parameters.Add(new SqlParameter("@Datum",DateTime.Today));
