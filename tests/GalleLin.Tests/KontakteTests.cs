@@ -91,6 +91,7 @@ namespace GalleLin.Tests
 		public void KundeMitZusatzdatenWirdGespeichertUndUeberDieSucheGefunden()
 		{
 			KontakteControl c=new KontakteControl(fd);
+			KontakteViewList liste;
 			using(Form f=TestDatenbank.Zeigen(c))
 			{
 				c.PerformMenuItemClick("Neue Adresse");
@@ -103,9 +104,9 @@ namespace GalleLin.Tests
 				TestDatenbank.Feld<TextBox>(c.KundenzusatzdatenControl,"TextBoxUID").Text="ATU12345678";
 				TestDatenbank.Feld<DoubleTextBox>(c.KundenzusatzdatenControl,"TextBoxKreditlimit").Value=5000;
 				c.PerformMenuItemClick("Speichern");
+				liste=nummer.KontakteViewList;
 			}
 
-			KontakteViewList liste=fd.KontakteViewList;
 			KontakteItemView huber=liste[liste.IndexOf(KontakteViewListSortColumns.Zuname,"huber",true)];
 			c=new KontakteControl(fd);
 			using(Form f=TestDatenbank.Zeigen(c))

@@ -15,12 +15,18 @@ namespace DAL.Kontakte
 	{
 		private KontakteViewListSortColumns _SortColumn=KontakteViewListSortColumns.Default;
 
+		private Action _Laden;
+
 		public KontakteViewList(ServerConnection Connection, Tabellennamen Tabellennamen)
 		{
-			SqlCommand cmd=Tabellennamen.Command(Connection,"SELECT "+KontakteItemView.Spalten("")+" FROM $ADRESSEN$ WHERE Gelöscht = 0 ORDER BY Nummer");
-			using(IDataReader r=cmd.ExecuteReader())
-				while(r.Read())
-					_Views.Add(new KontakteItemView(r));
+			_Laden=delegate
+			{
+				SqlCommand cmd=Tabellennamen.Command(Connection,"SELECT "+KontakteItemView.Spalten("")+" FROM $ADRESSEN$ WHERE Gelöscht = 0 ORDER BY Nummer");
+				using(IDataReader r=cmd.ExecuteReader())
+					while(r.Read())
+						_Views.Add(new KontakteItemView(r));
+			};
+			_Laden();
 		}
 
 		/// <summary>
@@ -33,10 +39,38 @@ namespace DAL.Kontakte
 		/// <summary>
 		/// Die Adressen, die der DataAdapter auswählt, davon nur die der Adressart
 		/// </summary>
-		public KontakteViewList(KontakteViewDataAdapter DataAdapter, Adressart Art) : base(new DALItemViewReader(DataAdapter), typeof(KontakteItemView))
+		public KontakteViewList(KontakteViewDataAdapter DataAdapter, Adressart Art)
 		{
-			if(Art!=Adressart.Alle)
-				_Views.RemoveAll(delegate(DALItemView v) { return ((KontakteItemView)v).Adressart!=Wert(Art); });
+			_Laden=delegate
+			{
+				foreach(IDataRecord r in new DALItemViewReader(DataAdapter).Zeilen())
+					_Views.Add(new KontakteItemView(r));
+				if(Art!=Adressart.Alle)
+					_Views.RemoveAll(delegate(DALItemView v) { return ((KontakteItemView)v).Adressart!=Wert(Art); });
+			};
+			_Laden();
+		}
+
+		/// <summary>
+		/// Liest eine Liste aus der Datenbank neu, in der Reihenfolge der SortColumn, damit die
+		/// Suche auch die Adressen findet, die seit dem Aufbau der Maske erfasst wurden
+		/// </summary>
+		private void NeuLesen()
+		{
+			if(_Laden!=null)
+			{
+				_Views.Clear();
+				_Laden();
+			}
+			_Views.Sort(delegate(DALItemView a, DALItemView b)
+			{
+				KontakteItemView x=(KontakteItemView)a;
+				KontakteItemView y=(KontakteItemView)b;
+				int c=Vergleiche(Wert(x,_SortColumn),Wert(y,_SortColumn));
+				if(c==0) c=x.Nummer.CompareTo(y.Nummer);
+				if(c==0) c=x.ID.CompareTo(y.ID);
+				return c;
+			});
 		}
 
 		/// <summary>
@@ -78,15 +112,7 @@ namespace DAL.Kontakte
 			set
 			{
 				_SortColumn=value;
-				_Views.Sort(delegate(DALItemView a, DALItemView b)
-				{
-					KontakteItemView x=(KontakteItemView)a;
-					KontakteItemView y=(KontakteItemView)b;
-					int c=Vergleiche(Wert(x,_SortColumn),Wert(y,_SortColumn));
-					if(c==0) c=x.Nummer.CompareTo(y.Nummer);
-					if(c==0) c=x.ID.CompareTo(y.ID);
-					return c;
-				});
+				NeuLesen();
 			}
 		}
 
@@ -96,6 +122,7 @@ namespace DAL.Kontakte
 		/// </summary>
 		public int IndexOf(KontakteViewListSortColumns Column, int Nummer, bool Exakt)
 		{
+			NeuLesen();
 			if(IstNummernspalte(Column))
 				return Suche(Column,Nummer,Exakt);
 			return Suche(Column,Nummer.ToString(),Exakt);
@@ -114,6 +141,7 @@ namespace DAL.Kontakte
 		/// </summary>
 		public int IndexOf(KontakteViewListSortColumns Column, string Text, bool Exakt)
 		{
+			NeuLesen();
 			if(Text==null) Text="";
 			Text=Text.Trim();
 			if(IstNummernspalte(Column))
