@@ -78,6 +78,7 @@ namespace GalleLin.Tests
 				TestDatenbank.Feld<ComboBoxKonstante>(preisliste,"ComboBoxPreisliste").SelectedKonstante=händler;
 				TestDatenbank.Feld<PreisTextBox>(preisliste,"TextBoxPreislisteVerkaufspreis").Value=2.5;
 				preisliste.PerformMenuItemClick("Speichern");
+				Assert.NotEqual(-1,nummer.ArtikelViewList.IndexOf(ArtikelViewListSortColumns.Artikelnummer,"4711",true));
 			}
 			Artikel a=new Artikel(fd);
 			a.Refresh(ArtikelnummerConverter.ToDBValue("4711"),FetchDirection.Exact);

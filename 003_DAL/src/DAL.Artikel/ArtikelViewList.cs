@@ -15,12 +15,32 @@ namespace DAL.Artikel
 	{
 		private ArtikelViewListSortColumns _SortColumn=ArtikelViewListSortColumns.Artikelnummer;
 
+		private SqlCommand _Select;
+
 		public ArtikelViewList(ServerConnection Connection, Tabellennamen Tabellennamen)
 		{
-			SqlCommand cmd=Tabellennamen.Command(Connection,"SELECT "+ArtikelItemView.Spalten+" WHERE a.Gelöscht = 0 ORDER BY a.Artikelnummer");
-			using(IDataReader r=cmd.ExecuteReader())
+			_Select=Tabellennamen.Command(Connection,"SELECT "+ArtikelItemView.Spalten+" WHERE a.Gelöscht = 0 ORDER BY a.Artikelnummer");
+			NeuLesen();
+		}
+
+		/// <summary>
+		/// Liest die Artikel neu aus der Datenbank, in der Reihenfolge der SortColumn, damit die
+		/// Suche auch die Artikel und Preise sieht, die seit dem Aufbau der Maske erfasst wurden
+		/// </summary>
+		private void NeuLesen()
+		{
+			_Views.Clear();
+			using(IDataReader r=_Select.ExecuteReader())
 				while(r.Read())
 					_Views.Add(new ArtikelItemView(r));
+			_Views.Sort(delegate(DALItemView a, DALItemView b)
+			{
+				ArtikelItemView x=(ArtikelItemView)a;
+				ArtikelItemView y=(ArtikelItemView)b;
+				int c=Vergleiche(Wert(x,_SortColumn),Wert(y,_SortColumn));
+				if(c==0) c=string.CompareOrdinal(x.ArtikelnummerDB,y.ArtikelnummerDB);
+				return c;
+			});
 		}
 
 		public new ArtikelItemView this[int Index]
@@ -37,14 +57,7 @@ namespace DAL.Artikel
 			set
 			{
 				_SortColumn=value;
-				_Views.Sort(delegate(DALItemView a, DALItemView b)
-				{
-					ArtikelItemView x=(ArtikelItemView)a;
-					ArtikelItemView y=(ArtikelItemView)b;
-					int c=Vergleiche(Wert(x,_SortColumn),Wert(y,_SortColumn));
-					if(c==0) c=string.CompareOrdinal(x.ArtikelnummerDB,y.ArtikelnummerDB);
-					return c;
-				});
+				NeuLesen();
 			}
 		}
 
@@ -63,6 +76,7 @@ namespace DAL.Artikel
 		/// </summary>
 		public int IndexOf(ArtikelViewListSortColumns Column, string Text, bool Exakt)
 		{
+			NeuLesen();
 			object gesucht=Suchwert(Column,Text==null ? "" : Text.Trim());
 			if(gesucht==null)
 				return -1;
