@@ -88,6 +88,7 @@ namespace GalleLin.Tests
 				Assert.Equal(100,Wert(c,"TextBoxBisMenge1"));
 				Assert.Equal(3,Wert(c,"TextBoxRabatt1"));
 				Assert.Equal(1.25,Wert(c,"TextBoxEinkaufspreis1"));
+				Assert.Equal("EUR",TestDatenbank.Feld<Label>(c,"LabelWährung1").Text);
 			}
 		}
 

@@ -111,7 +111,7 @@ namespace DAL.Stammdaten
 		}
 
 		/// <summary>
-		/// Kennung der Konstanten einer Art in der Tabelle
+		/// Kennung der Konstanten einer Art in der Tabelle; die Einkaufskonditionen wählen ihre Preisliste unter den Preislisten
 		/// </summary>
 		public static string Kennung(KonstantenKennung Art)
 		{
@@ -121,8 +121,8 @@ namespace DAL.Stammdaten
 				case KonstantenKennung.Mengeneinheit: return "MENGENEINH";
 				case KonstantenKennung.Umsatzsteuerschlüssel: return "USTSCHL";
 				case KonstantenKennung.Währung: return "WAEHRUNG";
-				case KonstantenKennung.Preisliste: return "PREISLISTE";
-				case KonstantenKennung.Einkaufspreisliste: return "EKPREISLISTE";
+				case KonstantenKennung.Preisliste:
+				case KonstantenKennung.Einkaufspreisliste: return "PREISLISTE";
 				case KonstantenKennung.Wareneinkaufskonto: return "WAREKONTO";
 				case KonstantenKennung.Preiscode: return "PREISCODE";
 				case KonstantenKennung.Statistik: return "STATISTIK";
