@@ -8,6 +8,7 @@ using DAL.Diverses.Forms;
 using DAL.Firmendaten;
 using DAL.ImportExport.Forms;
 using DAL.Konstante.Forms;
+using DAL.Statistik.Reports;
 using Xunit;
 using DAL.Auftragsbearbeitung;
 
@@ -216,8 +217,8 @@ namespace GalleLin.Tests
 		[Fact]
 		public void ExcelZeilenSetzenDenVerkaufspreisDerGefundenenArtikel()
 		{
-			Artikel("100","Apfelsaft");
-			Artikel("101","Birnensaft");
+			Artikel(ArtikelnummerConverter.ToDBValue("100"),"Apfelsaft");
+			Artikel(ArtikelnummerConverter.ToDBValue("101"),"Birnensaft");
 			Excel(datei+".xlsx",new object[] {"Artikelnummer","Preis"},new object[] {100,1.25},new object[] {"101",2.5},new object[] {"999",3.0});
 			ValdarelExcelVerarbeitung c=new ValdarelExcelVerarbeitung(fd);
 			using(Form f=TestDatenbank.Zeigen(c))
@@ -225,7 +226,7 @@ namespace GalleLin.Tests
 				Dialoge(datei+".xlsx",() => c.PerformMenuItemClick("Excel-Datei verarbeiten"));
 				Assert.Equal("Zeile 4: 999  Artikel nicht gefunden",TestDatenbank.Feld<ListBox>(c,"ListBoxZeilen").Items[2]);
 			}
-			Assert.Equal("100 1.25, 101 2.5",db.Scalar("SELECT string_agg(Artikelnummer || ' ' || Verkaufspreis, ', ' ORDER BY Artikelnummer) FROM F1_Artikel WHERE Verkaufspreisdatum = CURRENT_DATE"));
+			Assert.Equal("100 1.25, 101 2.5",db.Scalar("SELECT string_agg(ltrim(Artikelnummer, '0') || ' ' || Verkaufspreis, ', ' ORDER BY Artikelnummer) FROM F1_Artikel WHERE Verkaufspreisdatum = CURRENT_DATE"));
 		}
 
 		[Fact]
@@ -245,7 +246,7 @@ namespace GalleLin.Tests
 				c.PerformMenuItemClick("Buchen");
 				Assert.Equal(new object[] {"0001000008     1  nicht gefunden"},TestDatenbank.Feld<ListBox>(c,"ListBoxScans").Items.Cast<object>().ToArray());
 			}
-			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
+			Assert.Equal("Apfelsaft -2 Abgang",db.Scalar("SELECT l.Artikelbezeichnung || ' ' || l.Menge || ' ' || s.Bezeichnung || l.ProduktionsID FROM F1_Lagerbewegungen l JOIN F1_Konstanten s ON s.ID = l.Satzart"));
 			Assert.Equal("",System.IO.File.ReadAllText(scanner));
 		}
 
