@@ -32,15 +32,7 @@ namespace DAL.Artikel
 		/// </summary>
 		public int IndexOf(ArtikelBatchnummerViewListSortColumns Column, string Text, bool Exakt)
 		{
-			Text=Text==null ? "" : Text.Trim();
-			for(int i=0;i<_Views.Count;i++)
-			{
-				string wert=Wert(this[i],Column);
-				if(string.Equals(wert,Text,StringComparison.CurrentCultureIgnoreCase) ||
-					(!Exakt && wert.StartsWith(Text,StringComparison.CurrentCultureIgnoreCase)))
-					return i;
-			}
-			return -1;
+			return IndexOf(v => Wert((ArtikelBatchnummerItemView)v,Column),Text,Exakt);
 		}
 
 		private static string Wert(ArtikelBatchnummerItemView View, ArtikelBatchnummerViewListSortColumns Column)

@@ -51,5 +51,21 @@ namespace DAL.Common
 		{
 			return _Views.GetEnumerator();
 		}
+
+		/// <summary>
+		/// Position des ersten Eintrags, dessen Wert gleich Text ist oder, nicht Exakt, so beginnt; -1 = keiner
+		/// </summary>
+		protected int IndexOf(Func<DALItemView,string> Wert, string Text, bool Exakt)
+		{
+			Text=Text==null ? "" : Text.Trim();
+			for(int i=0;i<_Views.Count;i++)
+			{
+				string wert=Wert(_Views[i]);
+				if(string.Equals(wert,Text,StringComparison.CurrentCultureIgnoreCase) ||
+					(!Exakt && wert.StartsWith(Text,StringComparison.CurrentCultureIgnoreCase)))
+					return i;
+			}
+			return -1;
+		}
 	}
 }

@@ -38,15 +38,7 @@ namespace DAL.Lagerbuchhaltung
 		/// </summary>
 		public int IndexOf(LagermengenViewListSortColumns Column, string Text, bool Exakt)
 		{
-			Text=Text==null ? "" : Text.Trim();
-			for(int i=0;i<_Views.Count;i++)
-			{
-				string wert=Wert(this[i],Column);
-				if(string.Equals(wert,Text,StringComparison.CurrentCultureIgnoreCase) ||
-					(!Exakt && wert.StartsWith(Text,StringComparison.CurrentCultureIgnoreCase)))
-					return i;
-			}
-			return -1;
+			return IndexOf(v => Wert((LagermengenItemView)v,Column),Text,Exakt);
 		}
 
 		private static string Wert(LagermengenItemView View, LagermengenViewListSortColumns Column)
