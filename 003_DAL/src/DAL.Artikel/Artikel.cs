@@ -359,19 +359,7 @@ namespace DAL.Artikel
 
 		private bool Lesen(string ArtikelnummerDB, FetchDirection Richtung)
 		{
-			string bedingung="Artikelnummer = @Artikelnummer";
-			string reihenfolge="";
-			if(Richtung==FetchDirection.Next)
-			{
-				bedingung="Artikelnummer > @Artikelnummer";
-				reihenfolge=" ORDER BY Artikelnummer LIMIT 1";
-			}
-			else if(Richtung==FetchDirection.Previous)
-			{
-				bedingung="Artikelnummer < @Artikelnummer";
-				reihenfolge=" ORDER BY Artikelnummer DESC LIMIT 1";
-			}
-			SqlCommand cmd=Command("SELECT "+Spalten+" FROM $ARTIKEL$ WHERE Gelöscht = 0 AND "+bedingung+reihenfolge);
+			SqlCommand cmd=Command("SELECT "+Spalten+" FROM $ARTIKEL$ WHERE Gelöscht = 0 AND "+Leserichtung.Bedingung("Artikelnummer","@Artikelnummer",Richtung));
 			cmd.Parameters.Add(new SqlParameter("@Artikelnummer",ArtikelnummerDB==null ? "" : ArtikelnummerDB));
 			return Lesen(cmd);
 		}

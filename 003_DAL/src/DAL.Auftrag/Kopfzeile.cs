@@ -140,19 +140,8 @@ namespace DAL.Auftrag
 		/// </summary>
 		public void Refresh(int Verwaltungsnummer, FetchDirection Richtung)
 		{
-			string bedingung="Verwaltungsnummer = @Nummer";
-			string reihenfolge="";
-			if(Richtung==FetchDirection.Next)
-			{
-				bedingung="Verwaltungsnummer > @Nummer";
-				reihenfolge=" ORDER BY Verwaltungsnummer LIMIT 1";
-			}
-			else if(Richtung==FetchDirection.Previous)
-			{
-				bedingung="Verwaltungsnummer < @Nummer";
-				reihenfolge=" ORDER BY Verwaltungsnummer DESC LIMIT 1";
-			}
-			SqlCommand cmd=Command("SELECT Kopfzeilenart, "+Spalten+" FROM $KOPFZEILEN$ WHERE Kopfzeilenart = @Art AND "+bedingung+reihenfolge);
+			SqlCommand cmd=Command("SELECT Kopfzeilenart, "+Spalten+" FROM $KOPFZEILEN$ WHERE Kopfzeilenart = @Art AND "+
+				Leserichtung.Bedingung("Verwaltungsnummer","@Nummer",Richtung));
 			cmd.Parameters.Add(new SqlParameter("@Art",(int)_Kopfzeilenart));
 			cmd.Parameters.Add(new SqlParameter("@Nummer",Verwaltungsnummer));
 			if(!Lesen(cmd))

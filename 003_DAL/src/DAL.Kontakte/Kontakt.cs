@@ -171,24 +171,8 @@ namespace DAL.Kontakte
 
 		private bool Lesen(int Kontaktnummer, FetchDirection Richtung)
 		{
-			string bedingung;
-			switch(Richtung)
-			{
-				case FetchDirection.Forward:
-					bedingung="Nummer > @Nummer ORDER BY Nummer";
-					break;
-				case FetchDirection.Backward:
-					bedingung="Nummer < @Nummer ORDER BY Nummer DESC";
-					break;
-				case FetchDirection.ExactPlusForward:
-					bedingung="Nummer >= @Nummer ORDER BY Nummer";
-					break;
-				default:
-					bedingung="Nummer = @Nummer";
-					break;
-			}
 			SqlCommand cmd=_Firma.Tabellennamen.Command(_Firma.Database.ServerConnection,"SELECT ID, Nummer, WichtigeBemerkung, "+string.Join(", ",Textspalten)+
-				" FROM $ADRESSEN$ WHERE Gelöscht = 0 AND "+bedingung+" LIMIT 1");
+				" FROM $ADRESSEN$ WHERE Gelöscht = 0 AND "+Leserichtung.Bedingung("Nummer","@Nummer",Richtung));
 			cmd.Parameters.Add(new SqlParameter("@Nummer",Kontaktnummer));
 			using(IDataReader r=cmd.ExecuteReader())
 			{
