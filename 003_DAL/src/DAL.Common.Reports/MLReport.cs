@@ -679,10 +679,7 @@ namespace DAL.Common.Reports
 		/// </summary>
 		public float DrawHorizontalLine(float Y)
 		{
-			if(Draw)
-				using(Pen pen=new Pen(Color.Black,0.2f))
-					g.DrawLine(pen,Margins.Left-DeviceMargins.leftMargin,Y+0.5f-DeviceMargins.topMargin,
-						Margins.Right-DeviceMargins.leftMargin,Y+0.5f-DeviceMargins.topMargin);
+			DrawHorizontalLine(Margins.Left,Y+0.5f,Margins.Width);
 			return Y+1f;
 		}
 
