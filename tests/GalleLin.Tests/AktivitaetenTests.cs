@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using DAL.Aktivitäten;
 using DAL.Aktivitäten.Forms;
 using DAL.Firmendaten;
 using DAL.Konstante.Forms;
@@ -74,6 +75,58 @@ namespace GalleLin.Tests
 				Assert.Equal(0,liste.ItemCount);
 			}
 			Assert.Equal(0L,Aktivität("count(*)"));
+		}
+
+		[Fact]
+		public void NeueAktivitätÜberschreibtDieVorigeNicht()
+		{
+			Adresse(1,"Muster");
+			KontakteControl kontakte=new KontakteControl(db.Firma("Benutzer"));
+			using(Form f=TestDatenbank.Zeigen(kontakte))
+			{
+				kontakte.SwitchTo(KontakteControlMaske.Aktivitäten);
+				KontaktAktivitätenControl c=kontakte.AktivitätenControl;
+				foreach(string text in new string[] {"Telefonat","Besuch"})
+				{
+					c.PerformMenuItemClick("Neue Aktivität");
+					TextBox bemerkung=TestDatenbank.Feld<TextBox>(c,"TextBoxBemerkung");
+					bemerkung.Focus();
+					bemerkung.Text=text;
+					// wie mit Tab ins nächste Feld
+					TestDatenbank.Feld<TextBoxKontakt>(c,"TextBoxErfasserZuname").Focus();
+					c.PerformMenuItemClick("Speichern");
+				}
+			}
+			Assert.Equal("Besuch,Telefonat",db.Scalar("SELECT string_agg(Bemerkung, ',' ORDER BY Bemerkung) FROM F1_Aktivitaeten"));
+		}
+
+		[Fact]
+		public void GewählteAktivitätZeigtIhreAdresse()
+		{
+			Adresse(1,"Muster");
+			Guid kontakt=Adresse(3,"Huber");
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Aktivitaeten (Kontakt, Beschreibung, Termin) VALUES ('"+kontakt+"', 'Besuch', current_date)");
+			object angezeigt=null;
+			int nummer=0;
+			AktivitätenItem gewählt=null;
+			MainWindowTests.Hauptfenster(db,delegate(global::GalleLin.MainWindow mw)
+			{
+				ApplicationBase.ApplicationControls ac=TestDatenbank.Feld<ApplicationBase.ApplicationControls>(mw,"_AktuelleControls");
+				TestDatenbank.Feld<Teslab.VSNetToolBar.VSNetToolBar>(mw,"MainMenuToolBar").FindItem("Aktivitätenverwaltung").PerformClick();
+				AktivitätenControl verwaltung=(AktivitätenControl)ac.CurrentActiveControl;
+				TestDatenbank.Feld<AktivitätenListView>(verwaltung,"AktivitätenListView").SelectedItem=0;
+				// Doppelklick in der Liste
+				verwaltung.GetType().GetMethod("FireActivitätSelected",System.Reflection.BindingFlags.NonPublic|System.Reflection.BindingFlags.Instance).Invoke(verwaltung,new object[] {null,null});
+				angezeigt=ac.CurrentActiveControl;
+				KontakteControl kontakte=angezeigt as KontakteControl;
+				if(kontakte==null)
+					return;
+				nummer=((KontakteItem)kontakte._AktuellerKontakt).Kontaktnummer;
+				gewählt=kontakte.AktivitätenControl.ListViewActivities.SelectedAktivität;
+			});
+			Assert.IsType<KontakteControl>(angezeigt);
+			Assert.Equal(3,nummer);
+			Assert.Equal("Besuch",gewählt.Beschreibung);
 		}
 
 		[Fact]

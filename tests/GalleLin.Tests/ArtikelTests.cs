@@ -92,6 +92,30 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void NeuerArtikelOhneNummerGespeichertSchreibtKeinenZweitenSatz()
+		{
+			ArtikelControl c=new ArtikelControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TextBoxArtikel nummer=TestDatenbank.Feld<TextBoxArtikel>(c,"TextBoxArtikelnummer");
+				TextBox bezeichnung=TestDatenbank.Feld<TextBox>(c,"TxtBezeichnung");
+				foreach(string nr in new string[] {"100","200"})
+				{
+					// ohne Nummer gespeichert: "Artikelnummer wirklich ändern?" -> Nein
+					c.PerformMenuItemClick("Neuer Artikel");
+					TestDatenbank.Meldungen(() => c.PerformMenuItemClick("Speichern"));
+					nummer.Text=nr;
+					Enter(nummer);
+					bezeichnung.Focus();
+					bezeichnung.Text="Artikel "+nr;
+					c.PerformMenuItemClick("Speichern");
+				}
+			}
+			Assert.Equal("100 Artikel 100 Stück,200 Artikel 200 Stück",db.Scalar("SELECT string_agg(ltrim(a.Artikelnummer, '0')||' '||a.Bezeichnung||' '||coalesce(k.Bezeichnung, '-'), ',' ORDER BY a.Artikelnummer) "+
+				"FROM F1_Artikel a LEFT JOIN F1_Konstanten k ON k.ID = a.VerrechnungsmengeEinheit"));
+		}
+
+		[Fact]
 		public void BestellinformationenZeigenDenBestandAusDenLagerbewegungen()
 		{
 			Artikel a=new Artikel(fd);

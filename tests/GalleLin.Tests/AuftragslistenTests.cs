@@ -151,6 +151,34 @@ namespace GalleLin.Tests
 			}
 		}
 
+		/// <summary>
+		/// Die Auftragsliste ohne Archiv nach PLZ, die mitschreibt, auf welchen Seiten sie Titel und Kriterien druckt
+		/// </summary>
+		private class AuftragslisteOhneArchivNachPLZ : AuftragslisteOhneArchivGesamtPLZ
+		{
+			public ArrayList TitelAufSeite=new ArrayList();
+
+			public AuftragslisteOhneArchivNachPLZ(FirmenDaten fd) : base(fd,0,999999,0,999999,0,99999,DateTime.Today,DateTime.Today,false,false)
+			{
+			}
+
+			protected override float DrawReportHeader(float Y)
+			{
+				if(Draw)
+					TitelAufSeite.Add(PageNumber);
+				return base.DrawReportHeader(Y);
+			}
+		}
+
+		[Fact]
+		public void AuftragslisteOhneArchivNachPLZDrucktDenTitelAufSeiteEins()
+		{
+			Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,1);
+			AuftragslisteOhneArchivNachPLZ liste=new AuftragslisteOhneArchivNachPLZ(fd);
+			BelegdruckTests.Seitenansicht(liste);
+			Assert.Equal(new object[] {1},liste.TitelAufSeite.ToArray());
+		}
+
 		[Fact]
 		public void ProvisionsabrechnungDesVertreters()
 		{

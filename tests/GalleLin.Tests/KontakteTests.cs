@@ -128,8 +128,18 @@ namespace GalleLin.Tests
 				c.PerformMenuItemClick("Neue Adresse");
 				string meldung=TestDatenbank.Meldungen(() => c.PerformMenuItemClick("Speichern"));
 				Assert.Contains("Fehler",meldung);
+				// nach Adresse 100 steht deren Nummer noch im Feld: "Adressnummer wirklich ändern?" -> Nein
+				TextBoxKontakt nummer=TestDatenbank.Feld<TextBoxKontakt>(c,"TextBoxKontaktnummer");
+				nummer.Text="100";
+				Taste(nummer,Keys.Enter);
+				c.PerformMenuItemClick("Speichern");
+				c.PerformMenuItemClick("Neue Adresse");
+				TestDatenbank.Meldungen(() => c.PerformMenuItemClick("Speichern"));
+				nummer.Text="101";
+				Taste(nummer,Keys.Enter);
+				c.PerformMenuItemClick("Speichern");
 			}
-			Assert.Equal(0L,db.Scalar("SELECT count(*) FROM F1_Adressen"));
+			Assert.Equal("100,101",db.Scalar("SELECT string_agg(Nummer::text, ',' ORDER BY Nummer) FROM F1_Adressen"));
 		}
 
 		[Fact]

@@ -127,6 +127,40 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void LagerbewegungslisteDrucktEinenAbgangMitVorzeichen()
+		{
+			NeuerArtikel(fd,"1001",null,500,-120);
+			DAL.Lagerbuchhaltung.Forms.Lagerbewegungsliste liste=new DAL.Lagerbuchhaltung.Forms.Lagerbewegungsliste(fd);
+			using(Form f=TestDatenbank.Zeigen(liste))
+			{
+				DAL.Lagerbuchhaltung.Reports.Lagerbewegungsliste report=Bericht<DAL.Lagerbuchhaltung.Reports.Lagerbewegungsliste>(liste);
+				PreviewPageInfo seite=BelegdruckTests.Seitenansicht(report)[0];
+				System.Drawing.Bitmap bild=new System.Drawing.Bitmap(seite.Image);
+				float proMm=100f/25.4f*bild.Width/seite.PhysicalSize.Width;
+				// je Textzeile in der Spalte Menge, wie weit links sie beginnt; die letzten zwei sind 500.00 und -120.00
+				System.Collections.Generic.List<int> anfänge=new System.Collections.Generic.List<int>();
+				bool inZeile=false;
+				for(int y=0;y<report.Margins.Bottom*proMm;y++)
+				{
+					int links=int.MaxValue;
+					for(int x=0;x<(report.Margins.Left+report.Spalten[0].Width)*proMm;x++)
+						if(bild.GetPixel(x,y).GetBrightness()<0.5f)
+						{
+							links=x;
+							break;
+						}
+					if(links!=int.MaxValue && !inZeile)
+						anfänge.Add(links);
+					else if(links!=int.MaxValue)
+						anfänge[anfänge.Count-1]=Math.Min(anfänge[anfänge.Count-1],links);
+					inZeile=links!=int.MaxValue;
+				}
+				// das Minuszeichen steht links vor der sonst gleich breiten 500.00
+				Assert.True(anfänge[anfänge.Count-1]<anfänge[anfänge.Count-2],"Vorzeichen abgeschnitten");
+			}
+		}
+
+		[Fact]
 		public void LagerbewegungslisteZeigtNurDenZeitraumUndDieSatzarten()
 		{
 			NeuerArtikel(fd,"1",null,5);

@@ -16,6 +16,44 @@ namespace GalleLin.Tests
 	/// </summary>
 	public class MainWindowTests
 	{
+		/// <summary>
+		/// Zeigt das Hauptfenster für den Benutzer der Datenbank, führt BeimZeigen aus, sobald es steht, und schließt es;
+		/// gibt die Titel der Meldungen zurück, die bis dahin aufgingen (und geschlossen wurden)
+		/// </summary>
+		internal static string Hauptfenster(TestDatenbank db, Action<global::GalleLin.MainWindow> BeimZeigen)
+		{
+			global::GalleLin.MainWindow mw=new global::GalleLin.MainWindow(db.Connection.CurrentDatabase,db.MasterDaten,db.MasterDaten.Benutzer[1]);
+			// die Symbole liegen in GalleLin.exe, beim Test ist der Testläufer das Programm
+			typeof(MainWindowFrame).GetField("IconResourceManager",BindingFlags.NonPublic|BindingFlags.Instance)
+				.SetValue(mw,new ResourceManager("ML_Soft.MenuIcons",typeof(global::GalleLin.MainWindow).Assembly));
+			string meldungen="";
+			string meldungenBeimStart=null;
+			mw.Shown+=delegate
+			{
+				meldungenBeimStart=meldungen;
+				BeimZeigen(mw);
+				mw.BeginInvoke(new MethodInvoker(mw.Close));
+			};
+			// schließt die Lizenzinformation, die beim Laden aufgeht
+			Timer timer=new Timer();
+			timer.Interval=200;
+			timer.Tick+=delegate
+			{
+				foreach(Form f in Application.OpenForms)
+					if(f!=mw && f.Visible)
+					{
+						meldungen+=f.Text+"\n";
+						f.Close();
+						break;
+					}
+			};
+			timer.Start();
+			mw.ShowDialog();
+			timer.Stop();
+			mw.Dispose();
+			return meldungenBeimStart;
+		}
+
 		[Fact]
 		public void HauptfensterZeigtEinBandJeFirmaDieAdressenDieLizenzinformationUndJedenBildschirmSeinesMenüs()
 		{
@@ -25,23 +63,16 @@ namespace GalleLin.Tests
 					"VALUES ('Firma 2', 'F2_', 'F2_Adressen', 'F2_Artikel', 'F2_Konstanten', 'F2_Textbausteine')");
 				new DAL.DatabaseUpdate.DatabaseUpdate(db.Connection.CurrentDatabase,db.MasterDaten,TestDatenbank.Programm).PerformUpdate(false);
 
-				global::GalleLin.MainWindow mw=new global::GalleLin.MainWindow(db.Connection.CurrentDatabase,db.MasterDaten,db.MasterDaten.Benutzer[1]);
-				// die Symbole liegen in GalleLin.exe, beim Test ist der Testläufer das Programm
-				typeof(MainWindowFrame).GetField("IconResourceManager",BindingFlags.NonPublic|BindingFlags.Instance)
-					.SetValue(mw,new ResourceManager("ML_Soft.MenuIcons",typeof(global::GalleLin.MainWindow).Assembly));
 				int bänder=0;
 				object angezeigt=null;
 				string titel=null;
-				string meldungen="";
-				string meldungenBeimStart=null;
 				string fehler="";
 				bool schaltflächeFolgt=false;
-				mw.Shown+=delegate
+				string meldungenBeimStart=Hauptfenster(db,delegate(global::GalleLin.MainWindow mw)
 				{
 					bänder=TestDatenbank.Feld<OutlookBar>(mw,"OutlookBar").Bands.Count;
 					angezeigt=TestDatenbank.Feld<ApplicationControls>(mw,"_AktuelleControls").CurrentActiveControl;
 					titel=mw.Text;
-					meldungenBeimStart=meldungen;
 					// jeder Menüpunkt außer Datei und Ansicht zeigt einen Bildschirm
 					VSNetToolBar menü=TestDatenbank.Feld<VSNetToolBar>(mw,"MainMenuToolBar");
 					foreach(XmlElement e in TestDatenbank.Feld<XmlDocument>(mw,"MenuXML").SelectNodes("//Item[@ID]"))
@@ -67,25 +98,7 @@ namespace GalleLin.Tests
 					((MenuItem)leiste.Buttons[0].Tag).Enabled=false;
 					Application.RaiseIdle(EventArgs.Empty);
 					schaltflächeFolgt=!leiste.Buttons[0].Enabled;
-					mw.BeginInvoke(new MethodInvoker(mw.Close));
-				};
-				// schließt die Lizenzinformation, die beim Laden aufgeht
-				Timer timer=new Timer();
-				timer.Interval=200;
-				timer.Tick+=delegate
-				{
-					foreach(Form f in Application.OpenForms)
-						if(f!=mw && f.Visible)
-						{
-							meldungen+=f.Text+"\n";
-							f.Close();
-							break;
-						}
-				};
-				timer.Start();
-				mw.ShowDialog();
-				timer.Stop();
-				mw.Dispose();
+				});
 
 				Assert.Equal(2,bänder);
 				Assert.IsType<KontakteControl>(angezeigt);

@@ -308,7 +308,8 @@ namespace DAL.Artikel
 		/// </summary>
 		public override void Update()
 		{
-			if(Empty)
+			// ein neuer Artikel bekommt erst mit seiner Artikelnummer einen Satz
+			if(Empty || (Zustand==DALItemState.New && _ArtikelnummerDB==""))
 				return;
 			base.Update();
 			_Artikelzusatzdaten.Update();

@@ -67,11 +67,31 @@ namespace DAL.Common.Forms
 				AddMenuItem(item.CloneMenu());
 		}
 
+		/// <summary>
+		/// Klickt den Menüpunkt des Bildschirms mit dem Text; hat er keinen, den Menüpunkt des Hauptfensters
+		/// mit dieser ID (z.B. "Stammdaten.Adressen")
+		/// </summary>
 		public void PerformMenuItemClick(string Text)
 		{
+			bool gefunden=false;
 			foreach(MenuItem item in _MenuItems)
 				if(item.Text==Text)
+				{
 					item.PerformClick();
+					gefunden=true;
+				}
+			Form form=FindForm();
+			if(!gefunden && form!=null && form.Menu!=null)
+				PerformMenuItemClick(form.Menu.MenuItems,Text);
+		}
+
+		private static void PerformMenuItemClick(Menu.MenuItemCollection Items, string ID)
+		{
+			foreach(MenuItem item in Items)
+				if(ID.Equals(item.Tag))
+					item.PerformClick();
+				else
+					PerformMenuItemClick(item.MenuItems,ID);
 		}
 
 		/// <summary>
@@ -144,10 +164,21 @@ namespace DAL.Common.Forms
 					b.DataSourceNullValue=null;
 		}
 
+		/// <summary>
+		/// Löst die Bindungen; unter Mono bleibt eine entfernte Bindung am Validating ihres Feldes hängen,
+		/// daher schreibt und liest sie vorher nichts mehr (sonst gingen die Eingaben auch in den alten Datensatz)
+		/// </summary>
 		public virtual void ClearDataBindings()
 		{
 			foreach(Control c in AllControls(this))
+			{
+				foreach(Binding b in c.DataBindings)
+				{
+					b.DataSourceUpdateMode=DataSourceUpdateMode.Never;
+					b.ControlUpdateMode=ControlUpdateMode.Never;
+				}
 				c.DataBindings.Clear();
+			}
 		}
 
 		/// <summary>

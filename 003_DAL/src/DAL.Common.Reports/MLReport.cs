@@ -919,8 +919,12 @@ namespace DAL.Common.Reports
 				if(Draw && texte[i]!="")
 				{
 					float y=Spalten[i].AmEnde ? Y+höhe-höhen[i] : Y;
+					// ein rechtsbündiger Wert, breiter als seine Spalte, ragt nach links hinaus, statt vorn Zeichen (Vorzeichen, Ziffern) zu verlieren
+					float breite=Spalten[i].Width;
+					if(formate[i].Alignment==StringAlignment.Far && !Spalten[i].Umbruch)
+						breite=Math.Max(breite,TextWidth(texte[i],Font));
 					g.DrawString(texte[i],Font,StandardBrush,
-						new RectangleF(X-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,Spalten[i].Width,höhen[i]+zeile),formate[i]);
+						new RectangleF(X+Spalten[i].Width-breite-DeviceMargins.leftMargin,y-DeviceMargins.topMargin,breite,höhen[i]+zeile),formate[i]);
 				}
 				X+=Spalten[i].Width;
 			}

@@ -151,7 +151,8 @@ namespace DAL.Kontakte
 		/// </summary>
 		public override void Update()
 		{
-			if(Empty)
+			// eine neue Adresse bekommt erst mit ihrer Adressnummer einen Satz
+			if(Empty || (Zustand==DALItemState.New && _Kontaktnummer==0))
 				return;
 			base.Update();
 			switch(_Adressart)

@@ -595,6 +595,7 @@ namespace DAL.Artikel.Forms
 		{
 			if (_ArtikelControl == null || _ArtikelControl._AktuellerArtikel.Empty) return false;
 			ArtikelItem _ArtikelItem = (ArtikelItem)_ArtikelControl._AktuellerArtikel;
+			if (_ArtikelItem.ArtikelnummerDB == "") return false;
 
 			ComboBoxWarengruppe.DataBindings.Add("SelectedKonstante", _ArtikelItem, "Warengruppe");
 			ComboBoxZusatztext.DataBindings.Add("SelectedTextbaustein", _ArtikelItem, "Text");

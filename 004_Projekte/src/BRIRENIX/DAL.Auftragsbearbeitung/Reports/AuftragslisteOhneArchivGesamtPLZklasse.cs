@@ -85,7 +85,7 @@ namespace DAL.Auftrag.Reports
                 iIndex = 0;
             }
             float OffsetY = Margins.Top;
-            if (Pagenumber > 1)
+            if (Pagenumber > 0)
                 OffsetY = DrawReportHeader(OffsetY);
             OffsetY = DrawPageHeader(OffsetY, false);
             while (iIndex < Aufträge.Count)
