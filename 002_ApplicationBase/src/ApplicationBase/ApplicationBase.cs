@@ -224,6 +224,7 @@ namespace ApplicationBase
 						bool ManualLogin=false;
 						do
 						{
+							ManualLogin=false;
 							LoginDialog ld=new LoginDialog(md.Benutzer, ShowAdministratorAccount);
 							if(ld.ShowDialog()==DialogResult.Retry)
 							{
@@ -333,37 +334,37 @@ namespace ApplicationBase
 				}
 				if(DateTime.Today<new DateTime(2026,12,31) )
 				{
-					query="if (exists (select 'Kalkulatinszeit' from syscolumns as c, sysobjects as o where o.name = '$ARTIKELZUSATZDATEN$' and c.name = 'Kalkulatinszeit')) begin EXEC SP_RENAME '$ARTIKELZUSATZDATEN$.Kalkulatinszeit', 'Kalkulationszeit' end ";
+					query="if (exists (select 'Kalkulatinszeit' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ARTIKELZUSATZDATEN$' and c.name = 'Kalkulatinszeit')) begin EXEC SP_RENAME '$ARTIKELZUSATZDATEN$.Kalkulatinszeit', 'Kalkulationszeit' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
 				if(DateTime.Today<new DateTime(2026,12,31) )
 				{
-					query="if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Art')) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end ";
+					query="if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ADRESSEN$' and c.name = 'Art')) begin EXEC SP_RENAME '$ADRESSEN$.Art', 'Adressart' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
 				if(DateTime.Today<new DateTime(2026,12,31) )
 				{
-					query="if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where o.name = '$ADRESSEN$' and c.name = 'Gruppe')) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end ";
+					query="if (exists (select 'Gruppe' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ADRESSEN$' and c.name = 'Gruppe')) begin EXEC SP_RENAME '$ADRESSEN$.Gruppe', 'Adressgruppe' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
 				if(DateTime.Today<new DateTime(2026,12,31) )
 				{
-					query="if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einkaufspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end ";
+					query="if (exists (select 'Einkaufspreisteile' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$EINKAUFSPREISE$' and c.name = 'Einkaufspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einkaufspreisteile', 'Lieferant_Einkaufspreis' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
 				if(DateTime.Today<new DateTime(2026,12,31) )
 				{
-					query="if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end ";
+					query="if (exists (select 'Einstandspreisteile' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$EINKAUFSPREISE$' and c.name = 'Einstandspreisteile')) begin EXEC SP_RENAME '$EINKAUFSPREISE$.Einstandspreisteile', 'Lieferant_Einstandspreis' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
 				if(DateTime.Today<new DateTime(2026,12,31))
 				{
-					query="if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where o.name = '$ARTIKEL$' and c.name = 'Garantierpreis')) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end ";
+					query="if (exists (select 'Garantierpreis' from syscolumns as c, sysobjects as o where c.id = o.id and o.name = '$ARTIKEL$' and c.name = 'Garantierpreis')) begin EXEC SP_RENAME '$ARTIKEL$.Garantierpreis', 'Garantiepreis' end ";
 					query=tabellennamen.ReplaceTablenames(query);
 					Database.ServerConnection.ExecuteSQLQuery(query);
 				}
