@@ -889,6 +889,7 @@ namespace DAL.Verkaufskonditionen.Forms
 			ComboBoxPreisliste.Enabled =
 			WarengruppeControl.Enabled =
 			TextBoxArtikelnummer.Enabled =
+			TextBoxArtikelCode.Enabled =
 			DateTimePickerGültigVon.Enabled =
 			DateTimePickerGültigBis.Enabled =
 			TextBoxBisMenge1.Enabled = TextBoxBisMenge2.Enabled = 
