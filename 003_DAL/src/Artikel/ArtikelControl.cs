@@ -552,7 +552,10 @@ namespace DAL.Artikel.Forms
                                 == DialogResult.Yes)
                 ArtikelnummerGeandert = true;
             else
+            {
+                if (AlteArtikelnummer == "0") return;
                 TextBoxArtikelnummer.Text=AlteArtikelnummer;
+            }
 
 
             if ((_AktuellerArtikel.ItemState == DALItemState.New)|(ArtikelnummerGeandert))
