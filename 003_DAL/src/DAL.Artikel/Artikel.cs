@@ -371,6 +371,8 @@ namespace DAL.Artikel
 		private bool Lesen(SqlCommand cmd)
 		{
 			Clear();
+			_Bestand=_Rückstand_Menge=_InBe_Menge=0;
+			NeueDaten();
 			Dictionary<Guid,KonstantenItemView> k=new Dictionary<Guid,KonstantenItemView>();
 			using(IDataReader r=cmd.ExecuteReader())
 			{
