@@ -14,6 +14,7 @@ namespace DAL.Common.Forms
 		private DALItemViewList _DALItemViewList;
 		private int[] _Reihenfolge=new int[0];
 		private object _SortColumn;
+		private bool _Umsortieren;
 
 		public event EventHandler DALItemDblClick;
 
@@ -48,9 +49,24 @@ namespace DAL.Common.Forms
 			get { return _SortColumn; }
 			set
 			{
+				int row=SelectedItem;
+				int index=(row<0 || row>=_Reihenfolge.Length) ? -1 : _Reihenfolge[row];
 				_SortColumn=value;
 				Sortieren();
+				if(index>=0)
+				{
+					// die Zeile des geladenen Eintrags wählen, ohne ihn neu laden zu lassen
+					_Umsortieren=true;
+					SelectedItem=Array.IndexOf(_Reihenfolge,index);
+					_Umsortieren=false;
+				}
 			}
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			if(!_Umsortieren)
+				base.OnSelectedIndexChanged(e);
 		}
 
 		public DALItemView SelectedDALItemView
