@@ -69,7 +69,7 @@ namespace DAL.Diverses.Forms
 					double preis;
 					try
 					{
-						preis=Convert.ToDouble(excel.GetValue(1));
+						preis=Convert.ToDouble(excel.GetValue(1) ?? DBNull.Value);
 					}
 					catch(Exception)
 					{
