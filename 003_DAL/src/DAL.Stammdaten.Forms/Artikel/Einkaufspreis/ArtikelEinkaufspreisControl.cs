@@ -592,8 +592,8 @@ namespace DAL.Artikel.Forms
 				if (_AktuellerEinkaufspreis.Währung != _aktuellArtikel.Währung)
 					_Einstandspreis = new DAL.Konstante.WährungsView(_AktuellerEinkaufspreis.Währung).Umrechnen(_Einstandspreis, _aktuellArtikel.Währung.Bezeichnung);
 
-				if (_aktuellArtikel.Einkaufspreis == 0) _aktuellArtikel.Einkaufspreis = _Einstandspreis / _AktuellerEinkaufspreis.Verrechnungsmenge;
-				if (_aktuellArtikel.Verkaufspreis == 0) _aktuellArtikel.Verkaufspreis = _Einstandspreis / (_AktuellerEinkaufspreis.Menge * _AktuellerEinkaufspreis.Verrechnungsmenge) * _AktuellerEinkaufspreis.Verkaufsfaktor;
+				if (_aktuellArtikel.Einkaufspreis == 0 && _AktuellerEinkaufspreis.Verrechnungsmenge != 0) _aktuellArtikel.Einkaufspreis = _Einstandspreis / _AktuellerEinkaufspreis.Verrechnungsmenge;
+				if (_aktuellArtikel.Verkaufspreis == 0 && _AktuellerEinkaufspreis.Menge * _AktuellerEinkaufspreis.Verrechnungsmenge != 0) _aktuellArtikel.Verkaufspreis = _Einstandspreis / (_AktuellerEinkaufspreis.Menge * _AktuellerEinkaufspreis.Verrechnungsmenge) * _AktuellerEinkaufspreis.Verkaufsfaktor;
 			}
 			_ArtikelControl._AktuellerArtikel.Update();
 			UpdateEinkaufspreisListView(false);
