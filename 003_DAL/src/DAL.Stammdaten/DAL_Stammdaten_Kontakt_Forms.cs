@@ -134,7 +134,7 @@ namespace DAL.Kontakte.Forms
         protected override void OnResize(EventArgs e)
         {
             base.OnResize(e);
-            if (_KontakteControl._AktuellerKontakt == null) return;
+            if (_KontakteControl == null || _KontakteControl._AktuellerKontakt == null) return;
             if (_KontakteControl._AktuellerKontakt.Empty) return;
             UpdateView();
             Invalidate();
