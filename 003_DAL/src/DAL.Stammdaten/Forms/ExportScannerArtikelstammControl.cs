@@ -175,6 +175,7 @@ namespace DAL.ImportExport.Forms
                 LabelProgrammState.Refresh();
                 base.Cursor = Cursors.WaitCursor;	// Set wait cursor.
 
+                bool Fehler = false;
                 Stream s;
                 if ((s = sf.OpenFile()) != null)
                 {
@@ -209,9 +210,11 @@ namespace DAL.ImportExport.Forms
                             LabelArtikelanzahl.Refresh();
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        Fehler = true;
+                        MessageBox.Show("Fehler beim Export des Artikelstamms nach " + Convert.ToString(Zähler) + " Sätzen: " + ex.Message, "Scanner Export",
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     finally
                     {
@@ -228,6 +231,7 @@ namespace DAL.ImportExport.Forms
                 this.LabelProgrammState.Visible = false;
                 base.Cursor = currentCursor;
 
+                if (!Fehler)
                 MessageBox.Show("Artikelstamm erfolgreich exportiert! Anzahl Sätze: " + Convert.ToString(Zähler), "Scanner Export",
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ButtonCheckDatabase.Enabled = true;
