@@ -1168,6 +1168,7 @@ namespace DAL.Einkaufskonditionen.Forms
 		/// <param name="e">Event-Argument</param>
 		private void ComboBoxPreisliste_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			this.EndCurrentEdit();
 			UpdateWährungstext();
 		}
 	}
