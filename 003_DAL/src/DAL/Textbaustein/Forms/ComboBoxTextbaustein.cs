@@ -148,7 +148,7 @@ namespace DAL.Textbaustein.Forms
 
             foreach (DAL.Textbausteine.TextbausteineItemView textbausteinItem in _Textbausteine)
             {
-                if (textbausteinItem.Kennung.CompareTo(selectedKennung) < 0) continue;
+                if (textbausteinItem.Kennung.CompareTo(selectedKennung) != 0) continue;
 
                 ComboBoxZusatztext.Items.Add(textbausteinItem);
             }
