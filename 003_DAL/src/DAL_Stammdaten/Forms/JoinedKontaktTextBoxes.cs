@@ -34,7 +34,7 @@ namespace DAL.Kontakte.Forms
 			{
 				_First.KontaktView = value;
 				_Second.KontaktView = value;
-                if (_KundenInfoLabel != null) _KundenInfoLabel.Text = value.ToString();
+                if (_KundenInfoLabel != null) _KundenInfoLabel.Text = value == null ? String.Empty : value.ToString();
 			}
 		}
 
