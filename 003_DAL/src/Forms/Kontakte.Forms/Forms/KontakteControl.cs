@@ -586,7 +586,8 @@ namespace DAL.Kontakte.Forms
 			}
 			catch (Exception ex)
 			{
-				string s = ex.Message;
+				MessageBox.Show(ex.Message, "Fehler");
+				return;
 			}
 			UpdateView();
 		}
