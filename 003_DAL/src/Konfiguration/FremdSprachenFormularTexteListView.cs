@@ -112,6 +112,9 @@ namespace DAL.Konfiguration.Forms
 			{
 				_CheckedItemsKonfigurationViewList.Clear();
 
+				foreach(ListViewItem item in base.CheckedItems)
+					_CheckedItemsKonfigurationViewList.Add((KonfigurationItemView)item.Tag);
+
 				return _CheckedItemsKonfigurationViewList;
 			}
 			set
