@@ -387,6 +387,8 @@ namespace DAL.Kontakte.Forms
 
 			_KontakteControl._AktuellerKontakt.UpdateAktivitäten();
 			UpdateListViewActivities();
+
+			SetupDataBindings();
 		}
 
 		private void DeleteActivities_Click(object sender, EventArgs e)
