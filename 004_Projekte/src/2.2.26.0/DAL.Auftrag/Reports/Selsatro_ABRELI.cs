@@ -570,6 +570,8 @@ namespace DAL.Auftrag.Reports
                 if(PageNumber < PageCount)
                     DrawÜbertrag(((FirmenStammdaten) fd).Konfigurationen.Formulartext(144, Sprache).Wert.Trim(), 
                         Margins.Bottom - FooterHoehe);
+
+                MLReport.StandardFont = OriginalFont;
             }
 
             MLReport.StandardFont = OriginalFont;
