@@ -353,7 +353,7 @@ namespace DAL.Auftragsbearbeitung.Reports
 		{
 			Auftragswert = _Auftragswert;
 			NettoWert = 0;
-			string[] S = USTPos.Split(new char[2]{(char)10, (char)13});
+			string[] S = USTPos.Split(new char[2]{(char)10, (char)13}, StringSplitOptions.RemoveEmptyEntries);
 			USTPositionen = new DAL.Auftrag.USTPosition[ S.Length /2];
 			for (int i=0; i < USTPositionen.Length;i++) 
 			{
