@@ -1161,7 +1161,7 @@ namespace DAL.Auftrag.Reports
 		//---------------------------------------------------------------------------
 		protected virtual bool DrawSummenpositionZusammenfassung(ref float CurrY)
 		{
-			if(SummenpositionsTexte.Count == 0)
+			if(SummenpositionsTexte.Count == 0 || AktuelleZusammenfassungSummenposition == SummenpositionsTexte.Count)
 				return false;
 
 			object[] os = new object[this.Spalten.Length];
@@ -1214,6 +1214,18 @@ namespace DAL.Auftrag.Reports
 
 			CurrY += 5;
 			
+		}
+		//---------------------------------------------------------------------------
+		private void PositionszeileZurücksetzen(Positionszeile pz)
+		{
+			if(pz.Artikelnummer == "__POS__")
+			{
+				SummenpositionsTexte.RemoveAt(SummenpositionsTexte.Count - 1);
+				SummenpositionsWerte.RemoveAt(SummenpositionsWerte.Count - 1);
+				AktuelleSummenposition --;
+			}
+			if(pz.Artikelnummer == "__ZWISU__")
+				Zwischensumme -= pz.Positionspreis;
 		}
 		//---------------------------------------------------------------------------
 		protected override bool Print(int Pagenumber)
@@ -1312,6 +1324,7 @@ namespace DAL.Auftrag.Reports
 
 					if(CurrY + Zeilenhöhe > Margins.Bottom - fl_Textzeilen_Fortsetzung_Platzreservierung)
 					{
+						PositionszeileZurücksetzen(CurrentPositionszeile);
 						return true;
 					}
 
@@ -1335,6 +1348,7 @@ namespace DAL.Auftrag.Reports
 								float xHzmp = 6*TextHeight(Reports.MLReport.StandardFont) + 10.5f;
 								if(CurrY + xHzmp > Margins.Bottom - fl_Textzeilen_Fortsetzung_Platzreservierung)
 								{
+									PositionszeileZurücksetzen(CurrentPositionszeile);
 									return true;
 								}
 							}
@@ -1344,6 +1358,7 @@ namespace DAL.Auftrag.Reports
 						LastLieferscheinnummer = CurrentPositionszeile.Lieferscheinnummer;
 						if(CurrY + Zeilenhöhe > Margins.Bottom - fl_Textzeilen_Fortsetzung_Platzreservierung)
 						{
+							PositionszeileZurücksetzen(CurrentPositionszeile);
 							return true;
 						}
 						
