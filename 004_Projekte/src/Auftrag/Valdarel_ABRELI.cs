@@ -244,7 +244,7 @@ namespace DAL.Auftrag.Reports
                         Items[colKondRabatt] = MengenString(Math.Abs(Positionszeile.Konditionenrabatt), 2) + "%";
                     }
 
-                    if (Positionszeile.Artikelnummer == "__ZWISU__")
+                    if (Positionszeile.Artikelnummer == "__ZWISU__" && (MitPreis || MitSumme))
                     {
                         float x = base.Margins.Left;
                         for (int i = 0; i < colBetrag; i++)
@@ -340,8 +340,8 @@ namespace DAL.Auftrag.Reports
             int week = gc.GetWeekOfYear(_Datum, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
             if (week > 52)
             {
-                _Datum = _Datum.AddDays(7);
-                int week2 = gc.GetWeekOfYear(_Datum, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+                DateTime naechsteWoche = _Datum.AddDays(7);
+                int week2 = gc.GetWeekOfYear(naechsteWoche, System.Globalization.CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
                 if (week2 == 2)
                 {
                     week = 1;
@@ -352,6 +352,10 @@ namespace DAL.Auftrag.Reports
             {
                 int year = _Datum.Year + 1;
                 return week.ToString() + "/" + year.ToString();
+            }
+            else if (week >= 52 && _Datum.Month == 1)
+            {
+                return week.ToString() + "/" + (_Datum.Year - 1).ToString();
             }
             else
             {
