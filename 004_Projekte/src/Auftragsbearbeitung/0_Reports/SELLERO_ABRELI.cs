@@ -575,7 +575,7 @@ namespace DAL.Auftrag.Reports
                         Daten[colBetrag]=BetragString(Math.Abs(PZ.Positionspreis));
                         Daten[colBetragVZ] = PZ.Positionspreis<0?"-":"";
                     }
-                    if (PZ.Artikelnummer=="__ZWISU__")
+                    if (PZ.Artikelnummer=="__ZWISU__" && (MitPreis || MitSumme))
                     {
                         float x=Margins.Left;
                         for(int ix=0;ix<colBetrag;ix++)  x+=Spalten[ix].Width;
