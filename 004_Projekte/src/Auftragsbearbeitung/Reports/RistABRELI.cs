@@ -538,7 +538,7 @@ namespace DAL.Auftrag.Reports
 						ItemData[6] = posp;
 						ItemData[7] = (zeile.Positionspreis < 0)?"-":"";
 					}
-					if(zeile.Artikelnummer == "__ZWISU__")
+					if(zeile.Artikelnummer == "__ZWISU__" && Spalten.Length > 6)
 					{
 						float left = Margins.Left;
 						for(int i=0;i<5;i++) left += Spalten[i].Width;
