@@ -291,7 +291,7 @@ namespace DAL.Auftrag.Reports
 						#endregion
 
 						#region Zwischensumme unterstreichen
-						if(p.Artikelnummer == "__ZWISU__")
+						if(p.Artikelnummer == "__ZWISU__" && Spalten.Length > colBetragVZ)
 						{
 							float HorizontalStart = Margins.Left;
 							for (int i=0; i < colBetrag; i++)
