@@ -223,7 +223,7 @@ namespace DAL.Auftrag.Reports
 						}
 
 				}									
-				if (WarengruppenZusammenfassen)
+				if (WarengruppenZusammenfassen && Neu)
 				{
 					foreach (MateriallistenPositionsZeile ExistingPosition in Positionen)
 						if (ExistingPosition.Warengruppe == Position.Warengruppe)
@@ -372,14 +372,10 @@ namespace DAL.Auftrag.Reports
 
 			CurrY = DrawHorizontalLine(CurrY);
 
-			object[] items = new object[7];
-			items[0] = "";
-			items[1] = "";
-			items[2] = "";
-			items[3] = "";
-			items[4] = "";
-			items[5] = "";
-			items[6] = GesamtAuftragswert.ToString("###,###,##0.00");
+			object[] items = new object[Spalten.Length];
+			for (int k = 0; k < items.Length - 1; k++)
+				items[k] = "";
+			items[items.Length - 1] = GesamtAuftragswert.ToString("###,###,##0.00");
 			CurrY = DrawItemsLine(items ,MLReport.StandardFont, CurrY);		
 			CurrY = DrawHorizontalLine(CurrY);
 			CurrY = DrawHorizontalLine(CurrY);
