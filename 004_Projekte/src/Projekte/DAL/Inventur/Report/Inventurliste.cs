@@ -352,6 +352,7 @@ namespace DAL.Inventur.Reports
 			{
 				Y = DrawSummierung(Y);
 				if (Y==-1) return true;
+				Warengruppe = -1;
 			}
 
 			Y = DrawGesamtSummierung(Y);
