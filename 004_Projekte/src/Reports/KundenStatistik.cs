@@ -293,6 +293,7 @@ namespace DAL.Statistik.Reports
 						auftrabListIndex[rabt.SortNummer].VorJahr = auftrabListIndex[rabt.SortNummer].VorJahr + rabt.VorJahr;
 						auftrabListIndex[rabt.SortNummer].Jahr = auftrabListIndex[rabt.SortNummer].Jahr + rabt.Jahr;
 						auftrabListIndex[rabt.SortNummer].Monat = auftrabListIndex[rabt.SortNummer].Monat + rabt.Monat;
+						auftrabListIndex[rabt.SortNummer].VorJahrMonat = auftrabListIndex[rabt.SortNummer].VorJahrMonat + rabt.VorJahrMonat;
 					}
 				}
 			}
@@ -672,6 +673,8 @@ namespace DAL.Statistik.Reports
 							prevbreakGroup1 = ((StatistikreportData) data.GetByIndex(iIndex)).Verkaufsgebietnummer;
 							prevbreakGroup1Bez = ((StatistikreportData)data.GetByIndex(iIndex)).Verkaufsgebietbezeichnung;
 						}
+						prevKunden = ((StatistikreportData) data.GetByIndex(iIndex)).Kundennummer;
+						prevKundenname = ((StatistikreportData) data.GetByIndex(iIndex)).Name;
 						if (Kriterien.Sortierkriterium =="Vertreter")
 							return true;					
 					}
