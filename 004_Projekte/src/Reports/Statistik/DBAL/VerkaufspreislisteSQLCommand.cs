@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Text;
@@ -58,7 +59,7 @@ namespace DAL.Statistik.DBAL
                           " JOIN $KONSTANTEN$ vrme ON vrme.Kennung = 'MENGENEINH' AND preisliste.VerrechnungsmengeEinheit = vrme.ID" +
                           " WHERE ArtikelID = @ARTIKELID" +
                           " AND preisliste.Preisliste = @PREISLISTE" +
-                          " AND GültikkeitAb <= '" + DateTime.Today.ToShortDateString() + " 23:59:59'" +
+                          " AND GültikkeitAb <= '" + DateTime.Today.ToString("yyyyMMdd", CultureInfo.InvariantCulture) + " 23:59:59'" +
                           " ORDER BY GültikkeitAb DESC";
             CommandText = Tabellennamen.ReplaceTablenames(CommandText);
 
