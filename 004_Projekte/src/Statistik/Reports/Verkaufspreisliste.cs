@@ -76,6 +76,7 @@ namespace DAL.Statistik.Reports
 	              if (p.BisMenge > -1)
 	              {
 	                d = new VerkaufspreislisteData();
+	                d.Artikelcode = "".PadLeft(20, ' ');
 	                d.Artikelbezeichnung = "Staffelpreis lt. Vereinbarung ";
 	                if (p.BisMenge == 0)
 	                {
@@ -107,6 +108,7 @@ namespace DAL.Statistik.Reports
 	              if (p.BisMenge > -1)
 	              {
 	                d = new VerkaufspreislisteData();
+	                d.Artikelcode = "".PadLeft(20, ' ');
 	                d.Artikelbezeichnung = "Staffelpreis lt. Vereinbarung ";
 	                if (p.BisMenge == 0)
 	                {
@@ -134,6 +136,7 @@ namespace DAL.Statistik.Reports
 	            foreach (VerkaufsPreise p in this.abPreise)
 	            {
 	              d = new VerkaufspreislisteData();
+	              d.Artikelcode = "".PadLeft(20, ' ');
 	              d.Artikelbezeichnung = "Staffelpreis ab " + p.AbMenge;
 	              d.Verkaufspreis = p.Preis;
 	              this.iIndex++;
