@@ -129,6 +129,8 @@ namespace DBAL.SQL.Client
 				using(NpgsqlCommand cmd=Create(c,"SELECT "+global::DBAL.TSql.ToPostgreSql(m.Groups["expr"].Value)))
 					_Parameters[m.Groups["name"].Value].Value=cmd.ExecuteScalar();
 			}
+			if(rest.Count==0)
+				return "SELECT NULL WHERE FALSE";
 			return string.Join(";\n",rest.ToArray());
 		}
 
