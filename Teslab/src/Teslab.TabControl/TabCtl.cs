@@ -194,7 +194,7 @@ namespace Teslab.TabControl
 
 		private bool KannVor()
 		{
-			for(int i=_LastVisibleTab+1;i<_Tabs.Count;++i) if(TabSichtbar(i)) return true;
+			for(int i=Math.Max(_LastVisibleTab, _ErsterTab)+1;i<_Tabs.Count;++i) if(TabSichtbar(i)) return true;
 			return false;
 		}
 
