@@ -71,7 +71,7 @@ namespace ApplicationBase
 		private DBLoginResult ShowServerLoginDialog()
 		{
 			if(_StartupFormThread!=null)
-				_StartupFormThread._StartupForm.Close();
+				_StartupFormThread.CloseStartUpForm();
 			ServerLoginDialog logindialog=new ServerLoginDialog(_Server.Info);
 
 			logindialog.ShowDialog();
