@@ -735,6 +735,7 @@ namespace DAL.Vertreterprovisionen.Forms
             ComboBoxPreisliste.Enabled = !_AktuelleVertreterprovision.Empty;
             WarengruppeControl.Enabled = !_AktuelleVertreterprovision.Empty;
             TextBoxArtikelnummer.Enabled = !_AktuelleVertreterprovision.Empty;
+            TextBoxArtikelCode.Enabled = !_AktuelleVertreterprovision.Empty;
             DateTimePickerGültigVon.Enabled = !_AktuelleVertreterprovision.Empty;
             DateTimePickerGültigBis.Enabled = !_AktuelleVertreterprovision.Empty;
             TextBoxBisMenge1.Enabled = !_AktuelleVertreterprovision.Empty;
