@@ -1099,6 +1099,7 @@ namespace DAL.Verkaufskonditionen.Forms
 
 		private void ComboBoxPreisliste_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			this.EndCurrentEdit();
 			UpdateWährungstext();
 		}
 
