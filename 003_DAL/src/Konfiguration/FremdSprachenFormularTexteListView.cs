@@ -90,6 +90,7 @@ namespace DAL.Konfiguration.Forms
 			set
 			{
 				SelectedItems.Clear();
+				if(value == null) return;
 
 				foreach(ListViewItem item in Items)
 				{

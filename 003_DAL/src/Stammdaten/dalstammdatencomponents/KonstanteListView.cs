@@ -80,6 +80,7 @@ namespace DAL.Konstante.Forms
 			set 
 			{
 				SelectedItems.Clear();
+				if(value == null) return;
 				foreach(ListViewItem item in Items)
 				{
 					if(((KonstantenItemView)item.Tag).ID != value.ID) continue;
