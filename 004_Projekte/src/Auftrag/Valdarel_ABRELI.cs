@@ -155,7 +155,7 @@ namespace DAL.Auftrag.Reports
                     if (Positionszeile.Stücklängen != "")
                         PositionHeight += base.TextHeight(Positionszeile.Stücklängen, Spalten[colBezeichnung].Width, MLReport.SmallFont);
                     if (PositionHeight > 40) PositionHeight = 40.0f;
-                    if (Y + PositionHeight > base.Margins.Bottom - PageFooterHeight) return true;
+                    if (Y + PositionHeight > base.Margins.Bottom - PageFooterHeight) { PositionszeileZurücksetzen(Positionszeile); return true; }
 
 
                     Object[] Items = new Object[] { "", "", "", "", "", "", "", "", "", "", "" };
@@ -174,14 +174,20 @@ namespace DAL.Auftrag.Reports
 
                                 float LieferscheinheaderHeight = 6 * base.TextHeight(MLReport.StandardFont) + 10.5f;
                                 if (Y + LieferscheinheaderHeight > base.Margins.Bottom - PageFooterHeight)
+                                {
+                                    PositionszeileZurücksetzen(Positionszeile);
                                     return true;
+                                }
                             }
                             Y = DrawSammelrechnungHeader(Positionszeile.Lieferscheinnummer, Positionszeile.Lieferscheindatum, Y, ref IgnoreFooterText, PageFooterHeight);
                         }
 
                         LastLieferscheinnummer = Positionszeile.Lieferscheinnummer;
                         if (Y + PositionHeight > base.Margins.Bottom - PageFooterHeight)
+                        {
+                            PositionszeileZurücksetzen(Positionszeile);
                             return true;
+                        }
                     }
 
                     if (Positionszeile.Menge != 0.0 && Positionszeile.Mengeneinheit != "Leer")

@@ -1216,7 +1216,7 @@ namespace DAL.Auftrag.Reports
 			
 		}
 		//---------------------------------------------------------------------------
-		private void PositionszeileZurücksetzen(Positionszeile pz)
+		protected void PositionszeileZurücksetzen(Positionszeile pz)
 		{
 			if(pz.Artikelnummer == "__POS__")
 			{
@@ -1428,7 +1428,7 @@ namespace DAL.Auftrag.Reports
 						os[colBetragVZ]		= CurrentPositionszeile.Positionspreis<0?"-":"";
 					}
 
-					if(CurrentPositionszeile.Artikelnummer=="__ZWISU__")
+					if(CurrentPositionszeile.Artikelnummer=="__ZWISU__" && (MitPreis || MitSumme))
 					{
 						float xPos = this.Margins.Left;
 						for(int i = 0; i<colBetrag; i++)

@@ -503,7 +503,7 @@ namespace DAL.Auftrag.Reports
 
                     if (Y1>40) Y1=40;
 			
-                    if (Y+Y1>Margins.Bottom-BezeichnungZeilenhöhe) return true;
+                    if (Y+Y1>Margins.Bottom-BezeichnungZeilenhöhe) { PositionszeileZurücksetzen(PZ); return true; }
 
                     object[] Daten = {"", "", "", "", "", "", "", ""};
 
@@ -515,14 +515,14 @@ namespace DAL.Auftrag.Reports
                             {
                                 float requiredHeight=6*TextHeight(StandardFont) + 3*(0.5f+3);
 
-                                if (Y+requiredHeight>Margins.Bottom-BezeichnungZeilenhöhe) return true;
+                                if (Y+requiredHeight>Margins.Bottom-BezeichnungZeilenhöhe) { PositionszeileZurücksetzen(PZ); return true; }
                             }
 
                             Y=DrawSammelrechnungHeader(PZ.Lieferscheinnummer, PZ.Lieferscheindatum,Y,ref printheader,BezeichnungZeilenhöhe);		
                         }
 				
                         LastLieferscheinnummer=PZ.Lieferscheinnummer;
-                        if (Y+Y1>Margins.Bottom-BezeichnungZeilenhöhe) return true;
+                        if (Y+Y1>Margins.Bottom-BezeichnungZeilenhöhe) { PositionszeileZurücksetzen(PZ); return true; }
                     }
 
                     string PZText = PZ.Text ;

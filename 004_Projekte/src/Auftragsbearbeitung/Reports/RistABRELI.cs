@@ -372,7 +372,7 @@ namespace DAL.Auftrag.Reports
 
 		protected override bool DrawSummenpositionZusammenfassung(ref float CurrY)
 		{
-			if(SummenpositionsWerte.Count == 0) return false;
+			if(SummenpositionsWerte.Count == 0 || AktuelleZusammenfassungSummenposition == SummenpositionsWerte.Count) return false;
 			Object[] Data = new Object[]{
 											"","","","","","","",""};
 			if(AktuelleZusammenfassungSummenposition == -1)
@@ -465,7 +465,7 @@ namespace DAL.Auftrag.Reports
 
 					if(textheight > 40) textheight = 40;
 
-					if(currenty + textheight > Margins.Bottom - BottomOfItems) return true;
+					if(currenty + textheight > Margins.Bottom - BottomOfItems) { PositionszeileZurücksetzen(zeile); return true; }
 					Object[] ItemData = new Object[]{
 														"","","","","","","",""
 													};
@@ -477,12 +477,15 @@ namespace DAL.Auftrag.Reports
 							{
 								float hight = 6*TextHeight(DAL.Common.Reports.MLReport.StandardFont)+10.5f;
 								if(currenty + hight > Margins.Bottom - BottomOfItems)
+								{
+									PositionszeileZurücksetzen(zeile);
 									return true;
+								}
 							}
 							currenty = DrawSammelrechnungHeader(zeile.Lieferscheinnummer,zeile.Lieferscheindatum,currenty, ref lastsummedLSR, BottomOfItems);
 						}
 						LastLieferscheinnummer = zeile.Lieferscheinnummer;
-						if(currenty + textheight > Margins.Bottom - BottomOfItems) return true;
+						if(currenty + textheight > Margins.Bottom - BottomOfItems) { PositionszeileZurücksetzen(zeile); return true; }
 					}
 					string text = zeile.Text;
 					if(this._Belegart == DAL.Konfiguration.Belegart.Auftragsbestätigung)

@@ -190,6 +190,7 @@ namespace DAL.Auftrag.Reports
 					if (TextHoehe > 40)	TextHoehe = 40;
 					if((yPos + TextHoehe) > (Margins.Bottom - PageFooterHeigth)) 
 					{
+						PositionszeileZurücksetzen(p);
 						return true;
 					}
 					else
@@ -206,13 +207,19 @@ namespace DAL.Auftrag.Reports
 								{
 									float KopfHoehe = 6 * TextHeight(MLReport.StandardFont) + 10.5f;
 									if ((yPos + KopfHoehe) > (Margins.Bottom - PageFooterHeigth))
+									{
+										PositionszeileZurücksetzen(p);
 										return true;
+									}
 								}
 								yPos = DrawSammelrechnungHeader(p.Lieferscheinnummer, p.Lieferscheindatum, yPos, ref first, PageFooterHeigth);
 							}
 							LastLieferscheinnummer = p.Lieferscheinnummer;
 							if ((yPos + TextHoehe) > (Margins.Bottom - PageFooterHeigth))
+							{
+								PositionszeileZurücksetzen(p);
 								return true;
+							}
 						}
 						#endregion
 

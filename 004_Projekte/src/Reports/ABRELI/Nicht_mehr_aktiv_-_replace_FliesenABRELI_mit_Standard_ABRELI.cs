@@ -184,7 +184,10 @@ namespace DAL.Auftrag.Reports
                     if (pz.Stücklängen != "") TH += TextHeight(pz.Stücklängen, Spalten[colBezeichnung].Width, MLReport.SmallFont);
                     if (TH > 40) TH = 40;
                     if ((Y + TH) > (Margins.Bottom - EndHeight))
+                    {
+                        PositionszeileZurücksetzen(pz);
                         return true;
+                    }
 
 
                     Object[] strText;
@@ -198,13 +201,19 @@ namespace DAL.Auftrag.Reports
                             {
                                 float fNeeds = (float)(TextHeight(MLReport.StandardFont) * 6) + 10.5f; //6 Zeilen
                                 if ((Y + fNeeds) > (Margins.Bottom - EndHeight))
+                                {
+                                    PositionszeileZurücksetzen(pz);
                                     return true;
+                                }
                             }
                             Y = DrawSammelrechnungHeader(pz.Lieferscheinnummer, pz.Lieferscheindatum, Y, ref EndeSeite, EndHeight);
                         }
                         LastLieferscheinnummer = pz.Lieferscheinnummer;
                         if ((Y + TH) > (Margins.Bottom - EndHeight))
+                        {
+                            PositionszeileZurücksetzen(pz);
                             return true;
+                        }
                     }
                     if ((pz.Menge != 0) && (pz.Mengeneinheit != "Leer"))
                     {

@@ -380,6 +380,7 @@ namespace DAL.Auftrag.Reports
                     //Wäre da noch was zum Drucken?
                     if(curry + h > Margins.Bottom - FooterHoehe)
                     {
+                        PositionszeileZurücksetzen(pz);
                         return true;
                     }
 
@@ -397,7 +398,10 @@ namespace DAL.Auftrag.Reports
                                 float requiredheid = (6 * TextHeight(MLReport.StandardFont)) + 10.5f;
 
                                 if(curry + requiredheid > Margins.Bottom - FooterHoehe)
+                                {
+                                    PositionszeileZurücksetzen(pz);
                                     return true;
+                                }
                             }
 
                             curry = DrawSammelrechnungHeader(pz.Lieferscheinnummer, pz.Lieferscheindatum, curry, ref haserfolgt,
@@ -408,6 +412,7 @@ namespace DAL.Auftrag.Reports
 
                         if(curry + h > Margins.Bottom - FooterHoehe)
                         {
+                            PositionszeileZurücksetzen(pz);
                             return true;
                         }
                     }
@@ -471,7 +476,7 @@ namespace DAL.Auftrag.Reports
                         draw[colBetragVZ] = pz.Positionspreis < 0 ? "-" : "";
                     }
 
-                    if(pz.Artikelnummer == "__ZWISU__")
+                    if(pz.Artikelnummer == "__ZWISU__" && (MitPreis || MitSumme))
                     {
                         float x = Margins.Left;
 
@@ -637,7 +642,7 @@ namespace DAL.Auftrag.Reports
         /// <returns>true, wenn die Zusammenfassung auf der nächsten Seite fortgesetzt werden muss</returns>
         protected override bool DrawSummenpositionZusammenfassung(ref float CurrY)
         {
-            if(SummenpositionsTexte.Count == 0)
+            if(SummenpositionsTexte.Count == 0 || AktuelleZusammenfassungSummenposition == SummenpositionsTexte.Count)
                 return false;
 
             object[] draw = new object[] { "", "", "", "", "", "", "", "", "" };
