@@ -667,6 +667,8 @@ namespace DAL.Statistik.Reports
 										prevbreakGroup1Bez=item.PLZBezeichnung;
 									}
 
+									prevKunden=item.Kundennummer;
+									prevKundenname=item.Name;
 									if(Kriterien.Sortierkriterium=="Vertreter") 
 										return true;
 								}
