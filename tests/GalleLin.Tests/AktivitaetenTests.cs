@@ -101,6 +101,28 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void ÄnderungNachDemSpeichernWirdGespeichert()
+		{
+			Adresse(1,"Muster");
+			KontakteControl kontakte=new KontakteControl(db.Firma("Benutzer"));
+			using(Form f=TestDatenbank.Zeigen(kontakte))
+			{
+				kontakte.SwitchTo(KontakteControlMaske.Aktivitäten);
+				KontaktAktivitätenControl c=kontakte.AktivitätenControl;
+				c.PerformMenuItemClick("Neue Aktivität");
+				TextBox bemerkung=TestDatenbank.Feld<TextBox>(c,"TextBoxBemerkung");
+				foreach(string text in new string[] {"A","B"})
+				{
+					bemerkung.Focus();
+					bemerkung.Text=text;
+					TestDatenbank.Feld<TextBoxKontakt>(c,"TextBoxErfasserZuname").Focus();
+					c.PerformMenuItemClick("Speichern");
+				}
+			}
+			Assert.Equal("B",db.Scalar("SELECT string_agg(Bemerkung, ',') FROM F1_Aktivitaeten"));
+		}
+
+		[Fact]
 		public void GewählteAktivitätZeigtIhreAdresse()
 		{
 			Adresse(1,"Muster");

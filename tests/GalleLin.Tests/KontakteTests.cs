@@ -143,6 +143,24 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void VorKnopfBeiZuSchmalemReiterHaengtNicht()
+		{
+			KontakteControl c=new KontakteControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				// ohne Adresse ist nur der Reiter "Adressdaten" sichtbar, und er ist breiter als die Leiste
+				c.Dock=DockStyle.None;
+				c.Width=60;
+				Teslab.TabControl.TabCtl reiter=TestDatenbank.Feld<Teslab.TabControl.TabCtl>(c,"TabCtlKontaktdaten");
+				MethodInfo mausklick=reiter.GetType().GetMethod("OnMouseDown",BindingFlags.NonPublic|BindingFlags.Instance);
+				MouseEventArgs vor=new MouseEventArgs(MouseButtons.Left,1,reiter.ClientSize.Width-8,reiter.ClientSize.Height/2,0);
+				// Klick auf den Vor-Knopf; ein eigener Thread, damit ein Hängen den Test nicht aufhält
+				Assert.True(System.Threading.Tasks.Task.Run(() => mausklick.Invoke(reiter,new object[] {vor})).Wait(2000));
+				Assert.Equal(0,TestDatenbank.Feld<int>(reiter,"_ErsterTab"));
+			}
+		}
+
+		[Fact]
 		public void SerienbriefdateiEnthaeltBeideAdressen()
 		{
 			Adresse(1,"Huber","K");
