@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -228,6 +229,35 @@ namespace GalleLin.Tests
 				Assert.Equal("Scheibe",((VerkaufspreislisteData)zeilen[1]).Artikelbezeichnung);
 				Assert.Equal("Staffelpreis lt. Vereinbarung ",((VerkaufspreislisteData)zeilen[2]).Artikelbezeichnung);
 				Assert.Equal(0.5,((VerkaufspreislisteData)zeilen[2]).Verkaufspreis);
+			}
+		}
+
+		/// <summary>
+		/// Ohne Preis in der gewählten Preisliste sucht der Bericht ihn am Server nach; das Datum geht dabei
+		/// unabhängig vom kurzen Datumsformat des Benutzers an den Server
+		/// </summary>
+		[Fact]
+		public void VerkaufspreislisteMitDeutschemDatumsformat()
+		{
+			KonstantenItemView handel=Konstante("PREISLISTE",1,"Handel","");
+			NeuerArtikel("2","Mutter",1.5,0);
+			CultureInfo vorher=CultureInfo.CurrentCulture, deutsch=(CultureInfo)CultureInfo.GetCultureInfo("de-DE").Clone();
+			deutsch.DateTimeFormat.ShortDatePattern="dddd, dd.MM.yyyy";
+			CultureInfo.CurrentCulture=deutsch;
+			try
+			{
+				DAL.Artikel.Forms.Verkaufspreisliste c=new DAL.Artikel.Forms.Verkaufspreisliste(fd);
+				using(Form f=TestDatenbank.Zeigen(c))
+				{
+					TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxPreisliste").SelectedKonstante=handel;
+					IList zeilen=TestDatenbank.Feld<IList>(new DAL.Statistik.Reports.Verkaufspreisliste(fd,c.PrepareRestrictions(),false),"data");
+					Assert.Equal("Mutter",((VerkaufspreislisteData)zeilen[0]).Artikelbezeichnung);
+					Assert.Equal(1.5,((VerkaufspreislisteData)zeilen[0]).Verkaufspreis);
+				}
+			}
+			finally
+			{
+				CultureInfo.CurrentCulture=vorher;
 			}
 		}
 

@@ -6,6 +6,7 @@ using DAL.Artikel.Forms;
 using DAL.Common.Forms;
 using DAL.Einkaufskonditionen.Forms;
 using DAL.Firmendaten;
+using DAL.Konstante.Forms;
 using DAL.Kontakte.Forms;
 using DAL.Statistik.Reports;
 using DAL.Verkaufskonditionen.Forms;
@@ -116,6 +117,25 @@ namespace GalleLin.Tests
 				Assert.Equal(50,Wert(c,"TextBoxBisMenge2"));
 				Assert.Equal(2.4,Wert(c,"TextBoxVerkaufspreis2"));
 			}
+		}
+
+		/// <summary>
+		/// Neben den Preisen steht die Währung der eben gewählten Preisliste, nicht die der vorigen
+		/// </summary>
+		[Fact]
+		public void GewähltePreislisteZeigtIhreWährung()
+		{
+			db.Connection.ExecuteSQLQuery("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) VALUES ('WAEHRUNG', 1, 'CHF', '1,05'), ('PREISLISTE', 1, 'Schweiz', 'CHF')");
+			ControlBase[] bildschirme={new EinkaufskonditionenControl(fd),new VerkaufskonditionenControl(fd)};
+			string[] neu={"Neue Einkaufskondition","Neue Verkaufskondition"};
+			for(int i=0;i<2;i++)
+				using(Form f=TestDatenbank.Zeigen(bildschirme[i]))
+				{
+					bildschirme[i].PerformMenuItemClick(neu[i]);
+					Assert.Equal("EUR",TestDatenbank.Feld<Label>(bildschirme[i],"LabelWährung1").Text);
+					TestDatenbank.Feld<ComboBoxKonstante>(bildschirme[i],"ComboBoxPreisliste").SelectedKonstanteNummer=1;
+					Assert.Equal("CHF",TestDatenbank.Feld<Label>(bildschirme[i],"LabelWährung1").Text);
+				}
 		}
 
 		[Fact]

@@ -61,6 +61,20 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void OrderByNachUnionNachPositionUndAlias()
+		{
+			db.Connection.ExecuteSQLQuery("INSERT INTO T (ID, Nummer, Alt) VALUES (NEWID(), 1, 'a'), (NEWID(), 2, 'a'), (NEWID(), 3, 'b')");
+			SqlCommand cmd=new SqlCommand();
+			cmd.Connection=db.Connection;
+			cmd.CommandText="SELECT t.Alt, t.Nummer AS Nr FROM T t WHERE t.Nummer < 3 UNION ALL SELECT t.Alt, t.Nummer FROM T t WHERE t.Nummer = 3 ORDER BY 1, Nr DESC";
+			string zeilen="";
+			using(IDataReader reader=cmd.ExecuteReader())
+				while(reader.Read())
+					zeilen+=reader.GetString(0)+reader.GetInt32(1)+" ";
+			Assert.Equal("a2 a1 b3 ",zeilen);
+		}
+
+		[Fact]
 		public void SetVariableFuelltAusgabeparameterUndZeichenkettenNehmenDenTypDerSpalte()
 		{
 			Guid id=Guid.NewGuid();
