@@ -230,6 +230,21 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void ExcelZeileOhnePreisLaesstDenVerkaufspreisStehen()
+		{
+			Artikel(ArtikelnummerConverter.ToDBValue("100"),"Apfelsaft");
+			db.Scalar("UPDATE F1_Artikel SET Verkaufspreis = 1.25");
+			Excel(datei+".xlsx",new object[] {"Artikelnummer","Preis"},new object[] {100});
+			ValdarelExcelVerarbeitung c=new ValdarelExcelVerarbeitung(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				Dialoge(datei+".xlsx",() => c.PerformMenuItemClick("Excel-Datei verarbeiten"));
+				Assert.Equal("Zeile 2: 100  kein Preis",TestDatenbank.Feld<ListBox>(c,"ListBoxZeilen").Items[0]);
+			}
+			Assert.Equal("1.25",db.Scalar("SELECT Verkaufspreis::text FROM F1_Artikel"));
+		}
+
+		[Fact]
 		public void ScansWerdenJeArtikelAlsAbgangGebuchtUndImScannerGeloescht()
 		{
 			db.Scalar("INSERT INTO F1_Konstanten (Kennung, Nummer, Bezeichnung, Wert) SELECT 'LAGERBEW', 2, 'Abgang', '-' "+
