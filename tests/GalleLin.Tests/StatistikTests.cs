@@ -123,6 +123,21 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void KundenstatistikZiehtDenAuftragsrabattAllerVorjahresrechnungenImVergleichAb()
+		{
+			DateTime vorjahr=DateTime.Today.AddYears(-1);
+			Rechnung(5,1,vorjahr);
+			Rechnung(5,1,vorjahr);
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Kopfzeilen SET Auftragsrabatt = 1");
+			Kundenstatistik c=new Kundenstatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				StatistikreportData huber=(StatistikreportData)TestDatenbank.Feld<SortedList>(LagerTests.Bericht<KundenStatistik>(c),"data").GetByIndex(0);
+				Assert.Equal(new object[] {18.0, 18.0},new object[] {huber.Vorjahresumsatz, huber.Vorjahresvergleich});
+			}
+		}
+
+		[Fact]
 		public void OhneAktuelleAufträgeNurDasArchivNachRechnungsOderWarenempfänger()
 		{
 			DateTime heute=DateTime.Today;
