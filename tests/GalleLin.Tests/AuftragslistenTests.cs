@@ -388,5 +388,26 @@ namespace GalleLin.Tests
 				Assert.Equal(7.0,((MateriallistenPositionsZeile)Assert.Single(liste.Positionen)).Bestellmenge);
 			}
 		}
+
+		[Fact]
+		public void MateriallisteFasstGleichePositionenUndWarengruppenZusammen()
+		{
+			Kopfzeile b=Beleg(Kopfzeilenart.Materialerfassung,5,DateTime.Today,2);
+			Position p=b.NeuePosition();
+			p.ArtikelID=artikel.ID;
+			p.Artikelnummer="4711";
+			p.Bezeichnung="Schraube M6";
+			p.Bestellmenge=2;
+			p.Preis=10;
+			b.Update();
+			MaterialListenControl c=new MaterialListenControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxPositionen").Checked=true;
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxWarengruppen").Checked=true;
+				Materialliste liste=(Materialliste)Assert.Single((IList)c.GetType().GetProperty("Reports",BindingFlags.NonPublic|BindingFlags.Instance).GetValue(c,null));
+				Assert.Equal(40.0,((MateriallistenPositionsZeile)Assert.Single(liste.Positionen)).Positionswert);
+			}
+		}
 	}
 }
