@@ -15,6 +15,7 @@ namespace GalleLin.Tests
 		private class Programm : ApplicationBase.ApplicationBase
 		{
 			public int Anmeldungen;
+			public int Abmeldungen;
 
 			public int Start()
 			{
@@ -34,6 +35,12 @@ namespace GalleLin.Tests
 			public override int MainFunction(MasterDaten md, BenutzerItemView Benutzer)
 			{
 				Anmeldungen++;
+				// der Benutzer meldet sich ab: das Hauptfenster gibt Retry, also 1 zurück
+				if(Abmeldungen>0)
+				{
+					Abmeldungen--;
+					return 1;
+				}
 				return 0;
 			}
 		}
@@ -96,6 +103,57 @@ namespace GalleLin.Tests
 				Assert.Equal(0,rc);
 				Assert.Contains("Datenbankfehler",meldungen);
 				Assert.Equal(0,p.Anmeldungen);
+			}
+		}
+
+		[Fact]
+		public void AbbrechenDerAnmeldungNachDemAbmeldenBeendetDenStart()
+		{
+			using(TestDatenbank db=new TestDatenbank(true))
+			{
+				// die Version des Programms ist die des Testläufers
+				Version v=Assembly.GetEntryAssembly().GetName().Version;
+				db.Connection.ExecuteSQLQuery("UPDATE Version SET Major = "+v.Major+", Minor = "+v.Minor+", Build = "+v.Build);
+				ConfigurationSettings.ConfigFileName="GALLELIN.config";
+				ConfigurationSettings.CryptoKey="CONFIG_CRYPTO_KEY_PLACEHOLDER";
+				ConfigurationSettings.AppSettings.XmlRoot="configuration/appSettings";
+				ConfigurationSettings.AppSettings["Servername"]=db.Info.Server;
+				ConfigurationSettings.AppSettings["Benutzername"]=db.Info.LoginInfo.LoginName;
+				ConfigurationSettings.AppSettings["Passwort"]=db.Info.LoginInfo.Password;
+
+				Programm p=new Programm();
+				p.Abmeldungen=1;
+				int dialoge=0;
+				int rc=-1;
+				// der erste LoginDialog meldet an, der zweite bricht ab; ein dritter meldet wieder an, damit der Start auch mit dem Fehler endet
+				Timer timer=new Timer();
+				timer.Interval=200;
+				timer.Tick+=delegate
+				{
+					foreach(Form f in Application.OpenForms)
+						if(f is ApplicationBase.LoginDialog && f.Visible)
+						{
+							if(++dialoge==2)
+								f.Close();
+							else
+								typeof(ApplicationBase.LoginDialog).GetMethod("LinkLabelLogin_LinkClicked",BindingFlags.NonPublic|BindingFlags.Instance).Invoke(f,new object[] {null,null});
+							break;
+						}
+				};
+				timer.Start();
+				try
+				{
+					rc=p.Start();
+				}
+				finally
+				{
+					timer.Stop();
+					DBAL.ServerErrorProcessingBase.ServerError=null;
+				}
+
+				Assert.Equal(0,rc);
+				Assert.Equal(2,dialoge);
+				Assert.Equal(1,p.Anmeldungen);
 			}
 		}
 
