@@ -81,18 +81,26 @@ namespace GalleLin.Tests
 			}
 		}
 
+		/// <summary>
+		/// GALLELIN.config zeigt auf die Testdatenbank
+		/// </summary>
+		private static void Konfiguration(TestDatenbank db)
+		{
+			ConfigurationSettings.ConfigFileName="GALLELIN.config";
+			ConfigurationSettings.CryptoKey="CONFIG_CRYPTO_KEY_PLACEHOLDER";
+			ConfigurationSettings.AppSettings.XmlRoot="configuration/appSettings";
+			ConfigurationSettings.AppSettings["Servername"]=db.Info.Server;
+			ConfigurationSettings.AppSettings["Benutzername"]=db.Info.LoginInfo.LoginName;
+			ConfigurationSettings.AppSettings["Passwort"]=db.Info.LoginInfo.Password;
+		}
+
 		[Fact]
 		public void VersionspruefungWeistNeuereDatenbankAb()
 		{
 			using(TestDatenbank db=new TestDatenbank(true))
 			{
 				db.Connection.ExecuteSQLQuery("UPDATE Version SET Major = 99");
-				ConfigurationSettings.ConfigFileName="GALLELIN.config";
-				ConfigurationSettings.CryptoKey="CONFIG_CRYPTO_KEY_PLACEHOLDER";
-				ConfigurationSettings.AppSettings.XmlRoot="configuration/appSettings";
-				ConfigurationSettings.AppSettings["Servername"]=db.Info.Server;
-				ConfigurationSettings.AppSettings["Benutzername"]=db.Info.LoginInfo.LoginName;
-				ConfigurationSettings.AppSettings["Passwort"]=db.Info.LoginInfo.Password;
+				Konfiguration(db);
 
 				Programm p=new Programm();
 				int rc=-1;
@@ -114,12 +122,7 @@ namespace GalleLin.Tests
 				// die Version des Programms ist die des Testläufers
 				Version v=Assembly.GetEntryAssembly().GetName().Version;
 				db.Connection.ExecuteSQLQuery("UPDATE Version SET Major = "+v.Major+", Minor = "+v.Minor+", Build = "+v.Build);
-				ConfigurationSettings.ConfigFileName="GALLELIN.config";
-				ConfigurationSettings.CryptoKey="CONFIG_CRYPTO_KEY_PLACEHOLDER";
-				ConfigurationSettings.AppSettings.XmlRoot="configuration/appSettings";
-				ConfigurationSettings.AppSettings["Servername"]=db.Info.Server;
-				ConfigurationSettings.AppSettings["Benutzername"]=db.Info.LoginInfo.LoginName;
-				ConfigurationSettings.AppSettings["Passwort"]=db.Info.LoginInfo.Password;
+				Konfiguration(db);
 
 				Programm p=new Programm();
 				p.Abmeldungen=1;
