@@ -41,9 +41,9 @@ namespace GalleLin.Tests
 		private static ArrayList IDsVonMainWindow()
 		{
 			string dir=Path.GetDirectoryName(typeof(FrameTests).Assembly.Location);
-			while(!File.Exists(Path.Combine(dir,"001_GalleLin/src/MainWindow.cs")))
+			while(!File.Exists(Path.Combine(dir,"001_GalleLin/src/GalleLin/MainWindow.cs")))
 				dir=Path.GetDirectoryName(dir);
-			string code=File.ReadAllText(Path.Combine(dir,"001_GalleLin/src/MainWindow.cs"));
+			string code=File.ReadAllText(Path.Combine(dir,"001_GalleLin/src/GalleLin/MainWindow.cs"));
 			ArrayList ids=new ArrayList();
 			foreach(Match m in Regex.Matches(code,"(case |FindItem\\()\"([^\"]+)\""))
 				if(!ids.Contains(m.Groups[2].Value))
