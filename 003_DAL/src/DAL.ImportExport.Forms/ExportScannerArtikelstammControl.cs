@@ -232,8 +232,8 @@ namespace DAL.ImportExport.Forms
                 base.Cursor = currentCursor;
 
                 if (!Fehler)
-                MessageBox.Show("Artikelstamm erfolgreich exportiert! Anzahl Sätze: " + Convert.ToString(Zähler), "Scanner Export",
-                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show("Artikelstamm erfolgreich exportiert! Anzahl Sätze: " + Convert.ToString(Zähler), "Scanner Export",
+                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 ButtonCheckDatabase.Enabled = true;
             }
 
