@@ -109,14 +109,15 @@ namespace DBAL
 			foreach(string item in ob.Groups["items"].Value.Split(','))
 			{
 				Match r=Regex.Match(item.Trim(),@"^(?<expr>.*?)(\s+(?<dir>ASC|DESC))?$",Options);
-				if(Regex.IsMatch(r.Groups["expr"].Value,@"^\w+$"))
+				// eine Spaltennummer oder ein Name der Auswahl gilt für die ganze Union; ein Ausdruck wird Spalte jeder Abfrage
+				string spalte=r.Groups["expr"].Value;
+				if(!Regex.IsMatch(spalte,@"^\w+$"))
 				{
-					sortierung+=(sortierung.Length>0 ? ", " : "")+r.Groups["expr"].Value+(r.Groups["dir"].Success ? " "+r.Groups["dir"].Value : "");
-					continue;
+					n++;
+					spalten+=", "+spalte+" AS Sortierung"+n;
+					spalte="Sortierung"+n;
 				}
-				n++;
-				spalten+=", "+r.Groups["expr"].Value+" AS Sortierung"+n;
-				sortierung+=(sortierung.Length>0 ? ", " : "")+"Sortierung"+n+(r.Groups["dir"].Success ? " "+r.Groups["dir"].Value : "");
+				sortierung+=(sortierung.Length>0 ? ", " : "")+spalte+(r.Groups["dir"].Success ? " "+r.Groups["dir"].Value : "");
 			}
 			StringBuilder result=new StringBuilder(sql.Substring(0,orderBy)+"ORDER BY "+sortierung);
 			for(int f=from.Count-1;f>=0;f--)
