@@ -179,6 +179,35 @@ namespace GalleLin.Tests
 			Assert.Equal(new object[] {1},liste.TitelAufSeite.ToArray());
 		}
 
+		/// <summary>
+		/// Die Aufträge eines Tages füllen die erste Seite ganz: die Tagessummen kommen auf die zweite Seite
+		/// </summary>
+		[Theory]
+		[InlineData(false,false)]
+		[InlineData(true,false)]
+		[InlineData(true,true)]
+		public void LetzteTagessummenAufDerNächstenSeite(bool NachPLZ, bool Archiv)
+		{
+			Beleg(Kopfzeilenart.Auftrag,5,DateTime.Today,1);
+			AuftragsListenControl c=new AuftragsListenControl(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<ComboBox>(c,"ComboBoxListe").SelectedIndex=1;
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxNachPLZ").Checked=NachPLZ;
+				TestDatenbank.Feld<CheckBox>(c,"CheckBoxArchiv").Checked=Archiv;
+				MLReport liste=Report(c);
+				ArrayList aufträge=TestDatenbank.Feld<ArrayList>(liste,"Aufträge");
+				while(aufträge.Count<200)
+					aufträge.Add(aufträge[0]);
+				ArrayList seitenanfang=new ArrayList();
+				liste.PrintPage+=delegate { seitenanfang.Add(liste.iIndex); };
+				BelegdruckTests.Seitenansicht(liste);
+				aufträge.RemoveRange((int)seitenanfang[1],aufträge.Count-(int)seitenanfang[1]);
+				Assert.Equal(2,BelegdruckTests.Seitenansicht(liste).Length);
+				Assert.Empty(TestDatenbank.Feld<SortedList>(liste,"Tagessummen"));
+			}
+		}
+
 		[Fact]
 		public void ProvisionsabrechnungDesVertreters()
 		{

@@ -134,10 +134,10 @@ namespace DAL.Auftrag.Reports
             // letzte Tagessummen
             if (iIndex == Aufträge.Count)
             {
-                iIndex++;
                 OffsetY = DrawTagessummen(OffsetY, LetztesDatum);
                 if (OffsetY == 0F)
                     return true;
+                iIndex++;
             }
             if (iIndex < Aufträge.Count)
                 return true;
