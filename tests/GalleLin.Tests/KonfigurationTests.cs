@@ -114,6 +114,7 @@ namespace GalleLin.Tests
 				TestDatenbank.Feld<ComboBoxKonstante>(c,"ComboBoxSprache").SelectedKonstanteNummer=1;
 				TestDatenbank.Feld<ComboBox>(c,"ComboBoxFormularTextNummer").SelectedIndex=1;
 				TestDatenbank.Feld<TextBox>(c,"TextBoxValue").Text="Our offer";
+				Assert.Equal(0,TestDatenbank.Feld<FremdSprachenFormularTexteListView>(c,"ListViewFremdSprachenTexte").CheckedItems.Count);
 			});
 			Assert.Equal(1L,db.Scalar("SELECT count(*) FROM F1_Konfiguration WHERE Wert = 'Our offer' AND Nummer >= 1000"));
 		}

@@ -8,7 +8,7 @@ namespace DAL.Konfiguration.Forms
 	public class FremdSprachenFormularTexteListView : ListView
 	{
 		KonfigurationViewList _KonfigurationViewList                = null;
-		KonfigurationViewList _CheckedItemsKonfigurationViewList    = null;
+		KonfigurationViewList _CheckedItemsKonfigurationViewList    = KonfigurationViewList.Empty;
 		FirmenDaten           _Firmendaten                          = null;
 
 		public FirmenDaten Firmendaten
