@@ -138,6 +138,23 @@ namespace GalleLin.Tests
 		}
 
 		[Fact]
+		public void KundenstatistikÜberDenJahreswechsel()
+		{
+			Rechnung(5,4,new DateTime(2024,12,10));
+			Rechnung(5,1,new DateTime(2025,12,10));
+			Rechnung(5,2,new DateTime(2026,1,10));
+			db.Connection.ExecuteSQLQuery("UPDATE F1_Kopfzeilen SET Auftragsrabatt = 1");
+			Kundenstatistik c=new Kundenstatistik(fd);
+			using(Form f=TestDatenbank.Zeigen(c))
+			{
+				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerDatumVon").Value=new DateTime(2025,12,1);
+				TestDatenbank.Feld<DateTimePicker>(c,"DateTimePickerDatumBis").Value=new DateTime(2026,1,31);
+				StatistikreportData huber=(StatistikreportData)TestDatenbank.Feld<SortedList>(LagerTests.Bericht<KundenStatistik>(c),"data").GetByIndex(0);
+				Assert.Equal(new object[] {28.0, 39.0, 19.0, 39.0},new object[] {huber.laufendesJahr, huber.Vorjahresvergleich, huber.laufenderMonat, huber.Vorjahresumsatz});
+			}
+		}
+
+		[Fact]
 		public void OhneAktuelleAufträgeNurDasArchivNachRechnungsOderWarenempfänger()
 		{
 			DateTime heute=DateTime.Today;

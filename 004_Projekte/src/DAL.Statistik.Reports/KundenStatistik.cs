@@ -60,7 +60,7 @@ namespace DAL.Statistik.Reports
 			int LaufMonat = Kriterien.DatumBis.Month;
 			int Jahr = Kriterien.DatumBis.Year;
 			int Monat = LaufMonat;
-			int VorJahr = Jahr-1;
+			int VorJahr = Kriterien.DatumVon.Year - 1;
             
             //Statistikdaten
 			int iKNR = 0;
@@ -81,8 +81,11 @@ namespace DAL.Statistik.Reports
                 LaufMonat = Kriterien.DatumBis.Month;
                 Jahr = Kriterien.DatumBis.Year;
                 Monat = LaufMonat;
-                VorJahr = Jahr - 1;
+                VorJahr = Kriterien.DatumVon.Year - 1;
             }
+            // Zeitraum und Vorjahresvergleich als Jahr*100+Monat, auch über den Jahreswechsel
+            int vonNummer = Kriterien.DatumVon.Year * 100 + Kriterien.DatumVon.Month;
+            int bisNummer = Kriterien.DatumBis.Year * 100 + Kriterien.DatumBis.Month;
 
 			KundenStatistikSQLCommand sDB = new KundenStatistikSQLCommand(((FirmenStammdaten)fd).Database.ServerConnection,((FirmenStammdaten)fd).Tabellennamen,Kriterien);
 			IDataReader dr = sDB.ExecuteReader();
@@ -91,6 +94,7 @@ namespace DAL.Statistik.Reports
 
 			while (dr.Read())
 			{
+				int datum = Convert.ToInt32(dr["Jahr"]) * 100 + Convert.ToInt32(dr["Monat"]);
 
 				if (!auftrabList.ContainsKey(Convert.ToInt32(dr["Rechnungsnummer"])))
 				{
@@ -120,23 +124,18 @@ namespace DAL.Statistik.Reports
 					if (Convert.ToInt32(dr["Jahr"]) == VorJahr)
 					{					
 						auftrab.VorJahr = Rabatt;
-						int mon = Convert.ToInt32(dr["Monat"]);
-						if ((mon >= Kriterien.DatumVon.Month) & (mon <= Kriterien.DatumBis.Month))
-						{
-							auftrab.VorJahrMonat = Rabatt;
-						}
 					}
-					else if (Convert.ToInt32(dr["Jahr"]) == Jahr)
+					if ((datum >= vonNummer - 100) & (datum <= bisNummer - 100))
 					{
-						int mon = Convert.ToInt32(dr["Monat"]);
-						if ((mon >= Kriterien.DatumVon.Month) & (mon <= Kriterien.DatumBis.Month))
-						{
-							auftrab.Jahr = Rabatt;   
-						}
-						if (Convert.ToInt32(dr["Monat"])== Kriterien.DatumBis.Month)
-						{
-							auftrab.Monat = Rabatt;
-						}
+						auftrab.VorJahrMonat = Rabatt;
+					}
+					if ((datum >= vonNummer) & (datum <= bisNummer))
+					{
+						auftrab.Jahr = Rabatt;   
+					}
+					if (datum == bisNummer)
+					{
+						auftrab.Monat = Rabatt;
 					}
 					auftrabList.Add (auftrab.Rechnungsnummer, auftrab);
 				}    			
@@ -250,24 +249,19 @@ namespace DAL.Statistik.Reports
 				{	
 					
 					dta.Vorjahresumsatz += umsatz;
-					int mon = Convert.ToInt32(dr["Monat"]);
-					if ((mon >= Kriterien.DatumVon.Month) & (mon <= Kriterien.DatumBis.Month))
-					{
-						dta.Vorjahresvergleich += umsatz;
-					}
 				}
-				else if (Convert.ToInt32(dr["Jahr"]) == Jahr)
+				if ((datum >= vonNummer - 100) & (datum <= bisNummer - 100))
 				{
-					int mon = Convert.ToInt32(dr["Monat"]);
-					if ((mon >= Kriterien.DatumVon.Month) & (mon <= Kriterien.DatumBis.Month))
-					{
-						dta.laufendesJahr += umsatz;
-                        dta.laufendesJahrRohaufschlag += (umsatz - roheinstand);
-					}
-					if (Convert.ToInt32(dr["Monat"])== Kriterien.DatumBis.Month)
-					{
-						dta.laufenderMonat += umsatz;
-					}
+					dta.Vorjahresvergleich += umsatz;
+				}
+				if ((datum >= vonNummer) & (datum <= bisNummer))
+				{
+					dta.laufendesJahr += umsatz;
+                    dta.laufendesJahrRohaufschlag += (umsatz - roheinstand);
+				}
+				if (datum == bisNummer)
+				{
+					dta.laufenderMonat += umsatz;
 				}
 				
 				//interne Vergleichsdaten setzen
@@ -282,7 +276,7 @@ namespace DAL.Statistik.Reports
 
 			foreach (auftragsRabatt rabt in auftrabList.Values)
 			{
-				if (rabt.VorJahr != 0 | rabt.Jahr != 0 | rabt.Monat != 0)
+				if (rabt.VorJahr != 0 | rabt.VorJahrMonat != 0 | rabt.Jahr != 0 | rabt.Monat != 0)
 				{
 					if (!auftrabListIndex.ContainsKey(rabt.SortNummer))
 					{
