@@ -85,7 +85,7 @@ namespace DAL.Statistik.Reports
             }
             // Zeitraum und Vorjahresvergleich als Jahr*100+Monat, auch über den Jahreswechsel
             int vonNummer = Kriterien.DatumVon.Year * 100 + Kriterien.DatumVon.Month;
-            int bisNummer = Kriterien.DatumBis.Year * 100 + Kriterien.DatumBis.Month;
+            int bisNummer = Jahr * 100 + Monat;
 
 			KundenStatistikSQLCommand sDB = new KundenStatistikSQLCommand(((FirmenStammdaten)fd).Database.ServerConnection,((FirmenStammdaten)fd).Tabellennamen,Kriterien);
 			IDataReader dr = sDB.ExecuteReader();
